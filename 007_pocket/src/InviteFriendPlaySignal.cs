@@ -1,0 +1,6 @@
+using strange.extensions.signal.impl;
+
+public class InviteFriendPlaySignal : Signal<int>
+{
+
+}

@@ -1,0 +1,7 @@
+using strange.extensions.signal.impl;
+using System;
+
+public class ShowInviteFriendSignal : Signal<Int32,Int64>
+{
+    
+}

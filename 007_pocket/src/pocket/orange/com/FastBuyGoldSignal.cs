@@ -1,0 +1,13 @@
+using strange.extensions.signal.impl;
+using com.orange.ixvelin.bgame;
+
+namespace pocket.orange.com
+{
+    /// <summary>
+    /// Carries the entry fee and the callback for FastBuyGoldCommond.
+    /// </summary>
+    public class FastBuyGoldSignal : Signal<int, OnBuyGoldCallback>
+    {
+
+    }
+}

@@ -1,0 +1,8 @@
+using strange.extensions.signal.impl;
+
+namespace pocket.orange.com
+{
+    public class ReqMailUnReadNumSignal : Signal
+    {
+    }
+}

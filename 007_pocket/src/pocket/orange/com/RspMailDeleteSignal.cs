@@ -1,0 +1,9 @@
+using System;
+using strange.extensions.signal.impl;
+
+namespace pocket.orange.com
+{
+    public class RspMailDeleteSignal : Signal<Int32>
+    {
+    }
+}
