@@ -96,7 +96,15 @@ namespace PbBJRoomMsgPara
         BJ_PLAYER_IN_GAME_NEEDCARD = 2,
             
         [ProtoEnum(Name = @"BJ_PLAYER_IN_GAME_EXPLOSION", Value = 3)]
-        BJ_PLAYER_IN_GAME_EXPLOSION = 3
+        BJ_PLAYER_IN_GAME_EXPLOSION = 3,
+
+        // The same states under the names the normal room's views and model use.
+        BJ_PLAYER_LOOK = BJ_PLAYER_NOT_IN_GAME,
+        BJ_PLAYER_STATE_INVALID = BJ_PLAYER_NOT_IN_GAME,
+        BJ_PS_NONE = BJ_PLAYER_NOT_IN_GAME,
+        BJ_PLAYER_STATE_READY = BJ_PLAYER_IN_GAME_NORMAL,
+        BJ_PLAYER_STATE_ACTIVE = BJ_PLAYER_IN_GAME_NEEDCARD,
+        BJ_PLAYER_STATE_GROGGY = BJ_PLAYER_IN_GAME_EXPLOSION
     }
     
     /// <summary>

@@ -651,5 +651,16 @@ namespace PbBJRoomMsgPara
         BJ_GAME_GIVECARD = 5,
         [global::ProtoBuf.ProtoEnum(Name = @"BJ_GAME_SETTLE", Value = 6)]
         BJ_GAME_SETTLE = 6,
+        // The same phases under the names the normal room's views and model use.
+        BJ_GAME_PRE = BJ_GAME_COUNTDOWN,
+        BJ_GAME_UNBAKING = BJ_GAME_QIANGZHUANG,
+        BJ_GAME_STATE_QZ = BJ_GAME_QIANGZHUANG,
+        BJ_GAME_BET = BJ_GAME_XIAZHU,
+        BJ_GAME_STATE_BET = BJ_GAME_XIAZHU,
+        BJ_GS_BETTING_START = BJ_GAME_XIAZHU,
+        BJ_GAME_CARD = BJ_GAME_CARD_PREPARE,
+        BJ_GAME_DRAW = BJ_GAME_GIVECARD,
+        BJ_GAME_TALLY = BJ_GAME_SETTLE,
+        BJ_GS_CALCULATING = BJ_GAME_SETTLE,
     }
 }

@@ -104,7 +104,7 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : TypeModel
 		{
 			// The header is the field number shifted left by 3 plus the wire type: field 1 as
 			// varint gives 0x08.
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			// A negative int32 is sign-extended and takes 10 bytes on the wire; -1 is encoded as
 			// ten bytes.
 			ProtoWriter.WriteInt32(num, writer);
@@ -112,19 +112,19 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : TypeModel
 		int num2 = instance.src_uid;
 		if (num2 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(num2, writer);
 		}
 		int num3 = instance.dst_uid;
 		if (num3 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(num3, writer);
 		}
 		int num4 = instance.type;
 		if (num4 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(num4, writer);
 		}
 		string text = instance.message;
@@ -236,7 +236,7 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : TypeModel
 		int num = instance.uid;
 		if (num != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(num, writer);
 		}
 		PbCRBJRoomMsgPara.CBJTableData cbjtableData = instance.table_data;
@@ -317,14 +317,14 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : TypeModel
 		int num = instance.uid;
 		if (num != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(num, writer);
 		}
 		// A zero reason is not written, so it cannot be told apart from a missing reason.
 		int num2 = instance.reason;
 		if (num2 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(num2, writer);
 		}
 		PbCRBJRoomMsgPara.CBJTableData cbjtableData = instance.table_data;
@@ -413,7 +413,7 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : TypeModel
 		int num = instance.start_count_down_time;
 		if (num != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(num, writer);
 		}
 		ProtoWriter.AppendExtensionData(instance, writer);
@@ -581,37 +581,37 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : TypeModel
 		int num = instance.tid;
 		if (num != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(num, writer);
 		}
 		int num2 = instance.room_id;
 		if (num2 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(num2, writer);
 		}
 		int num3 = instance.src_uid;
 		if (num3 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(num3, writer);
 		}
 		int num4 = instance.dst_uid;
 		if (num4 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(num4, writer);
 		}
 		int num5 = instance.chat_type;
 		if (num5 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(num5, writer);
 		}
 		int num6 = instance.chat_id;
 		if (num6 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(num6, writer);
 		}
 		byte[] array = instance.chat_message;
@@ -737,20 +737,20 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : TypeModel
 		int num = instance.uid;
 		if (num != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(num, writer);
 		}
 		// Money values are 64-bit. A negative change such as -500 encodes as a 10-byte varint.
 		long num2 = instance.turn_money;
 		if (num2 != 0L)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 			ProtoWriter.WriteInt64(num2, writer);
 		}
 		long num3 = instance.money;
 		if (num3 != 0L)
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 			ProtoWriter.WriteInt64(num3, writer);
 		}
 		// As with message above, null and "" both leave out field 4.

@@ -73,7 +73,7 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : TypeModel
             // this, the receiver cannot tell an explicit 0 from a field that was never set.
             if((__value != default(int)))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt32(__value, writer);
             }
         }
@@ -118,7 +118,7 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : TypeModel
             int __value = obj.reserve;
             if((__value != default(int)))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt32(__value, writer);
             }
         }
@@ -157,7 +157,7 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : TypeModel
             int __value = obj.tid;
             if((__value != default(int)))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
                 // An int32 is written as a varint. A value of 300 takes two bytes, while any
                 // negative value is sign-extended and takes ten bytes.
                 global::ProtoBuf.ProtoWriter.WriteInt32(__value, writer);
@@ -167,7 +167,7 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : TypeModel
             int __value = obj.uid;
             if((__value != default(int)))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt32(__value, writer);
             }
         }
@@ -186,7 +186,7 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : TypeModel
             int __value = obj.game_id;
             if((__value != default(int)))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, writer);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt32(__value, writer);
             }
         }
@@ -194,7 +194,7 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : TypeModel
             int __value = obj.game_serid;
             if((__value != default(int)))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, writer);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt32(__value, writer);
             }
         }
@@ -260,7 +260,7 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : TypeModel
             int __value = obj.reserve;
             if((__value != default(int)))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt32(__value, writer);
             }
         }
@@ -298,7 +298,7 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : TypeModel
             int __value = obj.offset;
             if((__value != default(int)))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt32(__value, writer);
             }
         }
@@ -337,7 +337,7 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : TypeModel
             int __value = obj.seat_id;
             if((__value != default(int)))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt32(__value, writer);
             }
         }
@@ -376,7 +376,7 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : TypeModel
             int __value = obj.reserve;
             if((__value != default(int)))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt32(__value, writer);
             }
         }
@@ -415,7 +415,7 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : TypeModel
             int __value = obj.lid;
             if((__value != default(int)))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt32(__value, writer);
             }
         }
@@ -423,7 +423,7 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : TypeModel
             int __value = obj.dst_uid;
             if((__value != default(int)))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt32(__value, writer);
             }
         }
@@ -431,7 +431,7 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : TypeModel
             int __value = obj.tid;
             if((__value != default(int)))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, writer);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt32(__value, writer);
             }
         }
@@ -439,7 +439,7 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : TypeModel
             int __value = obj.chat_type;
             if((__value != default(int)))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, writer);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt32(__value, writer);
             }
         }
@@ -447,7 +447,7 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : TypeModel
             int __value = obj.chat_id;
             if((__value != default(int)))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, writer);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt32(__value, writer);
             }
         }
@@ -525,7 +525,7 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : TypeModel
             int __value = obj.reserve;
             if((__value != default(int)))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt32(__value, writer);
             }
         }
@@ -564,7 +564,7 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : TypeModel
             int __value = obj.opr_type;
             if((__value != default(int)))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt32(__value, writer);
             }
         }
@@ -572,7 +572,7 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : TypeModel
             int __value = obj.opr_param;
             if((__value != default(int)))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt32(__value, writer);
             }
         }
@@ -582,7 +582,7 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : TypeModel
             // absent, so a zero amount still decodes as zero.
             if((__value != default(long)))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, writer);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
                 // Signed encoding: -1 takes ten bytes. The reader must use ReadInt64, as it does
                 // below, or the amount is decoded differently.
                 global::ProtoBuf.ProtoWriter.WriteInt64(__value, writer);

@@ -14,7 +14,7 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : TypeModel
 		// 1.
 		if (oid__now_time != default(int))
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(oid__now_time, dest);
 		}
 		// Unknown fields kept from an earlier read are appended after the known ones. A message
@@ -62,13 +62,13 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : TypeModel
 		var oid__opr_type = obj.opr_type;
 		if (oid__opr_type != default(int))
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(oid__opr_type, dest);
 		}
 		var oid__error_code = obj.error_code;
 		if (oid__error_code != default(int))
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
 			// A negative int32 is sign-extended to 64 bits as a varint, so error_code -1 takes ten
 			// bytes after its one-byte header. Only non-negative values stay short.
 			ProtoBuf.ProtoWriter.WriteInt32(oid__error_code, dest);
@@ -76,7 +76,7 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : TypeModel
 		var oid__opr_param = obj.opr_param;
 		if (oid__opr_param != default(int))
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(oid__opr_param, dest);
 		}
 		var oid__opr_money = obj.opr_money;
@@ -84,7 +84,7 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : TypeModel
 		{
 			// The header for field 4 as a varint is (4 << 3) | 0 = 0x20. An opr_money of 300 then
 			// follows as the two bytes 0xAC 0x02.
-			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt64(oid__opr_money, dest);
 		}
 		ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
@@ -350,13 +350,13 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : TypeModel
 		// field and reads 0.
 		if (oid__lid != default(int))
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(oid__lid, dest);
 		}
 		var oid__cmd = obj.cmd;
 		if (oid__cmd != default(int))
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(oid__cmd, dest);
 		}
 		var oid__room_req_data = obj.room_req_data; 

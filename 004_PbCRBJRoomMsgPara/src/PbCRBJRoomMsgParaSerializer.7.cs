@@ -16,44 +16,44 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : global::ProtoBuf.Meta.
     // the varint 0xAC 0x02.
     int num = obj.game_id;
     if (num != 0) {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
     }
     num = obj.room_type;
     if (num != 0) {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
     }
     num = obj.room_level;
     if (num != 0) {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
     }
     num = obj.ticket;
     if (num != 0) {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
     }
     num = obj.basic_score;
     if (num != 0) {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
     }
     num = obj.game_start_count_down_time;
     if (num != 0) {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
     }
     num = obj.deal_card_count_down_time;
     if (num != 0) {
       // Field numbers skip 7, 10 and 11. The numbers here must match the cases in Read exactly, or
       // values would land in the extension data instead.
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
     }
     num = obj.user_opr_count_down_time;
     if (num != 0) {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
     }
     // Each element gets its own field 12 header, in the unpacked layout. For example, the list [2,
@@ -63,18 +63,18 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : global::ProtoBuf.Meta.
     if (bet_multi_array != null) {
       scg::List<int> arr = bet_multi_array;
       foreach (var bet_multi in arr) {
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32(bet_multi, dest);
       }
     }
     long lnum = obj.min_ante;
     if (lnum != 0L) {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(13, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(13, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt64(lnum, dest);
     }
     lnum = obj.max_bet;
     if (lnum != 0L) {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(14, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(14, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt64(lnum, dest);
     }
 
@@ -196,7 +196,7 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : global::ProtoBuf.Meta.
             // A packed block holds only varints up to its length prefix. EndSubItem checks that
             // exactly that many bytes were consumed.
             var tmp_token_2 = global::ProtoBuf.ProtoReader.StartSubItem(source);
-            while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Varint, source)) {
+            while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, source)) {
               tmp_bet_multi_array.Add(source.ReadInt32());
             }
             global::ProtoBuf.ProtoReader.EndSubItem(tmp_token_2, source);
@@ -253,25 +253,25 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : global::ProtoBuf.Meta.
     }
     int num = obj.lid;
     if (num != 0) {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
     }
     num = obj.uid;
     if (num != 0) {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
     }
-    // BJUserNull is the default state and is never put on the wire. Only BJUserDeal is written, as
+    // BJ_PLAYER_NOT_IN_GAME is the default state and is never put on the wire. Only BJ_PLAYER_IN_GAME_NORMAL is written, as
     // the value 1.
     var tmp_status = obj.status;
-    if (tmp_status != global::PbCRBJRoomMsgPara.BJ_PLAYER_STATE.BJUserNull) {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+    if (tmp_status != global::PbCRBJRoomMsgPara.BJ_PLAYER_STATE.BJ_PLAYER_NOT_IN_GAME) {
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
       global::PbCRBJRoomMsgPara.BJ_PLAYER_STATE tmp_status_value = tmp_status;
       {
-        if (tmp_status_value == global::PbCRBJRoomMsgPara.BJ_PLAYER_STATE.BJUserNull) {
+        if (tmp_status_value == global::PbCRBJRoomMsgPara.BJ_PLAYER_STATE.BJ_PLAYER_NOT_IN_GAME) {
             global::ProtoBuf.ProtoWriter.WriteInt32((int) 0, dest);
           
-        } else if (tmp_status_value == global::PbCRBJRoomMsgPara.BJ_PLAYER_STATE.BJUserDeal) {
+        } else if (tmp_status_value == global::PbCRBJRoomMsgPara.BJ_PLAYER_STATE.BJ_PLAYER_IN_GAME_NORMAL) {
             global::ProtoBuf.ProtoWriter.WriteInt32((int) 1, dest);
           
         } else {
@@ -283,17 +283,17 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : global::ProtoBuf.Meta.
     }
     num = obj.seat_id;
     if (num != 0) {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
     }
     long lnum = obj.money;
     if (lnum != 0L) {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt64(lnum, dest);
     }
     lnum = obj.bet_total_money;
     if (lnum != 0L) {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt64(lnum, dest);
     }
     // Each bet is a length-prefixed sub-message under field 11. StartSubItem and EndSubItem handle
@@ -356,10 +356,10 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : global::ProtoBuf.Meta.
             // Only 0 and 1 are accepted. Any other number on the wire throws, so a sender with
             // newer states cannot be read by this code.
             if (num == 0) {
-            tmp_status_value = global::PbCRBJRoomMsgPara.BJ_PLAYER_STATE.BJUserNull;
+            tmp_status_value = global::PbCRBJRoomMsgPara.BJ_PLAYER_STATE.BJ_PLAYER_NOT_IN_GAME;
             
           } else if (num == 1) {
-            tmp_status_value = global::PbCRBJRoomMsgPara.BJ_PLAYER_STATE.BJUserDeal;
+            tmp_status_value = global::PbCRBJRoomMsgPara.BJ_PLAYER_STATE.BJ_PLAYER_IN_GAME_NORMAL;
             
           } else {
               source.ThrowEnumException(typeof(global::PbCRBJRoomMsgPara.BJ_PLAYER_STATE), num);
@@ -464,24 +464,24 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : global::ProtoBuf.Meta.
     }
     int num = obj.uid;
     if (num != 0) {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
     }
     num = obj.opr_type;
     if (num != 0) {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
     }
     num = obj.opr_param;
     if (num != 0) {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
       // Negative ints are written as 10-byte varints, because int32 is sign-extended to 64 bits.
       // For example, -1 takes 10 bytes plus its header.
       global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
     }
     long lnum = obj.opr_money;
     if (lnum != 0L) {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt64(lnum, dest);
     }
 
@@ -563,17 +563,17 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : global::ProtoBuf.Meta.
     }
     int num = obj.uid;
     if (num != 0) {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
     }
     long lnum = obj.money;
     if (lnum != 0L) {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt64(lnum, dest);
     }
     lnum = obj.win_pot_money;
     if (lnum != 0L) {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt64(lnum, dest);
     }
     byte[] bytevalue = obj.strinfo;
@@ -663,52 +663,52 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : global::ProtoBuf.Meta.
     }
     int num = obj.uid;
     if (num != 0) {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
     }
     long lnum = obj.money;
     if (lnum != 0L) {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt64(lnum, dest);
     }
     lnum = obj.turn_money;
     if (lnum != 0L) {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt64(lnum, dest);
     }
     lnum = obj.bet_total_money;
     if (lnum != 0L) {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt64(lnum, dest);
     }
     lnum = obj.bet_turn_money;
     if (lnum != 0L) {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt64(lnum, dest);
     }
     lnum = obj.fee_money;
     if (lnum != 0L) {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt64(lnum, dest);
     }
     lnum = obj.fee_pot_money;
     if (lnum != 0L) {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt64(lnum, dest);
     }
     lnum = obj.win_pot_money;
     if (lnum != 0L) {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt64(lnum, dest);
     }
     num = obj.exp;
     if (num != 0) {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
     }
     num = obj.turn_exp;
     if (num != 0) {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
     }
     // Bets use field 12 here, unlike field 11 in CBJPlayerInfo. The header byte is therefore (12

@@ -196,21 +196,21 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : ProtoBuf.Meta.TypeMode
         PbCRBJRoomMsgPara.BJ_GAME_STATE status = instance.status;
         // The default state is never written. On read, an absent field 4 leaves status at its
         // initial value.
-        if ((status != PbCRBJRoomMsgPara.BJ_GAME_STATE.PBBJ_GAME_STATE_WAITING_START)) {
+        if ((status != PbCRBJRoomMsgPara.BJ_GAME_STATE.BJ_GAME_WAIT)) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
             // Only the listed states can be written. Any other numeric value cast to BJ_GAME_STATE
             // throws via ThrowEnumException and is never put on the wire.
             PbCRBJRoomMsgPara.BJ_GAME_STATE val = status;
-            if (val == PbCRBJRoomMsgPara.BJ_GAME_STATE.PBBJ_GAME_STATE_WAITING_START) {
-                ProtoBuf.ProtoWriter.WriteInt32(((int)(PbCRBJRoomMsgPara.BJ_GAME_STATE.PBBJ_GAME_STATE_WAITING_START)), dest);
-            } else if (val == PbCRBJRoomMsgPara.BJ_GAME_STATE.PBBJ_GAME_STATE_PRESTART) {
-                ProtoBuf.ProtoWriter.WriteInt32(((int)(PbCRBJRoomMsgPara.BJ_GAME_STATE.PBBJ_GAME_STATE_PRESTART)), dest);
-            } else if (val == PbCRBJRoomMsgPara.BJ_GAME_STATE.PBBJ_GAME_STATE_BET_STAGE) {
-                ProtoBuf.ProtoWriter.WriteInt32(((int)(PbCRBJRoomMsgPara.BJ_GAME_STATE.PBBJ_GAME_STATE_BET_STAGE)), dest);
-            } else if (val == PbCRBJRoomMsgPara.BJ_GAME_STATE.PBBJ_GAME_STATE_ANIMATE_WITH_CARD) {
-                ProtoBuf.ProtoWriter.WriteInt32(((int)(PbCRBJRoomMsgPara.BJ_GAME_STATE.PBBJ_GAME_STATE_ANIMATE_WITH_CARD)), dest);
-            } else if (val == PbCRBJRoomMsgPara.BJ_GAME_STATE.PBBJ_GAME_STATE_SETTLEMENT) {
-                ProtoBuf.ProtoWriter.WriteInt32(((int)(PbCRBJRoomMsgPara.BJ_GAME_STATE.PBBJ_GAME_STATE_SETTLEMENT)), dest);
+            if (val == PbCRBJRoomMsgPara.BJ_GAME_STATE.BJ_GAME_WAIT) {
+                ProtoBuf.ProtoWriter.WriteInt32(((int)(PbCRBJRoomMsgPara.BJ_GAME_STATE.BJ_GAME_WAIT)), dest);
+            } else if (val == PbCRBJRoomMsgPara.BJ_GAME_STATE.BJ_GAME_COUNTDOWN) {
+                ProtoBuf.ProtoWriter.WriteInt32(((int)(PbCRBJRoomMsgPara.BJ_GAME_STATE.BJ_GAME_COUNTDOWN)), dest);
+            } else if (val == PbCRBJRoomMsgPara.BJ_GAME_STATE.BJ_GAME_CARD_DEAL) {
+                ProtoBuf.ProtoWriter.WriteInt32(((int)(PbCRBJRoomMsgPara.BJ_GAME_STATE.BJ_GAME_CARD_DEAL)), dest);
+            } else if (val == PbCRBJRoomMsgPara.BJ_GAME_STATE.BJ_GAME_USER_OPR) {
+                ProtoBuf.ProtoWriter.WriteInt32(((int)(PbCRBJRoomMsgPara.BJ_GAME_STATE.BJ_GAME_USER_OPR)), dest);
+            } else if (val == PbCRBJRoomMsgPara.BJ_GAME_STATE.BJ_GAME_SETTLE) {
+                ProtoBuf.ProtoWriter.WriteInt32(((int)(PbCRBJRoomMsgPara.BJ_GAME_STATE.BJ_GAME_SETTLE)), dest);
             } else
                 ProtoBuf.ProtoWriter.ThrowEnumException(dest, val); 
         }
@@ -383,15 +383,15 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : ProtoBuf.Meta.TypeMode
                     // an undefined state.
                     num5 = source.ReadInt32();
                     if (num5 == 0) {
-                        game_state = PbCRBJRoomMsgPara.BJ_GAME_STATE.PBBJ_GAME_STATE_WAITING_START;
+                        game_state = PbCRBJRoomMsgPara.BJ_GAME_STATE.BJ_GAME_WAIT;
                     } else if (num5 == 1) {
-                        game_state = PbCRBJRoomMsgPara.BJ_GAME_STATE.PBBJ_GAME_STATE_PRESTART;
+                        game_state = PbCRBJRoomMsgPara.BJ_GAME_STATE.BJ_GAME_COUNTDOWN;
                     } else if (num5 == 3) {
-                        game_state = PbCRBJRoomMsgPara.BJ_GAME_STATE.PBBJ_GAME_STATE_BET_STAGE;
+                        game_state = PbCRBJRoomMsgPara.BJ_GAME_STATE.BJ_GAME_CARD_DEAL;
                     } else if (num5 == 4) {
-                        game_state = PbCRBJRoomMsgPara.BJ_GAME_STATE.PBBJ_GAME_STATE_ANIMATE_WITH_CARD;
+                        game_state = PbCRBJRoomMsgPara.BJ_GAME_STATE.BJ_GAME_USER_OPR;
                     } else if (num5 == 6) {
-                        game_state = PbCRBJRoomMsgPara.BJ_GAME_STATE.PBBJ_GAME_STATE_SETTLEMENT;
+                        game_state = PbCRBJRoomMsgPara.BJ_GAME_STATE.BJ_GAME_SETTLE;
                     } else
                         source.ThrowEnumException(typeof(PbCRBJRoomMsgPara.BJ_GAME_STATE), num5); 
                     // This assignment runs only when one of the accepted values matched.
@@ -543,7 +543,7 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : ProtoBuf.Meta.TypeMode
     /// The key selects the concrete writer. The cast throws InvalidCastException if the value's
     /// type does not match the key. An unknown key falls out of the switch and writes nothing.
     /// </summary>
-    protected internal override void Serialize(int key, object value, ProtoBuf.ProtoWriter dest) {
+    protected override void Serialize(int key, object value, ProtoBuf.ProtoWriter dest) {
         switch (key) {
             // Keys 0 to 5 are enums, and keys 6 to 51 are message types. This numbering must stay
             // in step with the key lookup in GetKeyImpl.
@@ -710,7 +710,7 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : ProtoBuf.Meta.TypeMode
     /// The key selects the concrete reader. A null value makes the reader create a new object,
     /// while a non-null value is merged into.
     /// </summary>
-    protected internal override object Deserialize(int key, object value, ProtoBuf.ProtoReader source) {
+    protected override object Deserialize(int key, object value, ProtoBuf.ProtoReader source) {
         switch (key) {
             // Enum keys go through helper methods. An enum cannot be cast from a null object, so
             // these helpers handle the null case separately.

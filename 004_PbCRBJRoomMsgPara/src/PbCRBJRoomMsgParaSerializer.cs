@@ -1,6 +1,5 @@
 public sealed partial class PbCRBJRoomMsgParaSerializer : global::ProtoBuf.Meta.TypeModel
 {
-	static readonly global::System.Collections.Generic.Dictionary<global::System.Type, int> knownTypes;
 
 	/// <summary>
 	/// Writes a standalone BJ_GAME_NOTIFY as field 1 of a wrapper message. The value goes out as a
@@ -17,37 +16,37 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : global::ProtoBuf.Meta.
 			default:
 				global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, val);
 				break;
-			case PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_CARD_DEALING_STARTED:
+			case PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_WAIT_COUNTDOWN:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)0, writer);
 				break;
-			case PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_CARD_DEALING_DEALER:
+			case PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_GAME_START_COUNTDOWN:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)1, writer);
 				break;
-			case PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_CARD_DEALING_PLAYER:
+			case PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_GAME_START:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)2, writer);
 				break;
-			case PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_GAME_RESULT_START:
+			case PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_PLAYER_NEED_OPR:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)4, writer);
 				break;
-			case PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_CLEAN_BUFFER:
+			case PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_PLAYER_OPR:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)5, writer);
 				break;
-			case PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_BIG_WIN_INFO:
+			case PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_GAME_END:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)10, writer);
 				break;
-			case PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_BIG_WIN_PLAYER_GET_MONEY:
+			case PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_PLAYER_ENTER:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)11, writer);
 				break;
-			case PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_YA_ZHU_PLAYER_GET_MONEY:
+			case PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_PLAYER_LEAVE:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)12, writer);
 				break;
-			case PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_BIAN_JIE_PUSH_INFO:
+			case PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_PLAYER_TALK:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)13, writer);
 				break;
-			case PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_HOST_STAKE_BUZHUANG:
+			case PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_USER_ATTR_CHANGE:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)14, writer);
 				break;
-			case PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_HOST_STAKE_CASH_BACK:
+			case PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_MSG_ON_TABLE:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)15, writer);
 				break;
 		}
@@ -67,45 +66,45 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : global::ProtoBuf.Meta.
 			default:
 				reader.ThrowEnumException(typeof(PbCRBJRoomMsgPara.BJ_GAME_NOTIFY), value);
 				break;
-			case (int)PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_CARD_DEALING_STARTED:
-				result = PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_CARD_DEALING_STARTED;
+			case (int)PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_WAIT_COUNTDOWN:
+				result = PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_WAIT_COUNTDOWN;
 				break;
-			case (int)PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_CARD_DEALING_DEALER:
-				result = PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_CARD_DEALING_DEALER;
+			case (int)PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_GAME_START_COUNTDOWN:
+				result = PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_GAME_START_COUNTDOWN;
 				break;
-			case (int)PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_CARD_DEALING_PLAYER:
-				result = PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_CARD_DEALING_PLAYER;
+			case (int)PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_GAME_START:
+				result = PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_GAME_START;
 				break;
-			case (int)PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_GAME_RESULT_START:
-				result = PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_GAME_RESULT_START;
+			case (int)PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_PLAYER_NEED_OPR:
+				result = PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_PLAYER_NEED_OPR;
 				break;
-			case (int)PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_CLEAN_BUFFER:
-				result = PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_CLEAN_BUFFER;
+			case (int)PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_PLAYER_OPR:
+				result = PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_PLAYER_OPR;
 				break;
-			case (int)PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_BIG_WIN_INFO:
-				result = PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_BIG_WIN_INFO;
+			case (int)PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_GAME_END:
+				result = PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_GAME_END;
 				break;
-			case (int)PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_BIG_WIN_PLAYER_GET_MONEY:
-				result = PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_BIG_WIN_PLAYER_GET_MONEY;
+			case (int)PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_PLAYER_ENTER:
+				result = PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_PLAYER_ENTER;
 				break;
-			case (int)PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_YA_ZHU_PLAYER_GET_MONEY:
-				result = PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_YA_ZHU_PLAYER_GET_MONEY;
+			case (int)PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_PLAYER_LEAVE:
+				result = PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_PLAYER_LEAVE;
 				break;
-			case (int)PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_BIAN_JIE_PUSH_INFO:
-				result = PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_BIAN_JIE_PUSH_INFO;
+			case (int)PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_PLAYER_TALK:
+				result = PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_PLAYER_TALK;
 				break;
-			case (int)PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_HOST_STAKE_BUZHUANG:
-				result = PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_HOST_STAKE_BUZHUANG;
+			case (int)PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_USER_ATTR_CHANGE:
+				result = PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_USER_ATTR_CHANGE;
 				break;
-			case (int)PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_HOST_STAKE_CASH_BACK:
-				result = PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_HOST_STAKE_CASH_BACK;
+			case (int)PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_MSG_ON_TABLE:
+				result = PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_MSG_ON_TABLE;
 				break;
 		}
 		return result;
 	}
 	/// <summary>
-	/// Writes a BJ_GAME_STATE as field 1. Wire numbers 2 and 5 are not used, so BJ_SETTLE_STATE
-	/// goes out as 3 and BJ_SHUFFLE_STATE as 6.
+	/// Writes a BJ_GAME_STATE as field 1. Wire numbers 2 and 5 are not used, so BJ_GAME_CARD_DEAL
+	/// goes out as 3 and BJ_GAME_SETTLE as 6.
 	/// </summary>
 	static void Write(PbCRBJRoomMsgPara.BJ_GAME_STATE val, global::ProtoBuf.ProtoWriter writer)
 	{
@@ -115,19 +114,19 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : global::ProtoBuf.Meta.
 			default:
 				global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, val);
 				break;
-			case PbCRBJRoomMsgPara.BJ_GAME_STATE.BJ_STAKE_STATE:
+			case PbCRBJRoomMsgPara.BJ_GAME_STATE.BJ_GAME_WAIT:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)0, writer);
 				break;
-			case PbCRBJRoomMsgPara.BJ_GAME_STATE.BJ_OPPEN_STATE:
+			case PbCRBJRoomMsgPara.BJ_GAME_STATE.BJ_GAME_COUNTDOWN:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)1, writer);
 				break;
-			case PbCRBJRoomMsgPara.BJ_GAME_STATE.BJ_SETTLE_STATE:
+			case PbCRBJRoomMsgPara.BJ_GAME_STATE.BJ_GAME_CARD_DEAL:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)3, writer);
 				break;
-			case PbCRBJRoomMsgPara.BJ_GAME_STATE.BJ_STAKE_FREEZ:
+			case PbCRBJRoomMsgPara.BJ_GAME_STATE.BJ_GAME_USER_OPR:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)4, writer);
 				break;
-			case PbCRBJRoomMsgPara.BJ_GAME_STATE.BJ_SHUFFLE_STATE:
+			case PbCRBJRoomMsgPara.BJ_GAME_STATE.BJ_GAME_SETTLE:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)6, writer);
 				break;
 		}
@@ -144,27 +143,27 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : global::ProtoBuf.Meta.
 			default:
 				reader.ThrowEnumException(typeof(PbCRBJRoomMsgPara.BJ_GAME_STATE), value);
 				break;
-			case (int)PbCRBJRoomMsgPara.BJ_GAME_STATE.BJ_STAKE_STATE:
-				result = PbCRBJRoomMsgPara.BJ_GAME_STATE.BJ_STAKE_STATE;
+			case (int)PbCRBJRoomMsgPara.BJ_GAME_STATE.BJ_GAME_WAIT:
+				result = PbCRBJRoomMsgPara.BJ_GAME_STATE.BJ_GAME_WAIT;
 				break;
-			case (int)PbCRBJRoomMsgPara.BJ_GAME_STATE.BJ_OPPEN_STATE:
-				result = PbCRBJRoomMsgPara.BJ_GAME_STATE.BJ_OPPEN_STATE;
+			case (int)PbCRBJRoomMsgPara.BJ_GAME_STATE.BJ_GAME_COUNTDOWN:
+				result = PbCRBJRoomMsgPara.BJ_GAME_STATE.BJ_GAME_COUNTDOWN;
 				break;
-			case (int)PbCRBJRoomMsgPara.BJ_GAME_STATE.BJ_SETTLE_STATE:
-				result = PbCRBJRoomMsgPara.BJ_GAME_STATE.BJ_SETTLE_STATE;
+			case (int)PbCRBJRoomMsgPara.BJ_GAME_STATE.BJ_GAME_CARD_DEAL:
+				result = PbCRBJRoomMsgPara.BJ_GAME_STATE.BJ_GAME_CARD_DEAL;
 				break;
-			case (int)PbCRBJRoomMsgPara.BJ_GAME_STATE.BJ_STAKE_FREEZ:
-				result = PbCRBJRoomMsgPara.BJ_GAME_STATE.BJ_STAKE_FREEZ;
+			case (int)PbCRBJRoomMsgPara.BJ_GAME_STATE.BJ_GAME_USER_OPR:
+				result = PbCRBJRoomMsgPara.BJ_GAME_STATE.BJ_GAME_USER_OPR;
 				break;
-			case (int)PbCRBJRoomMsgPara.BJ_GAME_STATE.BJ_SHUFFLE_STATE:
-				result = PbCRBJRoomMsgPara.BJ_GAME_STATE.BJ_SHUFFLE_STATE;
+			case (int)PbCRBJRoomMsgPara.BJ_GAME_STATE.BJ_GAME_SETTLE:
+				result = PbCRBJRoomMsgPara.BJ_GAME_STATE.BJ_GAME_SETTLE;
 				break;
 		}
 		return result;
 	}
 	/// <summary>
 	/// Writes a BJ_INTER_MSGID as field 1. The IDs run from 100 to 107 and then 110 to 112, so
-	/// BJ_HOST_STAKE_INFO is 110, not 108. All of them are below 128, so each value takes one
+	/// BJ_MSGID_BJSVR_USER_OPR is 110, not 108. All of them are below 128, so each value takes one
 	/// varint byte.
 	/// </summary>
 	static void Write(PbCRBJRoomMsgPara.BJ_INTER_MSGID val, global::ProtoBuf.ProtoWriter writer)
@@ -175,37 +174,37 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : global::ProtoBuf.Meta.
 			default:
 				global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, val);
 				break;
-			case PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_GET_STAKE_INFO:
+			case PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_MSGID_BJSVR_FETCH_ROOM:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)100, writer);
 				break;
-			case PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_GET_GAMELOG_INFO:
+			case PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_MSGID_BJSVR_ENTER_ROOM:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)101, writer);
 				break;
-			case PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_GET_REC_INFO:
+			case PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_MSGID_BJSVR_LEAVE_ROOM:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)102, writer);
 				break;
-			case PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_BET:
+			case PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_MSGID_BJSVR_STAND:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)103, writer);
 				break;
-			case PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_BET_MULTI:
+			case PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_MSGID_BJSVR_SITDOWN:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)104, writer);
 				break;
-			case PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_GET_RECONNECT_INFO:
+			case PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_MSGID_BJSVR_SWITCH_TABLE:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)105, writer);
 				break;
-			case PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_EXIT:
+			case PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_MSGID_BJSVR_HEARTBEAT:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)106, writer);
 				break;
-			case PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_HOST_INFO:
+			case PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_MSGID_BJSVR_GAME_NOTIFY:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)107, writer);
 				break;
-			case PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_HOST_STAKE_INFO:
+			case PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_MSGID_BJSVR_USER_OPR:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)110, writer);
 				break;
-			case PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_HOST_APPLY_RELEASE:
+			case PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_MSGID_BJSVR_TALK:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)111, writer);
 				break;
-			case PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_HOST_APPLY_STAKE:
+			case PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_MSGID_BJSVR_PLAYER_INFO:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)112, writer);
 				break;
 		}
@@ -222,38 +221,38 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : global::ProtoBuf.Meta.
 			default:
 				reader.ThrowEnumException(typeof(PbCRBJRoomMsgPara.BJ_INTER_MSGID), value);
 				break;
-			case (int)PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_GET_STAKE_INFO:
-				result = PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_GET_STAKE_INFO;
+			case (int)PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_MSGID_BJSVR_FETCH_ROOM:
+				result = PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_MSGID_BJSVR_FETCH_ROOM;
 				break;
-			case (int)PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_GET_GAMELOG_INFO:
-				result = PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_GET_GAMELOG_INFO;
+			case (int)PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_MSGID_BJSVR_ENTER_ROOM:
+				result = PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_MSGID_BJSVR_ENTER_ROOM;
 				break;
-			case (int)PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_GET_REC_INFO:
-				result = PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_GET_REC_INFO;
+			case (int)PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_MSGID_BJSVR_LEAVE_ROOM:
+				result = PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_MSGID_BJSVR_LEAVE_ROOM;
 				break;
-			case (int)PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_BET:
-				result = PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_BET;
+			case (int)PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_MSGID_BJSVR_STAND:
+				result = PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_MSGID_BJSVR_STAND;
 				break;
-			case (int)PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_BET_MULTI:
-				result = PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_BET_MULTI;
+			case (int)PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_MSGID_BJSVR_SITDOWN:
+				result = PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_MSGID_BJSVR_SITDOWN;
 				break;
-			case (int)PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_GET_RECONNECT_INFO:
-				result = PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_GET_RECONNECT_INFO;
+			case (int)PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_MSGID_BJSVR_SWITCH_TABLE:
+				result = PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_MSGID_BJSVR_SWITCH_TABLE;
 				break;
-			case (int)PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_EXIT:
-				result = PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_EXIT;
+			case (int)PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_MSGID_BJSVR_HEARTBEAT:
+				result = PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_MSGID_BJSVR_HEARTBEAT;
 				break;
-			case (int)PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_HOST_INFO:
-				result = PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_HOST_INFO;
+			case (int)PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_MSGID_BJSVR_GAME_NOTIFY:
+				result = PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_MSGID_BJSVR_GAME_NOTIFY;
 				break;
-			case (int)PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_HOST_STAKE_INFO:
-				result = PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_HOST_STAKE_INFO;
+			case (int)PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_MSGID_BJSVR_USER_OPR:
+				result = PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_MSGID_BJSVR_USER_OPR;
 				break;
-			case (int)PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_HOST_APPLY_RELEASE:
-				result = PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_HOST_APPLY_RELEASE;
+			case (int)PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_MSGID_BJSVR_TALK:
+				result = PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_MSGID_BJSVR_TALK;
 				break;
-			case (int)PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_HOST_APPLY_STAKE:
-				result = PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_HOST_APPLY_STAKE;
+			case (int)PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_MSGID_BJSVR_PLAYER_INFO:
+				result = PbCRBJRoomMsgPara.BJ_INTER_MSGID.BJ_MSGID_BJSVR_PLAYER_INFO;
 				break;
 		}
 		return result;
@@ -269,34 +268,34 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : global::ProtoBuf.Meta.
 			default:
 				global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, val);
 				break;
-			case PbCRBJRoomMsgPara.BJ_PLAYER_LEAVE_REASON.BJ_NORMAL_LEAVE_T:
+			case PbCRBJRoomMsgPara.BJ_PLAYER_LEAVE_REASON.BJ_PLR_NORMAL:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)0, writer);
 				break;
-			case PbCRBJRoomMsgPara.BJ_PLAYER_LEAVE_REASON.BJ_AFK_LEAVE_T:
+			case PbCRBJRoomMsgPara.BJ_PLAYER_LEAVE_REASON.BJ_PLR_NO_START:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)1, writer);
 				break;
-			case PbCRBJRoomMsgPara.BJ_PLAYER_LEAVE_REASON.BJ_BETTOOLOW_LEAVE_T:
+			case PbCRBJRoomMsgPara.BJ_PLAYER_LEAVE_REASON.BJ_PLR_NO_MONEY:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)2, writer);
 				break;
-			case PbCRBJRoomMsgPara.BJ_PLAYER_LEAVE_REASON.BJ_COINTOOLOW_LEAVE_T:
+			case PbCRBJRoomMsgPara.BJ_PLAYER_LEAVE_REASON.BJ_PLR_END_ERROR:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)3, writer);
 				break;
-			case PbCRBJRoomMsgPara.BJ_PLAYER_LEAVE_REASON.BJ_CHECKINFAILED_LEAVE_T:
+			case PbCRBJRoomMsgPara.BJ_PLAYER_LEAVE_REASON.BJ_PLR_TENDERKICK:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)4, writer);
 				break;
-			case PbCRBJRoomMsgPara.BJ_PLAYER_LEAVE_REASON.BJ_STREAMERROR_LEAVE_T:
+			case PbCRBJRoomMsgPara.BJ_PLAYER_LEAVE_REASON.BJ_PLR_TOO_MUCH_MONEY:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)5, writer);
 				break;
-			case PbCRBJRoomMsgPara.BJ_PLAYER_LEAVE_REASON.BJ_EXCHANGED_LEAVE_T:
+			case PbCRBJRoomMsgPara.BJ_PLAYER_LEAVE_REASON.BJ_PLR_NO_OPERATE:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)6, writer);
 				break;
-			case PbCRBJRoomMsgPara.BJ_PLAYER_LEAVE_REASON.BJ_SYSTEMTASK_LEAVE_T:
+			case PbCRBJRoomMsgPara.BJ_PLAYER_LEAVE_REASON.BJ_PLR_STAND:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)7, writer);
 				break;
-			case PbCRBJRoomMsgPara.BJ_PLAYER_LEAVE_REASON.BJ_STRANGE_LEAVE_T:
+			case PbCRBJRoomMsgPara.BJ_PLAYER_LEAVE_REASON.BJ_PLR_OFFLINE:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)8, writer);
 				break;
-			case PbCRBJRoomMsgPara.BJ_PLAYER_LEAVE_REASON.BJ_BANKRUPT_LEAVE_T:
+			case PbCRBJRoomMsgPara.BJ_PLAYER_LEAVE_REASON.BJ_PLR_NO_LOOKON:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)9, writer);
 				break;
 		}
@@ -310,35 +309,35 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : global::ProtoBuf.Meta.
 			default:
 				reader.ThrowEnumException(typeof(PbCRBJRoomMsgPara.BJ_PLAYER_LEAVE_REASON), value);
 				break;
-			case (int)PbCRBJRoomMsgPara.BJ_PLAYER_LEAVE_REASON.BJ_NORMAL_LEAVE_T:
-				result = PbCRBJRoomMsgPara.BJ_PLAYER_LEAVE_REASON.BJ_NORMAL_LEAVE_T;
+			case (int)PbCRBJRoomMsgPara.BJ_PLAYER_LEAVE_REASON.BJ_PLR_NORMAL:
+				result = PbCRBJRoomMsgPara.BJ_PLAYER_LEAVE_REASON.BJ_PLR_NORMAL;
 				break;
-			case (int)PbCRBJRoomMsgPara.BJ_PLAYER_LEAVE_REASON.BJ_AFK_LEAVE_T:
-				result = PbCRBJRoomMsgPara.BJ_PLAYER_LEAVE_REASON.BJ_AFK_LEAVE_T;
+			case (int)PbCRBJRoomMsgPara.BJ_PLAYER_LEAVE_REASON.BJ_PLR_NO_START:
+				result = PbCRBJRoomMsgPara.BJ_PLAYER_LEAVE_REASON.BJ_PLR_NO_START;
 				break;
-			case (int)PbCRBJRoomMsgPara.BJ_PLAYER_LEAVE_REASON.BJ_BETTOOLOW_LEAVE_T:
-				result = PbCRBJRoomMsgPara.BJ_PLAYER_LEAVE_REASON.BJ_BETTOOLOW_LEAVE_T;
+			case (int)PbCRBJRoomMsgPara.BJ_PLAYER_LEAVE_REASON.BJ_PLR_NO_MONEY:
+				result = PbCRBJRoomMsgPara.BJ_PLAYER_LEAVE_REASON.BJ_PLR_NO_MONEY;
 				break;
-			case (int)PbCRBJRoomMsgPara.BJ_PLAYER_LEAVE_REASON.BJ_COINTOOLOW_LEAVE_T:
-				result = PbCRBJRoomMsgPara.BJ_PLAYER_LEAVE_REASON.BJ_COINTOOLOW_LEAVE_T;
+			case (int)PbCRBJRoomMsgPara.BJ_PLAYER_LEAVE_REASON.BJ_PLR_END_ERROR:
+				result = PbCRBJRoomMsgPara.BJ_PLAYER_LEAVE_REASON.BJ_PLR_END_ERROR;
 				break;
-			case (int)PbCRBJRoomMsgPara.BJ_PLAYER_LEAVE_REASON.BJ_CHECKINFAILED_LEAVE_T:
-				result = PbCRBJRoomMsgPara.BJ_PLAYER_LEAVE_REASON.BJ_CHECKINFAILED_LEAVE_T;
+			case (int)PbCRBJRoomMsgPara.BJ_PLAYER_LEAVE_REASON.BJ_PLR_TENDERKICK:
+				result = PbCRBJRoomMsgPara.BJ_PLAYER_LEAVE_REASON.BJ_PLR_TENDERKICK;
 				break;
-			case (int)PbCRBJRoomMsgPara.BJ_PLAYER_LEAVE_REASON.BJ_STREAMERROR_LEAVE_T:
-				result = PbCRBJRoomMsgPara.BJ_PLAYER_LEAVE_REASON.BJ_STREAMERROR_LEAVE_T;
+			case (int)PbCRBJRoomMsgPara.BJ_PLAYER_LEAVE_REASON.BJ_PLR_TOO_MUCH_MONEY:
+				result = PbCRBJRoomMsgPara.BJ_PLAYER_LEAVE_REASON.BJ_PLR_TOO_MUCH_MONEY;
 				break;
-			case (int)PbCRBJRoomMsgPara.BJ_PLAYER_LEAVE_REASON.BJ_EXCHANGED_LEAVE_T:
-				result = PbCRBJRoomMsgPara.BJ_PLAYER_LEAVE_REASON.BJ_EXCHANGED_LEAVE_T;
+			case (int)PbCRBJRoomMsgPara.BJ_PLAYER_LEAVE_REASON.BJ_PLR_NO_OPERATE:
+				result = PbCRBJRoomMsgPara.BJ_PLAYER_LEAVE_REASON.BJ_PLR_NO_OPERATE;
 				break;
-			case (int)PbCRBJRoomMsgPara.BJ_PLAYER_LEAVE_REASON.BJ_SYSTEMTASK_LEAVE_T:
-				result = PbCRBJRoomMsgPara.BJ_PLAYER_LEAVE_REASON.BJ_SYSTEMTASK_LEAVE_T;
+			case (int)PbCRBJRoomMsgPara.BJ_PLAYER_LEAVE_REASON.BJ_PLR_STAND:
+				result = PbCRBJRoomMsgPara.BJ_PLAYER_LEAVE_REASON.BJ_PLR_STAND;
 				break;
-			case (int)PbCRBJRoomMsgPara.BJ_PLAYER_LEAVE_REASON.BJ_STRANGE_LEAVE_T:
-				result = PbCRBJRoomMsgPara.BJ_PLAYER_LEAVE_REASON.BJ_STRANGE_LEAVE_T;
+			case (int)PbCRBJRoomMsgPara.BJ_PLAYER_LEAVE_REASON.BJ_PLR_OFFLINE:
+				result = PbCRBJRoomMsgPara.BJ_PLAYER_LEAVE_REASON.BJ_PLR_OFFLINE;
 				break;
-			case (int)PbCRBJRoomMsgPara.BJ_PLAYER_LEAVE_REASON.BJ_BANKRUPT_LEAVE_T:
-				result = PbCRBJRoomMsgPara.BJ_PLAYER_LEAVE_REASON.BJ_BANKRUPT_LEAVE_T;
+			case (int)PbCRBJRoomMsgPara.BJ_PLAYER_LEAVE_REASON.BJ_PLR_NO_LOOKON:
+				result = PbCRBJRoomMsgPara.BJ_PLAYER_LEAVE_REASON.BJ_PLR_NO_LOOKON;
 				break;
 		}
 		return result;
@@ -354,10 +353,10 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : global::ProtoBuf.Meta.
 			default:
 				global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, val);
 				break;
-			case PbCRBJRoomMsgPara.BJ_PLAYER_STATE.BJ_INROOM_RECEIVING:
+			case PbCRBJRoomMsgPara.BJ_PLAYER_STATE.BJ_PLAYER_NOT_IN_GAME:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)0, writer);
 				break;
-			case PbCRBJRoomMsgPara.BJ_PLAYER_STATE.BJ_INROOM_STAKE_ERROR:
+			case PbCRBJRoomMsgPara.BJ_PLAYER_STATE.BJ_PLAYER_IN_GAME_NORMAL:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)1, writer);
 				break;
 		}
@@ -371,11 +370,11 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : global::ProtoBuf.Meta.
 			default:
 				reader.ThrowEnumException(typeof(PbCRBJRoomMsgPara.BJ_PLAYER_STATE), value);
 				break;
-			case (int)PbCRBJRoomMsgPara.BJ_PLAYER_STATE.BJ_INROOM_RECEIVING:
-				result = PbCRBJRoomMsgPara.BJ_PLAYER_STATE.BJ_INROOM_RECEIVING;
+			case (int)PbCRBJRoomMsgPara.BJ_PLAYER_STATE.BJ_PLAYER_NOT_IN_GAME:
+				result = PbCRBJRoomMsgPara.BJ_PLAYER_STATE.BJ_PLAYER_NOT_IN_GAME;
 				break;
-			case (int)PbCRBJRoomMsgPara.BJ_PLAYER_STATE.BJ_INROOM_STAKE_ERROR:
-				result = PbCRBJRoomMsgPara.BJ_PLAYER_STATE.BJ_INROOM_STAKE_ERROR;
+			case (int)PbCRBJRoomMsgPara.BJ_PLAYER_STATE.BJ_PLAYER_IN_GAME_NORMAL:
+				result = PbCRBJRoomMsgPara.BJ_PLAYER_STATE.BJ_PLAYER_IN_GAME_NORMAL;
 				break;
 		}
 		return result;
@@ -391,13 +390,13 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : global::ProtoBuf.Meta.
 			default:
 				global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, val);
 				break;
-			case PbCRBJRoomMsgPara.BJ_TALK_TYPE.BJ_ROOM_TALK_TEXT:
+			case PbCRBJRoomMsgPara.BJ_TALK_TYPE.BJ_TALK_EXPRESS:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)1, writer);
 				break;
-			case PbCRBJRoomMsgPara.BJ_TALK_TYPE.BJ_ROOM_TALK_EXPRESSION:
+			case PbCRBJRoomMsgPara.BJ_TALK_TYPE.BJ_TALK_QUICK_TALK:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)2, writer);
 				break;
-			case PbCRBJRoomMsgPara.BJ_TALK_TYPE.BJ_ROOM_TALK_EMOTION:
+			case PbCRBJRoomMsgPara.BJ_TALK_TYPE.BJ_TALK_MAGIC_EXPRESS:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)3, writer);
 				break;
 		}
@@ -414,14 +413,14 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : global::ProtoBuf.Meta.
 			default:
 				reader.ThrowEnumException(typeof(PbCRBJRoomMsgPara.BJ_TALK_TYPE), value);
 				break;
-			case (int)PbCRBJRoomMsgPara.BJ_TALK_TYPE.BJ_ROOM_TALK_TEXT:
-				result = PbCRBJRoomMsgPara.BJ_TALK_TYPE.BJ_ROOM_TALK_TEXT;
+			case (int)PbCRBJRoomMsgPara.BJ_TALK_TYPE.BJ_TALK_EXPRESS:
+				result = PbCRBJRoomMsgPara.BJ_TALK_TYPE.BJ_TALK_EXPRESS;
 				break;
-			case (int)PbCRBJRoomMsgPara.BJ_TALK_TYPE.BJ_ROOM_TALK_EXPRESSION:
-				result = PbCRBJRoomMsgPara.BJ_TALK_TYPE.BJ_ROOM_TALK_EXPRESSION;
+			case (int)PbCRBJRoomMsgPara.BJ_TALK_TYPE.BJ_TALK_QUICK_TALK:
+				result = PbCRBJRoomMsgPara.BJ_TALK_TYPE.BJ_TALK_QUICK_TALK;
 				break;
-			case (int)PbCRBJRoomMsgPara.BJ_TALK_TYPE.BJ_ROOM_TALK_EMOTION:
-				result = PbCRBJRoomMsgPara.BJ_TALK_TYPE.BJ_ROOM_TALK_EMOTION;
+			case (int)PbCRBJRoomMsgPara.BJ_TALK_TYPE.BJ_TALK_MAGIC_EXPRESS:
+				result = PbCRBJRoomMsgPara.BJ_TALK_TYPE.BJ_TALK_MAGIC_EXPRESS;
 				break;
 		}
 		return result;
@@ -442,7 +441,7 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : global::ProtoBuf.Meta.
 		PbCRBJRoomMsgPara.BJ_GAME_NOTIFY __pbn__notify_type = val.notify_type;
 		// A notify_type that maps to wire 0 is left out of the output. On read, an absent field 1
 		// leaves notify_type at the value of a freshly created instance.
-		if (__pbn__notify_type != PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_CARD_DEALING_STARTED)
+		if (__pbn__notify_type != PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_WAIT_COUNTDOWN)
 		{
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
 			switch (__pbn__notify_type)
@@ -450,37 +449,37 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : global::ProtoBuf.Meta.
 				default:
 					global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, __pbn__notify_type);
 					break;
-				case PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_CARD_DEALING_STARTED:
+				case PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_WAIT_COUNTDOWN:
 					global::ProtoBuf.ProtoWriter.WriteInt32((int)0, writer);
 					break;
-				case PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_CARD_DEALING_DEALER:
+				case PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_GAME_START_COUNTDOWN:
 					global::ProtoBuf.ProtoWriter.WriteInt32((int)1, writer);
 					break;
-				case PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_CARD_DEALING_PLAYER:
+				case PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_GAME_START:
 					global::ProtoBuf.ProtoWriter.WriteInt32((int)2, writer);
 					break;
-				case PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_GAME_RESULT_START:
+				case PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_PLAYER_NEED_OPR:
 					global::ProtoBuf.ProtoWriter.WriteInt32((int)4, writer);
 					break;
-				case PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_CLEAN_BUFFER:
+				case PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_PLAYER_OPR:
 					global::ProtoBuf.ProtoWriter.WriteInt32((int)5, writer);
 					break;
-				case PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_BIG_WIN_INFO:
+				case PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_GAME_END:
 					global::ProtoBuf.ProtoWriter.WriteInt32((int)10, writer);
 					break;
-				case PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_BIG_WIN_PLAYER_GET_MONEY:
+				case PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_PLAYER_ENTER:
 					global::ProtoBuf.ProtoWriter.WriteInt32((int)11, writer);
 					break;
-				case PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_YA_ZHU_PLAYER_GET_MONEY:
+				case PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_PLAYER_LEAVE:
 					global::ProtoBuf.ProtoWriter.WriteInt32((int)12, writer);
 					break;
-				case PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_BIAN_JIE_PUSH_INFO:
+				case PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_PLAYER_TALK:
 					global::ProtoBuf.ProtoWriter.WriteInt32((int)13, writer);
 					break;
-				case PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_HOST_STAKE_BUZHUANG:
+				case PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_USER_ATTR_CHANGE:
 					global::ProtoBuf.ProtoWriter.WriteInt32((int)14, writer);
 					break;
-				case PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_HOST_STAKE_CASH_BACK:
+				case PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_MSG_ON_TABLE:
 					global::ProtoBuf.ProtoWriter.WriteInt32((int)15, writer);
 					break;
 			}
@@ -543,38 +542,38 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : global::ProtoBuf.Meta.
 							default:
 								reader.ThrowEnumException(typeof(PbCRBJRoomMsgPara.BJ_GAME_NOTIFY), value);
 								break;
-							case (int)PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_CARD_DEALING_STARTED:
-								__pbn__notify_type = PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_CARD_DEALING_STARTED;
+							case (int)PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_WAIT_COUNTDOWN:
+								__pbn__notify_type = PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_WAIT_COUNTDOWN;
 								break;
-							case (int)PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_CARD_DEALING_DEALER:
-								__pbn__notify_type = PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_CARD_DEALING_DEALER;
+							case (int)PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_GAME_START_COUNTDOWN:
+								__pbn__notify_type = PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_GAME_START_COUNTDOWN;
 								break;
-							case (int)PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_CARD_DEALING_PLAYER:
-								__pbn__notify_type = PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_CARD_DEALING_PLAYER;
+							case (int)PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_GAME_START:
+								__pbn__notify_type = PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_GAME_START;
 								break;
-							case (int)PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_GAME_RESULT_START:
-								__pbn__notify_type = PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_GAME_RESULT_START;
+							case (int)PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_PLAYER_NEED_OPR:
+								__pbn__notify_type = PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_PLAYER_NEED_OPR;
 								break;
-							case (int)PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_CLEAN_BUFFER:
-								__pbn__notify_type = PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_CLEAN_BUFFER;
+							case (int)PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_PLAYER_OPR:
+								__pbn__notify_type = PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_PLAYER_OPR;
 								break;
-							case (int)PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_BIG_WIN_INFO:
-								__pbn__notify_type = PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_BIG_WIN_INFO;
+							case (int)PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_GAME_END:
+								__pbn__notify_type = PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_GAME_END;
 								break;
-							case (int)PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_BIG_WIN_PLAYER_GET_MONEY:
-								__pbn__notify_type = PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_BIG_WIN_PLAYER_GET_MONEY;
+							case (int)PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_PLAYER_ENTER:
+								__pbn__notify_type = PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_PLAYER_ENTER;
 								break;
-							case (int)PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_YA_ZHU_PLAYER_GET_MONEY:
-								__pbn__notify_type = PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_YA_ZHU_PLAYER_GET_MONEY;
+							case (int)PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_PLAYER_LEAVE:
+								__pbn__notify_type = PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_PLAYER_LEAVE;
 								break;
-							case (int)PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_BIAN_JIE_PUSH_INFO:
-								__pbn__notify_type = PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_BIAN_JIE_PUSH_INFO;
+							case (int)PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_PLAYER_TALK:
+								__pbn__notify_type = PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_PLAYER_TALK;
 								break;
-							case (int)PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_HOST_STAKE_BUZHUANG:
-								__pbn__notify_type = PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_HOST_STAKE_BUZHUANG;
+							case (int)PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_USER_ATTR_CHANGE:
+								__pbn__notify_type = PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_USER_ATTR_CHANGE;
 								break;
-							case (int)PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_HOST_STAKE_CASH_BACK:
-								__pbn__notify_type = PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_NOTIFY_HOST_STAKE_CASH_BACK;
+							case (int)PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_MSG_ON_TABLE:
+								__pbn__notify_type = PbCRBJRoomMsgPara.BJ_GAME_NOTIFY.BJ_GAME_NOTIFY_MSG_ON_TABLE;
 								break;
 						}
 						// If field 1 appears more than once, the last value read wins.

@@ -1,6 +1,4 @@
 #pragma warning disable CS1591, CS0612, CS3021
-namespace PbCRBJRoomMsgPara
-{
 public sealed partial class PbCRBJRoomMsgParaSerializer : global::ProtoBuf.Meta.TypeModel
 {
     /// <summary>
@@ -19,7 +17,7 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : global::ProtoBuf.Meta.
         // sign-extend to 64 bits.
         if(tmp13 != default(int))
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(tmp13, writer);
         }
         else
@@ -171,7 +169,7 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : global::ProtoBuf.Meta.
         // false is not written and reads back as false. true is written as varint 1.
         if(tmp36 != default(bool))
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteBoolean(tmp36, writer);
         }
         else
@@ -327,7 +325,7 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : global::ProtoBuf.Meta.
         int tmp61 = obj.result;
         if(tmp61 != default(int))
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(tmp61, writer);
         }
         else
@@ -480,7 +478,7 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : global::ProtoBuf.Meta.
         int tmp82 = obj.reserve;
         if(tmp82 != default(int))
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(tmp82, writer);
         }
         else
@@ -525,7 +523,7 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : global::ProtoBuf.Meta.
         int tmp87 = obj.player_count;
         if(tmp87 != default(int))
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(tmp87, writer);
         }
         else
@@ -615,7 +613,7 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : global::ProtoBuf.Meta.
         int tmp96 = obj.result;
         if(tmp96 != default(int))
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(tmp96, writer);
         }
         else
@@ -655,7 +653,7 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : global::ProtoBuf.Meta.
         int tmp99 = obj.reserve;
         if(tmp99 != default(int))
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(tmp99, writer);
         }
         else
@@ -696,7 +694,7 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : global::ProtoBuf.Meta.
         int tmp102 = obj.res;
         if(tmp102 != default(int))
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(tmp102, writer);
         }
         else
@@ -731,6 +729,5 @@ public sealed partial class PbCRBJRoomMsgParaSerializer : global::ProtoBuf.Meta.
     }
 }
 
-}
 
 #pragma warning restore CS1591, CS0612, CS3021
