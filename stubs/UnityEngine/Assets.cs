@@ -252,12 +252,6 @@ namespace UnityEngine
 		BoneWeight[] m_boneWeights = new BoneWeight[0];
 		Matrix4x4[] m_bindposes = new Matrix4x4[0];
 
-		public Vector3[] vertices
-		{
-			get { return (Vector3[])m_vertices.Clone(); }
-			set { m_vertices = value == null ? new Vector3[0] : (Vector3[])value.Clone(); }
-		}
-
 		public int vertexCount { get { return m_vertices.Length; } }
 
 		public int subMeshCount { get; set; } = 1;

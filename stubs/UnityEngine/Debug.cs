@@ -8,12 +8,12 @@ namespace UnityEngine
 	{
 		public static void Log(object message)
 		{
-			Console.Error.WriteLine(message);
+			Console.Error.WriteLine(message ?? "Null");
 		}
 
 		public static void LogError(object message)
 		{
-			Console.Error.WriteLine("[Error] " + message);
+			Console.Error.WriteLine("[Error] " + (message ?? "Null"));
 		}
 	}
 }

@@ -108,12 +108,10 @@ namespace UnityEngine
 
 	public class AndroidJavaObject : IDisposable
 	{
+		/// <summary>Would create the Java object; there is no Java VM to create it in.</summary>
 		public AndroidJavaObject(string className, params object[] args)
 		{
-			ClassName = className;
 		}
-
-		internal string ClassName { get; private set; }
 
 		public void Call(string methodName, params object[] args) { }
 

@@ -78,6 +78,14 @@ namespace UnityEngine
 			return Cloner.Clone(original);
 		}
 
+		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+		{
+			Object clone = Cloner.Clone(original);
+			Transform t = clone is GameObject ? ((GameObject)clone).transform : clone is Component ? ((Component)clone).transform : null;
+			if ((object)t != null) { t.position = position; t.rotation = rotation; }
+			return clone;
+		}
+
 		public static T Instantiate<T>(T original) where T : Object
 		{
 			return (T)Cloner.Clone(original);

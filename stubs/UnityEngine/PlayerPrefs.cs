@@ -26,7 +26,11 @@ namespace UnityEngine
 			if (!s_exitHooked)
 			{
 				s_exitHooked = true;
-				AppDomain.CurrentDomain.ProcessExit += delegate { Save(); };
+				AppDomain.CurrentDomain.ProcessExit += delegate
+				{
+					try { Save(); }
+					catch (Exception e) { Debug.LogError("PlayerPrefs: cannot save: " + e.Message); }
+				};
 			}
 			if (!File.Exists(file)) return s_values;
 			try
