@@ -28,7 +28,7 @@ public class BJackCrazyLogicController
 
 
         _context.mediationBinder.Bind<BJackCrazyView>().To<BJackCrazyMediator>();
-        this._viewMediator = _context.CreateModuleUI<BJackCrazyView>().GetComponent <BJackCrazyMediator>();
+        this._viewMediator = Pocket3DContext.CreateModuleUI<BJackCrazyView>().GetComponent <BJackCrazyMediator>();
 
 
         // This fills NetHelper, Model, PlayerModel and FastBuySignal. It must run before
@@ -491,7 +491,7 @@ public class BJackCrazyLogicController
     /// </summary>
     private bool IsGoldEnough()
     {
-        UserPocketInfo pocketInfo = PlayerModel.PlayerPocketInfo;
+        Pocket.CPocketPlayerInfo pocketInfo = PlayerModel.PlayerPocketInfo;
         if (pocketInfo.llCoin64 < Model.GameConfig.min_ante)
         {
             FastBuySignal.Dispatch((int)Model.GameConfig.min_ante, OnBuyGoldCallBack);

@@ -1,7 +1,7 @@
 using System;
 
 /// <summary>
-/// Levels rise with severity, from Verbose 0 to Fatal 6, so a threshold can be compared
+/// Levels rise with severity, from Verbose 0 to Exception 7, so a threshold can be compared
 /// numerically.
 /// </summary>
 public enum ELogLevel
@@ -13,6 +13,7 @@ public enum ELogLevel
     Warning = 4,
     Error = 5,
     Fatal = 6,
+    Exception = 7,
 }
 
 [Flags]

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System;
 using pocket.orange.com;
-using Pb;
 using com.orange.ixvelin.bgame;
 using Object = UnityEngine.Object;
 

@@ -1,7 +1,6 @@
 using Firebase;
 using Firebase.Messaging;
 using UnityEngine;
-using Assets.Scripts.Common.Managers;
 
 /// <summary>
 /// Registers push token and message handlers once per process.

@@ -586,7 +586,7 @@ public class PreLoadManager
                 // Audio names take the form "Kind:file". "Sound" selects game sound and any other
                 // kind selects background. A name without ':' throws IndexOutOfRangeException.
                 var soundAgrs = item.AssetName.Split(':');
-                var type = soundAgrs[0].Equals("Sound") ? SoundType.SOUND_GAME : SoundType.SOUND_BACKGROUND;
+                var type = soundAgrs[0].Equals("Sound") ? SoundType.Type_Sound : SoundType.Type_Music;
                 GameSound.Instance.PreLoadSoundFile(soundAgrs[1], type);
                 continue;
             }

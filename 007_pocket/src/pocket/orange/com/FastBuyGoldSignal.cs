@@ -1,7 +1,7 @@
 using strange.extensions.signal.impl;
 using com.orange.ixvelin.bgame;
 
-namespace pocket.orange.com
+namespace com.orange.ixvelin.bgame
 {
     /// <summary>
     /// Carries the entry fee and the callback for FastBuyGoldCommond.

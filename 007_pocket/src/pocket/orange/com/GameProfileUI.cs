@@ -141,7 +141,7 @@ namespace pocket.orange.com
             // still works when this view is created by AddComponent outside the injection binder.
             Pocket3DProjectRoot root = GameObject.Find("GlobalObject").GetComponent<Pocket3DProjectRoot>();
             Pocket3DContext context = root.context as Pocket3DContext;
-            this.PlayerModel = context.GetComponent<IPlayerModel>() as IPlayerModel;
+            this.PlayerModel = context.injectionBinder.GetInstance<IPlayerModel>() as IPlayerModel;
 
         }
 
@@ -207,7 +207,7 @@ namespace pocket.orange.com
             HOME_GAME_MODE gm = GameState.GetInstance().CurGameMode;
             // Outside a game, or for yourself, the emote list falls back to the stuffy-brand mode
             // set.
-            if (gm == HOME_GAME_MODE.HOMEMODE_INVALID || _uin == GameInfo.Instance().Uin)
+            if (gm == HOME_GAME_MODE.HOMEMODE_NONE || _uin == GameInfo.Instance().Uin)
             {
                 gm = HOME_GAME_MODE.HOMEMODE_STUFFY_BRAND;
             }

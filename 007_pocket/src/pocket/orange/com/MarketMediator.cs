@@ -151,7 +151,7 @@ namespace pocket.orange.com
                             // nothing to remove.
                             PhoneManager.PayPayssion(true, "paysafecard|sofort|neosurf", orderInfo.order_id, orderInfo.Currency, info.PAmount.ToString(), orderInfo.Name, GameInfo.Instance().Uin.ToString(), GameInfo.Instance().NickName, transform, PayssionCallback);
                         }
-						if(orderInfo.PMode == (long)PayMode.JiuyouPay)
+						if(orderInfo.PMode == (long)PayMode.JiuYou)
 						{
 							Log.D (ELogTag.Market, "Pay ID:"+orderInfo.Payconfid);
 							JiuYouPaySDK.Pay(orderInfo.Payconfid,orderInfo.order_id);

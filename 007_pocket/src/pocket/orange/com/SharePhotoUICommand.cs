@@ -2,7 +2,6 @@ using strange.extensions.command.impl;
 using UnityEngine;
 using strange.extensions.injector;
 using Newtonsoft.Json;
-using Game;
 
 namespace pocket.orange.com
 {

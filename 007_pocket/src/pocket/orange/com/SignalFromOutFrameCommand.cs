@@ -3,7 +3,6 @@ using UnityEngine;
 using System.Collections;
 using strange.extensions.context.api;
 using MiniJSON;
-using Game;
 
 
 namespace pocket.orange.com

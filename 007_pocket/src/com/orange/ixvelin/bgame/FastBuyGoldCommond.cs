@@ -24,7 +24,7 @@ namespace com.orange.ixvelin.bgame
 
         public override void Execute()
         {
-            pocket.orange.com.MessageManager.GetInstance().Dialog(
+            MessageManager.GetInstance().Dialog(
                 string.Format(LauguageMgr.GetInstance().ShowText("00026_DescLabel"), EntryFee),
                 delegate()
                 {
