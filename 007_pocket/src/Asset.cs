@@ -88,6 +88,8 @@ public class Asset
     {
         if (_assetType == eAssetType.Atlas || _assetType == eAssetType.ThemeAtlas)
             Value = Resources.Load(_bundlePathKey, typeof(UIAtlas));
+        else if (_assetType == eAssetType.Audio)
+            Value = Resources.Load(_bundlePathKey, typeof(AudioClip));
         else
             Value = Resources.Load(_bundlePathKey);
         if (Value != null)

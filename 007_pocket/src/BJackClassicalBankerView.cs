@@ -212,7 +212,7 @@ public class BJackClassicalBankerView : MonoBehaviour
     /// Animates one new card. _isDispatchPoker stays true until DelaySwingPoker ends, and meanwhile
     /// RefreshPokers does not rebuild.
     /// </summary>
-    public void DispatchPoker(BlackJackCardBase poker, Action<int> dispatchEnd)
+    public void DispatchPoker(BlackJackCardBase poker, Action<int> dispatchEnd = null)
     {
         BlackJackPokersView pokerView = LoadPoker(poker);
         if (pokerView == null)

@@ -1,8 +1,5 @@
 using System.Collections.Generic;
-using com.braratia.lord.protocol;
-using sy.common.serialization;
 using PbCLBJRoomMsgPara;
-using PbCLBJRoomMsgParaSerializer;
 using ProtoBuf;
 
 /// <summary>

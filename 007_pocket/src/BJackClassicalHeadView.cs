@@ -124,7 +124,7 @@ public class BJackClassicalHeadView : MonoBehaviour
     }
 
     //发牌
-    public void DispatchPoker(BJackClassicalPlayerInfo playerInfo,BlackJackCardBase poker, BJackClassicalPokerView _pokerView, System.Action<int> dispatchEnd)
+    public void DispatchPoker(BJackClassicalPlayerInfo playerInfo,BlackJackCardBase poker, BJackClassicalPokerView _pokerView, System.Action<int> dispatchEnd = null)
     {
         _isSplited = playerInfo.is_splited;
         BlackJackPokersView pokerView = LoadPoker(poker, _pokerView);

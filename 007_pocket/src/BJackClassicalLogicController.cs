@@ -4,7 +4,7 @@ using UnityEngine;
 
 using strange.extensions.injector.api;
 
-using com.caldavio.rmbbet.json;
+using BJackClassical;
 
 public class BJackClassicalLogicController
 {

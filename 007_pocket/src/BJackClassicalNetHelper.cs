@@ -2,8 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Text;
-using PBCasino;
-using PBMessage;
 using Newtonsoft.Json;
 using System.Reflection;
 using strange.extensions.signal.impl;

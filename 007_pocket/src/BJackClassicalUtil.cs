@@ -81,7 +81,7 @@ public class BJackClassicalUtil
     /// Returns 1 if the first hand wins, -1 if the second wins, and 0 for a push. When both hands
     /// bust the result is 0; when only one busts, the other wins.
     /// </summary>
-    public static int CompareTwoCardList(List<int> cardList1, List<int> cardList2, bool card1Splited, bool card2Splited)
+    public static int CompareTwoCardList(List<int> cardList1, List<int> cardList2, bool card1Splited = true, bool card2Splited = false)
     {
         int point1 = GetTotalPoint(cardList1);
         int point2 = GetTotalPoint(cardList2);

@@ -5,7 +5,6 @@ using UnityEngine;
 using com.orange.ixvelin.bgame;
 using pocket.orange.com;
 using DG.Tweening;
-using OrangeAssetsManager;
 using strange.extensions.signal.impl;
 
 /// <summary>

@@ -397,7 +397,7 @@ public class BJackCrazyMainView : MonoBehaviour
     /// Own bets are added to both the personal and table totals; other players' bets are added only
     /// to the table total.
     /// </summary>
-    public void ShowBetCount(int type, int param, long money, bool isOwn)
+    public void ShowBetCount(int type, int param, long money, bool isOwn = false)
     {
         if (isOwn)
         {

@@ -4,7 +4,6 @@ using System.Text;
 using UnityEngine;
 using strange.extensions.injector.api;
 using strange.extensions.mediation.impl;
-using pocket.lobby.orange.com;
 using pocket.orange.com;
 using Newtonsoft.Json;
 

@@ -5,8 +5,6 @@ using UnityEngine;
 using ProtoBuf;
 using ProtoBuf.Meta;
 using PbCRBJRoomMsgPara;
-using pocket.lobby.orange.com;
-using pocket.lobby.invite;
 using pocket.orange.com;
 using Newtonsoft.Json;
 using com.orange.ixvelin.bgame;

@@ -381,7 +381,7 @@ public class BJackCrazySelectRoomView:MonoBehaviour {
 			long RoomLimitMoney = _mathCfg.EntryFee;
 			if (_playerModel.PlayerPocketInfo.llCoin64 < RoomLimitMoney) {
 				
-				FastBuyGold.Dispatch(RoomLimitMoney);
+				FastBuyGold.Dispatch((int)RoomLimitMoney);
 				
 				LockAllRoomHandler(false);
 				isClicked = false;

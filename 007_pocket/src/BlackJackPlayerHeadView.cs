@@ -339,7 +339,7 @@ public class BlackJackPlayerHeadView : MonoBehaviour {
     /// local player. The callback is stored before the flip coroutine starts, so a second deal
     /// before the first ends replaces the earlier callback.
     /// </summary>
-    public void DispatchPoker(BlackJackCardBase poker, Action<int> dispatchEnd) {
+    public void DispatchPoker(BlackJackCardBase poker, Action<int> dispatchEnd = null) {
         BlackJackPokersView pokerView = LoadPoker(poker);
         Log.D(ELogTag.BlackJack, "正常发牌 uid: {0}  牌值：{1}  Index:{2} Type:{3}", _playerUin, poker.CardNum, poker.CardIndex, poker.CardShape);
         if (pokerView == null) {

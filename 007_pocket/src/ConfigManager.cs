@@ -28,6 +28,10 @@ public class ConfigManager
 		_configMap.Add(typeof(TEmotionCfg), new EmotionCfgLoader());
         _configMap.Add(typeof(TChatCfg), new ChatCfgLoader());
         _configMap.Add(typeof(TTutorialCfg), new TutorialCfgLoader());
+        _configMap.Add(typeof(TItemInfoCfg), new ItemInfoCfgLoader());
+        _configMap.Add(typeof(TQuestCfg), new QuestCfgLoader());
+        _configMap.Add(typeof(TExperienceCfg), new ExperienceCfgLoader());
+        _configMap.Add(typeof(TRandomQuestInTFCfg), new RandomQuestInTFCfgLoader());
 
     }
 

@@ -18,7 +18,7 @@ public class DealPoker:MonoBehaviour
 
 	private void Awake() { }
 
-	public void DealOnePoker(Transform target,bool isPositive,Vector3 scale,float dur)
+	public void DealOnePoker(Transform target,bool isPositive,Vector3 scale,float dur = 0.2f)
 	{
 		// Overwrites the shared duration field, so later calls of the other overload use this
 		// value too.

@@ -92,7 +92,7 @@ public class GameConfig {
 	
 	public static CheckVersionInfo CheckVersionResult;
 
-	public const string URL_ONLIE = "http://hall.example/";
+	public static string URL_ONLIE = "http://hall.example/";
 	public const string URL_ONLIE_DEBUG = "http://hall.example/";
 	public const string URL_DEMO = "http://192.168.15.196/";
 	public static string GameHallAddr;
@@ -136,9 +136,7 @@ public class GameConfig {
 	}
 
 	//源目录
-	public static string CDNAddr {
-		get{ return "http://cdn.example/happy28/Internet/";}
-	}
+	public static string CDNAddr = "http://cdn.example/happy28/Internet/";
 
 	public static string LoginAddr{
 		get{ 

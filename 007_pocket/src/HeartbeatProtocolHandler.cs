@@ -1,6 +1,5 @@
 using pocket.orange.com.Game;
 using PbHallMsgPara;
-using PbHallMsgParaSerializer;
 
 
  
@@ -8,7 +7,7 @@ using PbHallMsgParaSerializer;
 /// Hall heartbeat with a 1024-byte buffer. A null response is ignored; otherwise liveness is
 /// recorded and then the clock is synced to server_time.
 /// </summary>
-public class HeartBeatProtocolHandler : SimpleProtobufProtocol<PbHallMsgPara.ReqParaHeartBeat, PbHallMsgPara.RespParaHeartBeat, PbHallMsgParaSerializer.PbHallMsgParaSerializer>
+public class HeartBeatProtocolHandler : SimpleProtobufProtocol<PbHallMsgPara.ReqParaHeartBeat, PbHallMsgPara.RespParaHeartBeat, PbHallMsgParaSerializer>
 {
 		
     public static int id = (int)EnumBackGameServer.SSKxxxVALUE_COMMON_MSG_ID_HEARTBEAT;
@@ -40,6 +39,7 @@ public class HeartBeatProtocolHandler : SimpleProtobufProtocol<PbHallMsgPara.Req
 		
         NetworkWeakManager.Instance().OnUserHeartBeat();
         TimeHelper.SyncServerTime((ulong)response.server_time);
+        NetworkAdaptorCallBack.heartbeatSignal.Dispatch(response.result, (ulong)response.server_time, response.config_version);
     }
 
 }

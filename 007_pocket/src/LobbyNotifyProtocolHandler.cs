@@ -6,14 +6,12 @@ using PbBJRoomMsgPara;
 using System.Text;
 using System.Collections.Generic;
 using PbCRBJRoomMsgPara;
-using PbBJRoomMsgParaSerializer;
 using pocket.orange.com;
 using PbHallMsgPara;
-using PbHallMsgParaSerializer;
 using Newtonsoft.Json;
 using MiniJSON;
 
-public class LobbyNotifyProtocolHandler : SimpleProtobufProtocol<NotifyParaBroadcastSingle, NotifyParaBroadcastSingle, PbHallMsgParaSerializer.PbHallMsgParaSerializer>
+public class LobbyNotifyProtocolHandler : SimpleProtobufProtocol<NotifyParaBroadcastSingle, NotifyParaBroadcastSingle, PbHallMsgParaSerializer>
 {
 
 
@@ -94,7 +92,8 @@ public class LobbyNotifyProtocolHandler : SimpleProtobufProtocol<NotifyParaBroad
                     GameInfo.Instance().HaveFriendMsg = 1;
                     UpdateFriendGiftIconSignal.Dispatch(true);
                     break;
-                case 3:
+                case 3:     // system broadcast: the text itself, for the banner
+                    BroadcastInfo.Instance().PushBroadcastMsg(respone.type, content);
                     break;
                 case 4:
                     break;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using com.orange.pocket.soul;
 using blackjack.se.orange.com;
 
 using System.Collections.Generic;
@@ -345,7 +344,7 @@ public class NetworkAdaptorCallBack
 				Log.D (ELogTag.UnityLog, "GameInfo.Instance().SessKey set: " + !string.IsNullOrEmpty (GameInfo.Instance ().SessKey), new object[0]);
 				string url = GameInfo.Instance ().ReqInterfaceUrl;
 				Log.D (ELogTag.UnityLog, "TreasureBox.get url " + url, new object[0]);
-				HttpHelper.RequestSend (url, commonParam);
+				HttpHelper.RequestSend (url, commonParam, null);
 		}
 
 		public static void OnConnected (int connectId)

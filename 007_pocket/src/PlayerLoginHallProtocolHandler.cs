@@ -2,7 +2,6 @@ using System;
 using System.Net.Sockets;
 using ProtoBuf;
 using UnityEngine;
-using PbRoomMsgPara;
 using PbHallMsgPara;
 using pocket.orange.com;
 

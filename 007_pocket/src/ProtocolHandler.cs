@@ -117,4 +117,10 @@ public abstract class ProtocolHandler
         /// </summary>
         public UInt32 msgLength;
     }
+
+    /// <summary>Kind of a message in Head.msgType (not on the wire).</summary>
+    public enum MsgType : ushort { PROTOCOL = 1 }
+
+    /// <summary>Flag passed with a send.</summary>
+    public enum MsgFlag : uint { SEND = 1 }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Text.RegularExpressions;
 using UnityEngine;
-using NetProt.Message;
 using com.orange.ixvelin.bgame;
 
 

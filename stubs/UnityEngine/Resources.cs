@@ -94,6 +94,8 @@ namespace UnityEngine
 			if (systemTypeInstance == typeof(Object) || systemTypeInstance == typeof(TextAsset))
 				asset = LoadText(path, file);
 			if (asset != null) return asset;
+			// no sound is played here: a clip is a blank placeholder named after the path
+			if (systemTypeInstance == typeof(AudioClip)) return new AudioClip(Path.GetFileName(path));
 			if (systemTypeInstance != typeof(Object) && systemTypeInstance != typeof(GameObject) && !typeof(Component).IsAssignableFrom(systemTypeInstance))
 				return null;
 			GameObject prefab = LoadPrefab(path, file);

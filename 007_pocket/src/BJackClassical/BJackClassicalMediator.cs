@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine.Events;
 using DG.Tweening;
-using LITJson;
-using Pb;
 using pocket.orange.com;
 using BJackClassical;
 using UnityEngine;

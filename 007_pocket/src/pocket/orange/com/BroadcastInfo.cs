@@ -70,6 +70,7 @@ namespace pocket.orange.com
                 queue.Dequeue();
             }
             queue.Enqueue(content);
+            ShowBroadcast();
         }
         
         private string PopMsgByType(int type)
@@ -80,7 +81,10 @@ namespace pocket.orange.com
             }
 
             Queue<string> queue = msgQueueDict[type];
-            
+            if (queue.Count > 0)
+            {
+                return queue.Dequeue();
+            }
 
             return null;
         }
@@ -123,11 +127,28 @@ namespace pocket.orange.com
 
         private string PopCacheMsgByTypeForShow(int type)
         {
+            Queue<string> queue;
+            if (cacheQueueDictForShow.TryGetValue(type, out queue) && queue.Count > 0)
+            {
+                return queue.Dequeue();
+            }
             return null;
         }
 
+        /// <summary>The next message to show becomes the current one, until ClearCurBroadcastMsg.</summary>
         private string PopCacheMsgForShow()
         {
+            CheckMsg();
+            foreach (int type in cacheQueueDictForShow.Keys)
+            {
+                string msg = PopCacheMsgByTypeForShow(type);
+                if (msg != null)
+                {
+                    curBroadcastMsg = msg;
+                    curBroadcastType = type;
+                    return msg;
+                }
+            }
             return null;
         }
 
@@ -164,6 +185,21 @@ namespace pocket.orange.com
         /// 是否有下一个消息需要显示，刷新
         public bool CheckMsg()
         {
+            foreach (int type in msgQueueDict.Keys)
+            {
+                string msg;
+                while ((msg = PopMsgByType(type)) != null)
+                {
+                    PushCacheMsgForShow(type, msg);
+                }
+            }
+            foreach (Queue<string> queue in cacheQueueDictForShow.Values)
+            {
+                if (queue.Count > 0)
+                {
+                    return true;
+                }
+            }
             return false;
         }
 

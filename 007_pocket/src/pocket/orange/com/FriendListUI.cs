@@ -5,7 +5,6 @@ using UnityEngine;
 using Pocket;
 using PbHallMsgPara;
 using strange.extensions.signal.impl;
-using UTFUtils = Pocket.UTFUtils;
 
 namespace pocket.orange.com
 {

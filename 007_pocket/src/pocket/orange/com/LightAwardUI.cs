@@ -3,8 +3,6 @@ namespace pocket.orange.com
     using UnityEngine;
     using System;
     using Pocket;
-    using Common.Event;
-    using global::com.orange.protocol.message;
     using global::com.orange.ixvelin.bgame;
 
     public class LightAwardUI : MonoBehaviour

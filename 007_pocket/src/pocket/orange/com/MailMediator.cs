@@ -20,6 +20,8 @@ namespace pocket.orange.com
 
         [Inject]
         public RspMailUnReadNumSignal RspMailUnReadNumSignal { get; set; }
+        [Inject]
+        public RspMailDeleteSignal RspMailDeleteSignal { get; set; }
 
         public override void OnRegister()
         {
@@ -29,6 +31,7 @@ namespace pocket.orange.com
             // OnRemove.
             MailUI.ReqDetailSig.AddListener(RequestMailDetail);
             MailUI.ReqGotoSig.AddListener(GotoOtherModule);
+            RspMailDeleteSignal.AddListener(RespondMailDelete);
         }
 
         public override void OnRemove()
@@ -36,6 +39,7 @@ namespace pocket.orange.com
             ShowUiSignal.RemoveListener(ShowMailView);
             MailUI.ReqDetailSig.RemoveListener(RequestMailDetail);
             MailUI.ReqGotoSig.RemoveListener(GotoOtherModule);
+            RspMailDeleteSignal.RemoveListener(RespondMailDelete);
         }
 
         void ShowMailView(Type type)

@@ -1,5 +1,4 @@
 using strange.extensions.command.api;
-using ProtocolExpand;
 using System.Net.Sockets;
 using utils.se.orange.com;
 

@@ -19,6 +19,10 @@ namespace pocket.orange.com
 		TrueMoney = 242,
 		//九游
 		JiuYou = 340,
+		// Thai wallet and Momo ask for a wallet number first; ZaloPay pays through the BluePay SDK
+		ThaiWallet = 243,
+		Momo = 610,
+		ZaloPay = 611,
         /// <summary>
         /// Ids are explicit and unordered, so a new one needs a number no other member uses.
         /// </summary>

@@ -78,6 +78,7 @@ namespace pocket.orange.com
 			mediationBinder.Bind<GameProfileUI>().To<GameProfileMediator>();
 			mediationBinder.Bind<MailUI>().To<MailMediator>();
 			mediationBinder.Bind<GameSettingUI>().To<GameSettingMediator>();
+			mediationBinder.Bind<SwitchAccountUI>().To<SwitchAccountMediator>();
 			mediationBinder.Bind<RankUI>().To<RankMediator>();
 			mediationBinder.Bind<FriendGiftListUI>().To<FriendGiftListUIMediator>();
 			mediationBinder.Bind<NewTaskUI>().To<NewTaskMediator>();

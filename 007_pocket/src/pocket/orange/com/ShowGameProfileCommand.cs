@@ -20,7 +20,7 @@ namespace pocket.orange.com
         public override void Execute()
         {
             GameObject _top = GameObject.Find("GlobalObject");
-            GameObject _obj = new GameObject();
+            GameObject _obj = AssetManager.GetInstance().LoadAsset("GameProfileUI", eAssetType.UIPrefab).Instantiate() as GameObject;
             _obj.name = "GameProfileUI";
             GameProfileUI profile = _obj.AddComponent<GameProfileUI>();
             profile.Uin = this.Uin;

@@ -1,7 +1,5 @@
 using UnityEngine;
 using strange.extensions.signal.impl;
-using PokerLobby;
-using Stamp;
 
 namespace pocket.orange.com
 {

@@ -64,13 +64,22 @@ namespace pocket.orange.com
         }
 
         /// <summary>
-        /// Starts the guided first game against robots.
+        /// Starts the guided first game against robots, at the cheapest normal room's table.
         /// </summary>
         public void OpenTutorialBlackJackForce()
         {
             TutorialSystem.GetInstance().IsTutorial = true;
             TutorialSystem.GetInstance().IsGuideGame = true;
             TutorialSystem.GetInstance().CurGameIdx = 1;
+
+            BJackModel model = DataReader.GetInstance().GetBJackModel();
+            System.Collections.Generic.List<global::com.orange.ixvelin.bgame.RoomShow> rooms = model.GetRoomListCfg(GameInfo.BlackJackMode.BlackJack_Normal);
+            if (rooms == null || rooms.Count == 0)
+                return;
+            global::com.orange.ixvelin.bgame.RoomShow room = System.Linq.Enumerable.First(System.Linq.Enumerable.OrderBy(rooms, r => r.EntryFee));
+            GameState.GetInstance().CurGameMode = HOME_GAME_MODE.HOMEMODE_BLACKJACK;
+            model.RoomId = room.SceneId;
+            GameSvrLogic.Instance().ReqTOUserEnterRoom(room.SceneId, GameInfo.BlackJackMode.BlackJack_Normal);
         }
 
         /// <summary>

@@ -38,6 +38,7 @@ namespace pocket.orange.com
             RankUI.HeadClickedSignal.AddListener(HeadClicked);
             UpdateListUiSignal.AddListener(RefreshRank);
             ShowUiSignal.AddListener(ShowRankView);
+            HomeSceneUI.reqGetRank_Signal.AddListener(ReqGetRank);
             this.ShowBackpackSignal.AddListener(OnShowBackpack);
 
             View.TabChangedSignal.AddListener(TabChanged);
@@ -50,6 +51,7 @@ namespace pocket.orange.com
             RankUI.HeadClickedSignal.RemoveListener(HeadClicked);
             UpdateListUiSignal.RemoveListener(RefreshRank);
             ShowUiSignal.RemoveListener(ShowRankView);
+            HomeSceneUI.reqGetRank_Signal.RemoveListener(ReqGetRank);
             this.ShowBackpackSignal.RemoveListener(OnShowBackpack);
 
             View.TabChangedSignal.RemoveListener(TabChanged);
@@ -64,7 +66,16 @@ namespace pocket.orange.com
             {
                 return;
             }
+            HomeSceneUI.reqGetRank_Signal.Dispatch();
             View.SetVisible(true);
+        }
+
+        /// <summary>
+        /// Loads the friend and world boards into the rank model; the list shows them on arrival.
+        /// </summary>
+        void ReqGetRank()
+        {
+            GameSvrLogic.Instance().GetRankList(RankType);
         }
 
         private void OnShowBackpack(int obj)

@@ -1,0 +1,428 @@
+extern alias server;
+
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Text.Json.Nodes;
+using System.Threading;
+using pocket.orange.com;
+using strange.extensions.mediation.impl;
+using UnityEngine;
+using Xunit;
+using Srv = server::GameServer;
+
+namespace Pocket.Tests
+{
+    /// <summary>
+    /// The lobby's social jobs (mail, friends, chips, invites, rank boards, likes and help,
+    /// profiles) as the program joins them: PocketHost boots against a fresh stand-in server,
+    /// player 10001 signs in, and the lobby's buttons and the modules' rows are clicked. Then the
+    /// rules those jobs rest on.
+    /// </summary>
+    public class SocialTests : IDisposable
+    {
+        const string Home = "UI Root/HomeSceneUI";
+        const string Friends = "GlobalObject/FriendListUI/root";
+        const int Me = 10001;
+        private readonly Srv.Server _srv;
+
+        public SocialTests()
+        {
+            _srv = new Srv.Server(Srv.Server.DefaultDataPath);
+            _srv.Start(0, 0);
+            Engine.Reset();
+            foreach (Type t in new[] { typeof(GameTimer), typeof(PopUpManager), typeof(AssetManager) })
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.NonPublic))
+                    if (f.FieldType == t)
+                        f.SetValue(null, null);
+            PocketHost.Scenes.Boot("http://127.0.0.1:" + _srv.HttpPort + "/");
+            // Ready once the login view's Init has run (it fills the button's label and the saved account).
+            Assert.True(Pump(() => GameObject.Find("UI Root/LoginSceneUI/LoginBtnLabel") != null
+                && GameObject.Find("UI Root/LoginSceneUI/LoginBtnLabel").GetComponent<UILabel>().text == LauguageMgr.GetInstance().ShowText("00950_SignIn"), 10), "no login screen");
+        }
+
+        /// <summary>Player 10001 signs in and reaches the lobby.</summary>
+        void SignIn()
+        {
+            Assert.True(PocketHost.TextScreen.Type("UI Root/LoginSceneUI/AccountInput", Me.ToString()));
+            Assert.True(PocketHost.TextScreen.Click("UI Root/LoginSceneUI/LoginBtn"));
+            Assert.True(Pump(() => Application.loadedLevelName == "HomeScene" && GameObject.Find(Home + "/CoinLabel") != null && !string.IsNullOrEmpty(CoinLabel()), 30), "no lobby:\n" + PocketHost.TextScreen.Tree(null));
+            // Sounds off, as the settings can set it: no sound files ship, and a missing one comes back
+            // as a placeholder object that GameSound cannot use as a clip.
+            GameSound.Instance.MuteAllSounds();
+        }
+
+        public void Dispose()
+        {
+            Engine.Reset();
+            SocketBase.Instance.Close();
+            _srv.Stop();
+        }
+
+        static bool Pump(Func<bool> condition, double seconds)
+        {
+            DateTime end = DateTime.UtcNow.AddSeconds(seconds);
+            while (!condition())
+            {
+                if (DateTime.UtcNow > end)
+                    return false;
+                Engine.Frame();
+                Thread.Sleep(5);
+            }
+            return true;
+        }
+
+        static T Get<T>()
+        {
+            return DataReader.GetInstance().GetSignal<T>();
+        }
+
+        /// <summary>The active T components under path, in hierarchy order.</summary>
+        static List<T> Under<T>(string path) where T : Component
+        {
+            List<T> found = new List<T>();
+            GameObject go = GameObject.Find(path);
+            if (go != null)
+                Collect(go.transform, found);
+            return found;
+        }
+
+        static void Collect<T>(Transform t, List<T> found) where T : Component
+        {
+            if (!t.gameObject.activeInHierarchy)
+                return;
+            found.AddRange(t.gameObject.GetComponents<T>());
+            for (int i = 0; i < t.childCount; i++)
+                Collect(t.GetChild(i), found);
+        }
+
+        Srv.PlayerData Player(int uid)
+        {
+            lock (_srv.State.Lock)
+                return _srv.State.Player(uid);
+        }
+
+        long Money(int uid)
+        {
+            lock (_srv.State.Lock)
+                return _srv.State.Player(uid).money;
+        }
+
+        bool Called(string method)
+        {
+            return _srv.Calls.Contains(method);
+        }
+
+        void Click(GameObject go)
+        {
+            go.SendMessage("OnClick");
+        }
+
+        void Click(string path)
+        {
+            Assert.True(PocketHost.TextScreen.Click(path), "nothing at " + path);
+        }
+
+        string CoinLabel()
+        {
+            return GameObject.Find(Home + "/CoinLabel").GetComponent<UILabel>().text;
+        }
+
+        List<MailItemController> MailRows()
+        {
+            return Under<MailItemController>("UI Root/MailUI").Where(r => r.Bean != null).ToList();
+        }
+
+        /// <summary>The friend list's rows in list order (the grid lays them out by index).</summary>
+        List<UserInfoDetailUI> FriendRows()
+        {
+            return Under<UserInfoDetailUI>(Friends).Where(r => r.PlayerBaseState != null).OrderBy(r => r.Index).ToList();
+        }
+
+        void OpenFriends()
+        {
+            Click(Home + "/FriendBtn");
+            Assert.True(Pump(() => FriendRows().Count == 4, 10), "no friend rows");
+        }
+
+        void OpenRank()
+        {
+            Click(Home + "/RankBtn");
+            Assert.True(Pump(() => Get<IRankModel>().GetRankNodes_2(RankTab.friend).Count == 5 && Under<RankItemInfo>("UI Root/RankUI").Any(r => r.RankNode != null), 10), "no rank rows");
+        }
+
+        // Job: opening mail lists the player's mail from the server, newest first.
+        [Fact]
+        public void MailOpensWithTheServersList()
+        {
+            SignIn();
+            Click(Home + "/MailBtn");
+            Assert.True(Pump(() => MailRows().Count == 3, 10), "no mail rows");
+            List<MailItemController> rows = MailRows().OrderBy(r => int.Parse(r.name)).ToList();
+            Assert.Equal(new[] { "A gift from Alice", "Welcome bonus", "Server maintenance on Friday" }, rows.Select(r => r.TitleLbl.text));
+            Assert.Equal(new[] { true, true, false }, rows.Select(r => r.ReadSptLogo.activeSelf));
+        }
+
+        // Job: clicking an unread mail claims its coins: the award shows, the coins follow, the mail is read.
+        [Fact]
+        public void ClaimingAMailAddsItsCoins()
+        {
+            SignIn();
+            long before = Money(Me);
+            Click(Home + "/MailBtn");
+            Assert.True(Pump(() => MailRows().Count == 3, 10), "no mail rows");
+            Click(MailRows().First(r => r.Bean.Id == "3").gameObject);
+            Assert.True(Pump(() => CoinLabel() == PlayerDataUtil.MoneyFormats(before + 2000), 10), "coins not updated");
+            Assert.Equal(before + 2000, Money(Me));
+            Assert.Contains(string.Format(LauguageMgr.GetInstance().ShowText("00015_TalkLabel"), 2000), PocketHost.TextScreen.Tree(null));
+            Assert.Equal("3", Get<IMailModel>().GetMailList().First(m => m.Id == "3").Status);
+            lock (_srv.State.Lock)
+                Assert.Equal("3", _srv.State.social.mail.First(m => m.uid == Me && m.id == "3").status);
+        }
+
+        // Job: the friend list shows the server's friends, online first, chips waiting first among them, offline last.
+        [Fact]
+        public void FriendsListIsSortedAsTheMediatorSorts()
+        {
+            SignIn();
+            OpenFriends();
+            List<UserInfoDetailUI> rows = FriendRows();
+            Assert.Equal("Alice", rows[0].NameLabel.text);
+            Assert.True(rows[0].ReceiveLabel.gameObject.activeSelf);
+            Assert.Equal(new[] { "Carol", "Dave" }, rows.Skip(1).Take(2).Select(r => r.NameLabel.text).OrderBy(n => n));
+            Assert.Equal("Bob", rows[3].NameLabel.text);
+            Assert.True(rows[3].HelpSign.activeSelf);
+        }
+
+        // Job: the requests tab lists the friend requests the player received.
+        [Fact]
+        public void RequestsTabListsFriendRequests()
+        {
+            SignIn();
+            OpenFriends();
+            Click(Friends + "/TabContainer/Tab1");
+            Assert.True(Pump(() => FriendRows().Count == 2 && FriendRows().All(r => r.AcceptBtn.gameObject.activeSelf), 10), "no request rows");
+            Assert.Equal(new[] { "Player10002", "Player10004" }, FriendRows().Select(r => r.NameLabel.text).OrderBy(n => n));
+        }
+
+        // Job: a friend row's send button gives that friend the day's chips, once.
+        [Fact]
+        public void SendingChipsToAFriend()
+        {
+            SignIn();
+            OpenFriends();
+            UserInfoDetailUI carol = FriendRows().First(r => r.NameLabel.text == "Carol");
+            Click(carol.SendCoinBtn.gameObject);
+            Assert.True(Pump(() => Called("Friends.sendChips"), 10), "no send");
+            Assert.True(Pump(() => { lock (_srv.State.Lock) return _srv.State.social.gifts.Any(g => g[0] == Me && g[1] == 10007); }, 10), "no gift");
+            Assert.False(carol.SendCoinBtn.isEnabled);
+        }
+
+        // Job: "receive all" collects the chips friends sent; the coins follow and the tip says so.
+        [Fact]
+        public void ReceivingAllChips()
+        {
+            SignIn();
+            long before = Money(Me);
+            OpenFriends();
+            Click(Friends + "/BgSprite2/ReceiveAll");
+            Assert.True(Pump(() => CoinLabel() == PlayerDataUtil.MoneyFormats(before + 1000), 10), "coins not updated");
+            Assert.Equal(before + 1000, Money(Me));
+            lock (_srv.State.Lock)
+                Assert.DoesNotContain(_srv.State.social.gifts, g => g[1] == Me);
+        }
+
+        // Job: the invite panel lists friends free to join, an invite reaches the server and greys the row;
+        // an invite from a friend arrives as lobby push 15.
+        [Fact]
+        public void InvitingAFriendAndReceivingAnInvite()
+        {
+            SignIn();
+            GameInfo info = GameInfo.Instance();
+            info.CurBlackJackMode = GameInfo.BlackJackMode.BlackJack_Classical;
+            info.CurBlackJackRoomLevel = 111;
+            info.CurBlackJackTid = 7;
+            // The room puts the panel up and asks for it with its entry fee, as BJackClassicalMediator does.
+            Pocket3DContext.CreateModuleUI<InviteFriendsUI>();
+            Get<ShowInviteFriendSignal>().Dispatch(1000, 0);
+            Assert.True(Pump(() => Under<FriendInfoUI>("UI Root/ShowInviteFriend").Count == 1, 10), "no invite rows");
+            FriendInfoUI alice = Under<FriendInfoUI>("UI Root/ShowInviteFriend")[0];
+            Assert.Equal("Alice", alice.PlayerName.text);
+            alice.InviteBtn.SendMessage("OnClick");
+            Assert.True(Pump(() => !alice.InviteBtn.GetComponent<UIButton>().isEnabled, 10), "row not greyed");
+            Assert.True(Called("Room.inviteToPlay"));
+
+            PlayerLogMes got = null;
+            Get<RspInviteFriendSignal>().AddListener(m => got = m);
+            JsonObject p = new JsonObject { ["fid"] = Me, ["tid"] = 3, ["game_id"] = 1007, ["room_level"] = 111, ["game_serid"] = 1 };
+            lock (_srv.State.Lock)
+                _srv.HttpMethods["Room.inviteToPlay"](_srv, _srv.State.Player(10005), p);
+            Assert.True(Pump(() => got != null, 10), "no invite push");
+            Assert.Equal(10005, got.Fid);
+            Assert.Equal("Alice", got.FName);
+            Assert.Equal(3, got.Tid);
+        }
+
+        // Job: the rank boards show the friend and world lists from the server, with the player's own rank.
+        [Fact]
+        public void RankBoardsShowFriendAndWorldWithOwnRank()
+        {
+            SignIn();
+            OpenRank();
+            IRankModel model = Get<IRankModel>();
+            Assert.Equal(new[] { 10007, 10001, 10005, 10006, 10008 }, model.GetRankNodes_2(RankTab.friend).Values.Select(n => n.uid));
+            int worldRank;
+            lock (_srv.State.Lock)
+                worldRank = _srv.State.players.OrderByDescending(x => x.money).ThenBy(x => x.uid).ToList().FindIndex(x => x.uid == Me) + 1;
+            Assert.Equal(worldRank, model.GetMyRank((int)RankType.WRankWealth));
+            Assert.Equal(2, model.GetMyRank((int)RankType.FRankWealth));
+            Assert.Contains(Under<RankItemInfo>("UI Root/RankUI"), r => r.RankNode != null && r.NameLabel.text == "Carol" && r.NoLabel.text == "1");
+
+            Click("UI Root/RankUI/Root/Tab/WTog");
+            Assert.True(Pump(() => Under<RankItemInfo>("UI Root/RankUI").Any(r => r.RankNode != null && r.RankNode.rankTab == RankTab.world), 10), "no world rows");
+        }
+
+        // Job: a world row's like and a friend row's help request reach the server (help then offers a notification).
+        [Fact]
+        public void LikingAPlayerAndAskingAFriendForHelp()
+        {
+            SignIn();
+            OpenRank();
+            RankItemInfo carol = Under<RankItemInfo>("UI Root/RankUI").First(r => r.RankNode != null && r.RankNode.uid == 10007);
+            Click(carol.askBtn.gameObject);
+            Assert.True(Pump(() => { lock (_srv.State.Lock) return _srv.State.social.helps.Any(h => h[0] == Me && h[1] == 10007); }, 10), "no help request");
+
+            Click("UI Root/RankUI/Root/Tab/WTog");
+            Assert.True(Pump(() => Under<RankItemInfo>("UI Root/RankUI").Any(r => r.RankNode != null && r.RankNode.rankTab == RankTab.world && r.RankNode.uid == 10005), 10), "no world rows");
+            RankItemInfo alice = Under<RankItemInfo>("UI Root/RankUI").First(r => r.RankNode != null && r.RankNode.rankTab == RankTab.world && r.RankNode.uid == 10005);
+            int likes = alice.RankNode.okCount;
+            Click(alice.sayOK.gameObject);
+            Assert.True(Pump(() => { lock (_srv.State.Lock) return _srv.State.social.profiles[10005].okCount == likes + 1; }, 10), "no like");
+        }
+
+        // Job: a player's profile opens from a friend row's head, and from a rank row.
+        [Fact]
+        public void ProfileOpensFromAFriendRowAndARankRow()
+        {
+            SignIn();
+            // The lobby's profile card (a module view like the others).
+            Pocket3DContext.CreateModuleUI<UserProfileUI>();
+            OpenFriends();
+            UserInfoDetailUI alice = FriendRows().First(r => r.NameLabel.text == "Alice");
+            Click(alice.HeadTexture.gameObject);
+            Assert.True(Pump(() => GameObject.Find("UI Root/UserProfile/NameLabel") != null, 10), "no profile");
+            Assert.Equal("Alice", GameObject.Find("UI Root/UserProfile/NameLabel").GetComponent<UILabel>().text);
+            Assert.Equal("ID:10005", GameObject.Find("UI Root/UserProfile/IdLabel").GetComponent<UILabel>().text);
+
+            GameObject.Find("UI Root/UserProfile").SetActive(false);
+            OpenRank();
+            RankItemInfo carol = Under<RankItemInfo>("UI Root/RankUI").First(r => r.RankNode != null && r.RankNode.uid == 10007);
+            Click(carol.gameObject);
+            Assert.True(Pump(() => GameObject.Find("UI Root/UserProfile/NameLabel") != null, 10), "no profile");
+            Assert.Equal("Carol", GameObject.Find("UI Root/UserProfile/NameLabel").GetComponent<UILabel>().text);
+        }
+
+        // ---- rules ----
+
+        // Rule: a mail row shows the type's icon, the unread logo only for status "1", and the time as month/day hour:minute.
+        [Fact]
+        public void MailRowFormatting()
+        {
+            MailItemController row = ((GameObject)UnityEngine.Object.Instantiate(Resources.Load("UIView/MailItem", typeof(GameObject)))).AddComponent<MailItemController>();
+            DateTime t = TimeHelper.ConvertUtcToDateTime(1765000000UL);
+            foreach (var c in new[] { ("2", "1", "r_Ren", true), ("3", "3", "J_jinBidui", false), ("1", "2", "H_gongGao", false) })
+            {
+                row.Refresh(new MailDetailInfo { Id = "1", Type = c.Item1, Status = c.Item2, Content = "x", Time = "1765000000" });
+                Assert.Equal(c.Item3, row.ReadSpt.spriteName);
+                Assert.Equal(c.Item4, row.ReadSptLogo.activeSelf);
+            }
+            Assert.Equal(string.Format(LauguageMgr.GetInstance().ShowText("00350_TimeFormat"), t.Month, t.Day, t.Hour, t.Minute), row.TimeLbl.text);
+            Assert.Throws<FormatException>(() => row.Refresh(new MailDetailInfo { Type = "1", Status = "1", Time = "soon" }));
+        }
+
+        static FriendInfo Friend(int fid, int online, int receive = 0, int help = 0, int send = 1, long money = 5000, int room = 0)
+        {
+            return new FriendInfo { fid = fid, name = "F" + fid, micon = "", isOnline = online, canReceivemoney = receive, receiveHelp = help, canSendMoney = send, money = money, roomid = room };
+        }
+
+        // Rule: online before offline, then chips to receive, then help asked, and canSendMoney -4 last.
+        [Fact]
+        public void FriendSortOrder()
+        {
+            SignIn();
+            OpenFriends();
+            Get<IFriendModel>().AddGameFriendList2(new Dictionary<int, FriendInfo>
+            {
+                { 1, Friend(1, 0, send: -4) }, { 2, Friend(2, 0) }, { 3, Friend(3, 0, help: 1) },
+                { 4, Friend(4, 0, receive: 100) }, { 5, Friend(5, 1, send: -4) }, { 6, Friend(6, 1, receive: 100) },
+            });
+            Get<GetFriendsListResp_Signal>().Dispatch();
+            FriendListUI view = GameObject.Find("GlobalObject/FriendListUI").GetComponent<FriendListUI>();
+            Assert.Equal(new ulong[] { 6, 5, 4, 3, 2, 1 }, Enumerable.Range(0, 6).Select(i => view.GetItem(i).ullUin));
+        }
+
+        // Rule: the invite list keeps friends online, at no table and with more coins than the fee (equal is out).
+        [Fact]
+        public void InviteFilter()
+        {
+            Pocket3DContext.CreateModuleUI<InviteFriendsUI>();
+            Get<IFriendModel>().AddGameFriendList2(new Dictionary<int, FriendInfo>
+            {
+                { 1, Friend(1, 1, money: 1001) }, { 2, Friend(2, 1, money: 1000) }, { 3, Friend(3, 0, money: 9000) }, { 4, Friend(4, 1, money: 9000, room: 12) },
+            });
+            FieldInfo fee = typeof(InviteFriendsUIMediator).GetField("_entryFee", BindingFlags.NonPublic | BindingFlags.Instance);
+            fee.SetValue(GameObject.Find("GlobalObject/InviteFriendsUI").GetComponent<InviteFriendsUIMediator>(), 1000);
+            Get<GetFriendsListSignal>().Dispatch();
+            Assert.True(Pump(() => Under<FriendInfoUI>("UI Root/ShowInviteFriend").Count > 0, 5), "no rows");
+            Assert.Equal(new[] { "F1" }, Under<FriendInfoUI>("UI Root/ShowInviteFriend").Select(r => r.PlayerName.text));
+        }
+
+        // Rule: 9999 means "not ranked": nothing stored, or a stored rank of 0 or below; the own node turns it into 0.
+        [Fact]
+        public void RankModelNotRankedValue()
+        {
+            RankModel model = new RankModel();
+            Assert.Equal(9999, model.GetMyRank((int)RankType.WRankWealth));
+            model.SetMyRank((int)RankType.WRankWealth, 0);
+            Assert.Equal(9999, model.GetMyRank((int)RankType.WRankWealth));
+            Assert.Equal(0, model.GetMyRankNodes((int)RankType.WRankWealth).iRankIndex);
+            model.SetMyRank((int)RankType.WRankWealth, 4);
+            Assert.Equal(4, model.GetMyRank((int)RankType.WRankWealth));
+            model.SetMyRank(-1, 3);
+            Assert.Equal(9999, model.GetMyRank(-1));
+        }
+
+        class Cells : IResuableGridHandler
+        {
+            public int Count = 20;
+            public int GetCellCount() { return Count; }
+            public int GetCellSize() { return 100; }
+            public GameObject CellForIndex(UIWidget grid, int index, GameObject reusable)
+            {
+                GameObject go = reusable ?? new GameObject();
+                go.name = "cell" + index;
+                return go;
+            }
+        }
+
+        // Rule: the grid keeps cells only for the indices the clip region shows, each placed index * size down the axis.
+        [Fact]
+        public void ReusableGridVisibleRangeAndPositions()
+        {
+            GameObject host = new GameObject("GridHost");
+            UIPanel panel = host.AddComponent<UIPanel>();
+            panel.baseClipRegion = new Vector4(0, 0, 400, 250);
+            panel.clipSoftness = Vector2.zero;
+            UIScrollView scroll = host.AddComponent<UIScrollView>();
+            scroll.movement = UIScrollView.Movement.Vertical;
+            ReusableGridView grid = ReusableGridView.CreateReusableGridView(scroll, new Cells(), UIWidget.Pivot.Center);
+            grid.UpdateGridView(true);
+            List<Transform> live = Enumerable.Range(0, grid.Root.transform.childCount).Select(i => grid.Root.transform.GetChild(i)).Where(c => c.gameObject.activeSelf).ToList();
+            // A 250 high view from the top shows cells 0, 1 and the part of 2.
+            Assert.Equal(new[] { "cell0", "cell1", "cell2" }, live.Select(c => c.name).OrderBy(n => n));
+            Transform cell2 = live.First(c => c.name == "cell2");
+            Assert.Equal(new Vector3(200f, -250f, 0f), cell2.localPosition);
+        }
+    }
+}
