@@ -54,7 +54,8 @@ namespace Pocket.Tests
         const string Login = "UI Root/LoginSceneUI";
         const string Home = "UI Root/HomeSceneUI";
         const int Uid = 10001;
-        const int Novice = 11, Junior = 12;
+        // The novice room: no level limit, a coin cap above the coins the tests give the account.
+        const int Novice = 11;
         private readonly ClassicalFixture _fx;
 
         public ClassicalRoomTests(ClassicalFixture fx)
@@ -175,14 +176,14 @@ namespace Pocket.Tests
         }
 
         /// <summary>Sign-in, the classical mode's room list, a click on the room's tile, the table.</summary>
-        void Enter(int roomId = Novice)
+        void Enter()
         {
             Assert.True(PocketHost.TextScreen.Type(Login + "/AccountInput", Uid.ToString()));
             Assert.True(PocketHost.TextScreen.Click(Login + "/LoginBtn"));
             Assert.True(Pump(() => Application.loadedLevelName == "HomeScene" && Listens(Home + "/ClassicalModeBtn"), 30), "no lobby");
             Assert.True(PocketHost.TextScreen.Click(Home + "/ClassicalModeBtn"));
             BlackJackSelectItem tile = null;
-            Assert.True(Pump(() => (tile = All(g => g.GetComponents<BlackJackSelectItem>().Any(t => t.GetId() == roomId))
+            Assert.True(Pump(() => (tile = All(g => g.GetComponents<BlackJackSelectItem>().Any(t => t.GetId() == Novice))
                 .Select(g => g.GetComponents<BlackJackSelectItem>()[0]).FirstOrDefault()) != null
                 && tile.GetComponents<UIEventListener>().Any(l => l.onClick != null), 10), "no room tile");
             Click(tile);
@@ -475,7 +476,7 @@ namespace Pocket.Tests
         {
             lock (_fx.Server.State.Lock)
                 _fx.Server.State.Player(Uid).money = 2100;
-            Enter(Novice);
+            Enter();
             Bet(2, 0x0A, 0x06, 0x1A, 0x19);
             WaitMyTurn();
             Click(Mediator.XiaZhuView.DontCardBtn);

@@ -32,6 +32,39 @@ namespace Pocket.Tests
         }
     }
 
+    public static class Net
+    {
+        /// <summary>Runs frames until the condition holds; false when the time runs out.</summary>
+        public static bool PumpUntil(Func<bool> condition, double seconds)
+        {
+            DateTime end = DateTime.UtcNow.AddSeconds(seconds);
+            while (!condition())
+            {
+                if (DateTime.UtcNow > end)
+                {
+                    return false;
+                }
+                Engine.Frame();
+                Thread.Sleep(5);
+            }
+            return true;
+        }
+
+        /// <summary>How many frames of that wire cmd the server has received.</summary>
+        public static int Count(Srv.Server server, int cmd)
+        {
+            return server.Received.Count(r => r.Item2 == cmd);
+        }
+
+        public static T Decode<T>(byte[] body)
+        {
+            using (MemoryStream m = new MemoryStream(body))
+            {
+                return Serializer.Deserialize<T>(m);
+            }
+        }
+    }
+
     /// <summary>
     /// The client's network as the program joins it: PocketHost's start with --url at the
     /// stand-in server, the sign-in (NetworkInitSignal, NetworkCommand, the connect), then the

@@ -35,7 +35,7 @@ namespace Pocket.Tests
             NewTaskCtrl.Instance = null;
             GameInfo.Instance().Country = string.Empty;
             PocketHost.Scenes.Boot("http://127.0.0.1:" + _srv.HttpPort + "/");
-            Assert.True(Pump(() => GameObject.Find("UI Root/LoginSceneUI/LoginBtn") != null, 10), "no login screen");
+            Assert.True(Pump(() => Listens("UI Root/LoginSceneUI/LoginBtn"), 10), "no login screen");
         }
 
         public void Dispose()
@@ -49,7 +49,13 @@ namespace Pocket.Tests
         {
             Assert.True(PocketHost.TextScreen.Type("UI Root/LoginSceneUI/AccountInput", uid.ToString()));
             Assert.True(PocketHost.TextScreen.Click("UI Root/LoginSceneUI/LoginBtn"));
-            Assert.True(Pump(() => Application.loadedLevelName == "HomeScene" && GameObject.Find(Home + "/CoinLabel") != null, 30), "no lobby: " + Engine.LastException + "\n" + PocketHost.TextScreen.Tree(null));
+            Assert.True(Pump(() => Application.loadedLevelName == "HomeScene" && Listens(Home + "/TaskBtn"), 30), "no lobby: " + string.Join(",", _srv.Calls) + " " + Engine.LastException + "\n" + PocketHost.TextScreen.Tree(null));
+        }
+
+        static bool Listens(string path)
+        {
+            GameObject go = GameObject.Find(path);
+            return go != null && go.GetComponents<UIEventListener>().Any(l => l.onClick != null);
         }
 
         static bool Pump(Func<bool> condition, double seconds)
@@ -130,9 +136,23 @@ namespace Pocket.Tests
                 return _srv.State.Player(uid).money;
         }
 
+        /// <summary>What the server was asked and the last error, for a failing wait.</summary>
+        string Why()
+        {
+            return ": " + string.Join(",", _srv.Calls) + "\n" + Engine.LastException;
+        }
+
         int Calls(string method)
         {
             return _srv.Calls.Count(c => c == method);
+        }
+
+        [Fact]
+        public void Dbg()
+        {
+            SignIn(10001);
+            var a = AssetManager.GetInstance().LoadAsset("OpenPanel1", eAssetType.Audio);
+            Assert.Equal("x", a.Value.GetType().FullName + " " + a.BundlePathKey + " " + a.AssetType + " " + a.GetType() + " " + UnityEngine.Resources.Load("Sounds/OpenPanel1", typeof(AudioClip)).GetType());
         }
 
         // ---- tasks ----
@@ -145,7 +165,7 @@ namespace Pocket.Tests
         void OpenTasks()
         {
             Click(Home + "/TaskBtn");
-            Assert.True(Pump(() => NewTaskUI.Instance != null && NewTaskUI.Instance.TaskList != null && TaskRows().Count == 4, 10), "no task rows");
+            Assert.True(Pump(() => NewTaskUI.Instance != null && NewTaskUI.Instance.TaskList != null && TaskRows().Count == 4, 10), "no task rows" + Why() + (NewTaskUI.Instance != null && NewTaskUI.Instance.TaskList != null ? NewTaskUI.Instance.TaskList.Count : -1) + " " + TaskRows().Count + " " + (NewTaskCtrl.Instance != null) + PocketHost.TextScreen.Tree("UI Root/NewTaskUI"));
         }
 
         // Job: the task panel lists the server's tasks, claimable first, then in progress, then claimed.

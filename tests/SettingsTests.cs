@@ -51,7 +51,7 @@ namespace Pocket.Tests
         {
             _fx = fx;
             Engine.Reset();
-            foreach (Type t in new[] { typeof(GameTimer), typeof(PopUpManager), typeof(AssetManager), typeof(MessageManager), typeof(ShareManager) })
+            foreach (Type t in new[] { typeof(GameTimer), typeof(PopUpManager), typeof(AssetManager) })
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.NonPublic))
                     if (f.FieldType == t)
                         f.SetValue(null, null);
@@ -111,7 +111,7 @@ namespace Pocket.Tests
             Assert.True(PocketHost.TextScreen.Type(Login + "/AccountInput", Uid.ToString()));
             Assert.True(PocketHost.TextScreen.Click(Login + "/LoginBtn"));
             Assert.True(Pump(() => Application.loadedLevelName == "HomeScene" && GameObject.Find(Home + "/CoinLabel") != null
-                && _fx.Server.Connected(Uid), 30), "no lobby");
+                && _fx.Server.Connected(Uid), 30), "no lobby: " + Application.loadedLevelName + " " + Engine.LastException + string.Join(",", _fx.Server.Calls) + PocketHost.TextScreen.Tree(null));
         }
 
         static bool Muted(string field)

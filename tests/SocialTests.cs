@@ -7,7 +7,6 @@ using System.Reflection;
 using System.Text.Json.Nodes;
 using System.Threading;
 using pocket.orange.com;
-using strange.extensions.mediation.impl;
 using UnityEngine;
 using Xunit;
 using Srv = server::GameServer;
@@ -32,7 +31,7 @@ namespace Pocket.Tests
             _srv = new Srv.Server(Srv.Server.DefaultDataPath);
             _srv.Start(0, 0);
             Engine.Reset();
-            foreach (Type t in new[] { typeof(GameTimer), typeof(PopUpManager), typeof(AssetManager) })
+            foreach (Type t in new[] { typeof(GameTimer), typeof(PopUpManager), typeof(AssetManager), typeof(MessageManager) })
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.NonPublic))
                     if (f.FieldType == t)
                         f.SetValue(null, null);
@@ -97,12 +96,6 @@ namespace Pocket.Tests
                 Collect(t.GetChild(i), found);
         }
 
-        Srv.PlayerData Player(int uid)
-        {
-            lock (_srv.State.Lock)
-                return _srv.State.Player(uid);
-        }
-
         long Money(int uid)
         {
             lock (_srv.State.Lock)
@@ -134,16 +127,29 @@ namespace Pocket.Tests
             return Under<MailItemController>("UI Root/MailUI").Where(r => r.Bean != null).ToList();
         }
 
-        /// <summary>The friend list's rows in list order (the grid lays them out by index).</summary>
+        /// <summary>The friend list's visible rows in list order (the grid makes rows only for what its view shows).</summary>
         List<UserInfoDetailUI> FriendRows()
         {
             return Under<UserInfoDetailUI>(Friends).Where(r => r.PlayerBaseState != null).OrderBy(r => r.Index).ToList();
         }
 
+        static FriendListUI FriendView()
+        {
+            GameObject go = GameObject.Find("GlobalObject/FriendListUI");
+            return go != null ? go.GetComponent<FriendListUI>() : null;
+        }
+
+        /// <summary>The current tab's whole list, in list order.</summary>
+        static List<CPlayerBaseState> FriendItems()
+        {
+            FriendListUI view = FriendView();
+            return Enumerable.Range(0, view.GetCellCount()).Select(view.GetItem).ToList();
+        }
+
         void OpenFriends()
         {
             Click(Home + "/FriendBtn");
-            Assert.True(Pump(() => FriendRows().Count == 4, 10), "no friend rows");
+            Assert.True(Pump(() => FriendView() != null && FriendView().GetCellCount() == 4 && FriendRows().Count > 0, 10), "no friend rows");
         }
 
         void OpenRank()
@@ -187,12 +193,15 @@ namespace Pocket.Tests
         {
             SignIn();
             OpenFriends();
-            List<UserInfoDetailUI> rows = FriendRows();
-            Assert.Equal("Alice", rows[0].NameLabel.text);
-            Assert.True(rows[0].ReceiveLabel.gameObject.activeSelf);
-            Assert.Equal(new[] { "Carol", "Dave" }, rows.Skip(1).Take(2).Select(r => r.NameLabel.text).OrderBy(n => n));
-            Assert.Equal("Bob", rows[3].NameLabel.text);
-            Assert.True(rows[3].HelpSign.activeSelf);
+            List<CPlayerBaseState> items = FriendItems();
+            Assert.Equal("Alice", items[0].nickName);
+            Assert.Equal(new[] { "Carol", "Dave" }, items.Skip(1).Take(2).Select(r => r.nickName).OrderBy(n => n));
+            Assert.Equal("Bob", items[3].nickName);
+            Assert.Equal(1, items[3].receiveHelp);
+            UserInfoDetailUI first = FriendRows()[0];
+            Assert.Equal("Alice", first.NameLabel.text);
+            Assert.True(first.ReceiveLabel.gameObject.activeSelf);
+            Assert.Equal(PlayerDataUtil.MoneyFormats(1000), first.ReceiveLabel.text);
         }
 
         // Job: the requests tab lists the friend requests the player received.
@@ -202,7 +211,8 @@ namespace Pocket.Tests
             SignIn();
             OpenFriends();
             Click(Friends + "/TabContainer/Tab1");
-            Assert.True(Pump(() => FriendRows().Count == 2 && FriendRows().All(r => r.AcceptBtn.gameObject.activeSelf), 10), "no request rows");
+            Assert.True(Pump(() => FriendView().CurrentTabIndex == 1 && FriendView().GetCellCount() == 2 && FriendRows().Count == 2
+                && FriendRows().All(r => r.AcceptBtn.gameObject.activeSelf && !r.SendCoinBtn.gameObject.activeSelf), 10), "no request rows");
             Assert.Equal(new[] { "Player10002", "Player10004" }, FriendRows().Select(r => r.NameLabel.text).OrderBy(n => n));
         }
 
@@ -212,11 +222,10 @@ namespace Pocket.Tests
         {
             SignIn();
             OpenFriends();
-            UserInfoDetailUI carol = FriendRows().First(r => r.NameLabel.text == "Carol");
-            Click(carol.SendCoinBtn.gameObject);
-            Assert.True(Pump(() => Called("Friends.sendChips"), 10), "no send");
-            Assert.True(Pump(() => { lock (_srv.State.Lock) return _srv.State.social.gifts.Any(g => g[0] == Me && g[1] == 10007); }, 10), "no gift");
-            Assert.False(carol.SendCoinBtn.isEnabled);
+            UserInfoDetailUI alice = FriendRows().First(r => r.NameLabel.text == "Alice");
+            Click(alice.SendCoinBtn.gameObject);
+            Assert.True(Pump(() => { lock (_srv.State.Lock) return _srv.State.social.gifts.Any(g => g[0] == Me && g[1] == 10005); }, 10), "no gift");
+            Assert.False(alice.SendCoinBtn.isEnabled);
         }
 
         // Job: "receive all" collects the chips friends sent; the coins follow and the tip says so.
@@ -249,6 +258,7 @@ namespace Pocket.Tests
             Assert.True(Pump(() => Under<FriendInfoUI>("UI Root/ShowInviteFriend").Count == 1, 10), "no invite rows");
             FriendInfoUI alice = Under<FriendInfoUI>("UI Root/ShowInviteFriend")[0];
             Assert.Equal("Alice", alice.PlayerName.text);
+            Assert.True(Pump(() => alice.InviteBtn.GetComponent<UIButton>().onClick.Count > 0, 5), "invite button not wired");
             alice.InviteBtn.SendMessage("OnClick");
             Assert.True(Pump(() => !alice.InviteBtn.GetComponent<UIButton>().isEnabled, 10), "row not greyed");
             Assert.True(Called("Room.inviteToPlay"));
@@ -292,6 +302,12 @@ namespace Pocket.Tests
             RankItemInfo carol = Under<RankItemInfo>("UI Root/RankUI").First(r => r.RankNode != null && r.RankNode.uid == 10007);
             Click(carol.askBtn.gameObject);
             Assert.True(Pump(() => { lock (_srv.State.Lock) return _srv.State.social.helps.Any(h => h[0] == Me && h[1] == 10007); }, 10), "no help request");
+            // Then the offer to notify the friend; confirming sends the notification.
+            string offer = LauguageMgr.GetInstance().ShowText("00397_TongZhi");
+            UILabel content = null;
+            Assert.True(Pump(() => (content = PocketHost.TextScreen.Roots().SelectMany(r => r.GetComponentsInChildren<UILabel>()).FirstOrDefault(l => l.text == offer)) != null, 10), "no notification offer");
+            Click(content.transform.parent.parent.Find("Button_1").gameObject);
+            Assert.True(Pump(() => { lock (_srv.State.Lock) return _srv.State.social.Notifications.Any(n => n[0] == Me && n[1] == 10007 && n[2] == 2); }, 10), "no notification");
 
             Click("UI Root/RankUI/Root/Tab/WTog");
             Assert.True(Pump(() => Under<RankItemInfo>("UI Root/RankUI").Any(r => r.RankNode != null && r.RankNode.rankTab == RankTab.world && r.RankNode.uid == 10005), 10), "no world rows");
@@ -323,6 +339,31 @@ namespace Pocket.Tests
             Assert.Equal("Carol", GameObject.Find("UI Root/UserProfile/NameLabel").GetComponent<UILabel>().text);
         }
 
+        // Branch: a mail-delete reply loads the mail list again into the open panel.
+        [Fact]
+        public void MailDeleteReplyReloadsTheList()
+        {
+            SignIn();
+            Click(Home + "/MailBtn");
+            Assert.True(Pump(() => MailRows().Count == 3, 10), "no mail rows");
+            lock (_srv.State.Lock)
+                _srv.State.social.mail.RemoveAll(m => m.uid == Me && m.id == "2");
+            Get<RspMailDeleteSignal>().Dispatch(1);
+            Assert.True(Pump(() => MailRows().Count == 2, 10), "list not reloaded");
+            Assert.DoesNotContain(MailRows(), r => r.Bean.Id == "2");
+        }
+
+        // Branch: the game profile command builds its view from the prefab, so the send-all toggle it hides exists.
+        [Fact]
+        public void GameProfileCommandHidesSendAll()
+        {
+            Get<ShowGameProfileSignal>().Dispatch(10005u, true);
+            GameObject go = GameObject.Find("GlobalObject/GameProfileUI");
+            Assert.NotNull(go);
+            GameProfileUI profile = go.GetComponent<GameProfileUI>();
+            Assert.False(profile._sendAll.gameObject.activeSelf);
+        }
+
         // ---- rules ----
 
         // Rule: a mail row shows the type's icon, the unread logo only for status "1", and the time as month/day hour:minute.
@@ -339,6 +380,26 @@ namespace Pocket.Tests
             }
             Assert.Equal(string.Format(LauguageMgr.GetInstance().ShowText("00350_TimeFormat"), t.Month, t.Day, t.Hour, t.Minute), row.TimeLbl.text);
             Assert.Throws<FormatException>(() => row.Refresh(new MailDetailInfo { Type = "1", Status = "1", Time = "soon" }));
+        }
+
+        // Rule: an attachment shows its item's name from the item table, counts from 100000 in ten thousands,
+        // timed items in days or hours; an item the table lacks hides its slot.
+        [Fact]
+        public void AttachmentReadsTheItemTable()
+        {
+            SignIn();
+            LauguageMgr lang = LauguageMgr.GetInstance();
+            AnnexItemController slot = ((GameObject)UnityEngine.Object.Instantiate(Resources.Load("UIView/AnnexItem", typeof(GameObject)))).AddComponent<AnnexItemController>();
+            slot.Refresh(new AnnexVO { ID = 1101000001, Nmuber = 123456 });
+            Assert.Equal("Gift Box", slot.NameLbl.text);
+            Assert.Equal("[b]x12" + lang.ShowText("00028_NumberLbl") + "[/b]", slot.NumberLbl.text);
+            slot.Refresh(new AnnexVO { ID = 1301000001, Duration = 2 * 86400 + 5 });
+            Assert.Equal("[b]2" + lang.ShowText("00030_NumberLbl") + "[/b]", slot.NumberLbl.text);
+            slot.Refresh(new AnnexVO { ID = 1301000001, Duration = 5400 });
+            Assert.Equal("[b]1" + lang.ShowText("00029_NumberLbl") + "[/b]", slot.NumberLbl.text);
+            Assert.True(slot.gameObject.activeSelf);
+            slot.Refresh(new AnnexVO { ID = 42 });
+            Assert.False(slot.gameObject.activeSelf);
         }
 
         static FriendInfo Friend(int fid, int online, int receive = 0, int help = 0, int send = 1, long money = 5000, int room = 0)

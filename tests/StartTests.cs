@@ -58,7 +58,8 @@ namespace Pocket.Tests
                     if (f.FieldType == t)
                         f.SetValue(null, null);
             PocketHost.Scenes.Boot(fx.Url);
-            Assert.True(Pump(() => GameObject.Find(Login + "/LoginBtn") != null, 10), "no login screen");
+            // The login mediator registers in the view's Start; then the screen is live.
+            Assert.True(Pump(() => Text(Login + "/LoginBtnLabel") == LauguageMgr.GetInstance().ShowText("00950_SignIn"), 10), "no login screen");
         }
 
         public void Dispose()
@@ -107,7 +108,7 @@ namespace Pocket.Tests
         void SignInToLobby(string account)
         {
             SignIn(account);
-            Assert.True(Pump(() => Application.loadedLevelName == "HomeScene" && GameObject.Find(Home + "/CoinLabel") != null, 30), "no lobby");
+            Assert.True(Pump(() => Application.loadedLevelName == "HomeScene" && !string.IsNullOrEmpty(Text(Home + "/CoinLabel")), 30), "no lobby");
         }
 
         static List<T> Under<T>(string path) where T : Component

@@ -308,6 +308,10 @@ public class AssetManager
         {
             SetLoadAssetValue(asset, Resources.Load(asset.BundlePathKey, typeof(UIAtlas)));
         }
+        else if (asset.AssetType == eAssetType.Audio)
+        {
+            SetLoadAssetValue(asset, Resources.Load(asset.BundlePathKey, typeof(AudioClip)));
+        }
         else
         {
             SetLoadAssetValue(asset, Resources.Load(asset.BundlePathKey));

@@ -277,7 +277,7 @@ namespace GameServer
 
         /// <summary>
         /// The friend board (the player and the friends) and the world board (the top players),
-        /// by coins, or for the weekly types (2, 8) by the week's winnings; each player's rank on
+        /// by coins, or for the weekly types (FRankWeekEarn 2, WRankWeekEarn 2001) by the week's winnings; each player's rank on
         /// them (0 = not on the board), and the seconds until the week's boards start again
         /// (Monday 00:00 UTC).
         /// </summary>
@@ -286,7 +286,7 @@ namespace GameServer
             PlayerData me = Me(player);
             SocialData s = S(server);
             int type = Arg(p, "type");
-            bool weekly = type == 2 || type == 8;
+            bool weekly = type == 2 || type == 2001;
             Func<PlayerData, long> key = x => weekly ? Profile(s, x.uid).week : x.money;
 
             List<PlayerData> friendBoard = FriendsOf(s, me.uid).Select(server.State.Player).Concat(new[] { me })

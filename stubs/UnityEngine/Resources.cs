@@ -243,7 +243,7 @@ namespace UnityEngine
 				else if (ft.IsArray && Fillable(ft.GetElementType()))
 				{
 					Array arr = (Array)f.GetValue(c);
-					if (arr != null && arr.Length > 0) continue;
+					if (arr != null) continue;
 					arr = Array.CreateInstance(ft.GetElementType(), ArrayLength);
 					for (int i = 0; i < ArrayLength; i++) arr.SetValue(Make(ft.GetElementType(), c, f.Name + i, depth + 1), i);
 					f.SetValue(c, arr);
@@ -251,8 +251,8 @@ namespace UnityEngine
 				else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) && Fillable(ft.GetGenericArguments()[0]))
 				{
 					IList list = (IList)f.GetValue(c);
-					if (list != null && list.Count > 0) continue;
-					if (list == null) list = (IList)Activator.CreateInstance(ft);
+					if (list != null) continue;
+					list = (IList)Activator.CreateInstance(ft);
 					for (int i = 0; i < ArrayLength; i++) list.Add(Make(ft.GetGenericArguments()[0], c, f.Name + i, depth + 1));
 					f.SetValue(c, list);
 				}
