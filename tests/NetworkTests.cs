@@ -81,7 +81,7 @@ namespace Pocket.Tests
             _net = net;
             Engine.Reset();
             // Singletons that keep the last run's timers and objects start again, as in a new process.
-            foreach (Type t in new[] { typeof(GameTimer), typeof(PopUpManager), typeof(AssetManager), typeof(NetworkWeakManager) })
+            foreach (Type t in new[] { typeof(GameTimer), typeof(PopUpManager), typeof(AssetManager), typeof(MessageManager), typeof(NetworkWeakManager) })
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.NonPublic))
                     if (f.FieldType == t)
                         f.SetValue(null, null);
@@ -91,7 +91,12 @@ namespace Pocket.Tests
                 Srv.ClassicalTable.Of(net.Server).Leave(Uid);
             }
             PocketHost.Scenes.Boot("http://127.0.0.1:" + net.Server.HttpPort + "/");
-            Assert.True(Net.PumpUntil(() => GameObject.Find(Login + "/LoginBtn") != null, 10), "no login screen");
+            // The button works once the login mediator has hooked it.
+            Assert.True(Net.PumpUntil(() =>
+            {
+                GameObject button = GameObject.Find(Login + "/LoginBtn");
+                return button != null && button.GetComponents<UIEventListener>().Any(l => l.onClick != null);
+            }, 10), "no login screen");
             Assert.True(PocketHost.TextScreen.Type(Login + "/AccountInput", Uid.ToString()));
             Assert.True(PocketHost.TextScreen.Click(Login + "/LoginBtn"));
             Assert.True(Net.PumpUntil(() => NetworkManager.Instance().IsConnected

@@ -50,25 +50,39 @@ namespace Pocket.Tests
         public SettingsTests(SettingsFixture fx)
         {
             _fx = fx;
-            Engine.Reset();
-            foreach (Type t in new[] { typeof(GameTimer), typeof(PopUpManager), typeof(AssetManager) })
-                foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.NonPublic))
-                    if (f.FieldType == t)
-                        f.SetValue(null, null);
+            Fresh();
             // The stand-in keeps PlayerPrefs for the run: the settings these tests read start as a new player's.
             foreach (string key in new[] { "Music", "Sound", "FriendInvite" })
                 PlayerPrefs.SetInt(key, 1);
             PlayerPrefs.SetInt("Agile", 0);
+            lock (fx.Server.State.Lock)
+                PlayerPrefs.SetInt("IntVersion", fx.Server.State.configVersion);
             for (int i = 0; i < 3; i++)
                 PlayerPrefs.SetString("share_first" + i, DateTime.Now.AddDays(-2).ToString());
             PocketHost.Scenes.Boot(fx.Url);
-            Assert.True(Pump(() => GameObject.Find(Login + "/LoginBtn") != null, 10), "no login screen");
+            // The login view registers with the context in its Start; its button listens from then on.
+            Assert.True(Pump(() => GameObject.Find(Login + "/LoginBtn") != null && GameObject.Find(Login + "/LoginBtn").GetComponents<UIEventListener>().Length > 0, 10), "no login screen");
         }
 
         public void Dispose()
         {
-            Engine.Reset();
             SocketBase.Instance.Close();
+            Fresh();
+        }
+
+        /// <summary>
+        /// Singletons that keep objects or queues of the last run's scenes (popup queues, the share
+        /// prompt) start again, as in a new process; a static signal loses the last run's heartbeat
+        /// watcher.
+        /// </summary>
+        static void Fresh()
+        {
+            Engine.Reset();
+            foreach (Type t in new[] { typeof(GameTimer), typeof(PopUpManager), typeof(AssetManager), typeof(MessageManager), typeof(ShareManager) })
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.NonPublic))
+                    if (f.FieldType == t)
+                        f.SetValue(null, null);
+            NetworkAdaptorCallBack.heartbeatSignal = new HeartbeatSignal();
         }
 
         static bool Pump(Func<bool> condition, double seconds)
@@ -111,7 +125,7 @@ namespace Pocket.Tests
             Assert.True(PocketHost.TextScreen.Type(Login + "/AccountInput", Uid.ToString()));
             Assert.True(PocketHost.TextScreen.Click(Login + "/LoginBtn"));
             Assert.True(Pump(() => Application.loadedLevelName == "HomeScene" && GameObject.Find(Home + "/CoinLabel") != null
-                && _fx.Server.Connected(Uid), 30), "no lobby: " + Application.loadedLevelName + " " + Engine.LastException + string.Join(",", _fx.Server.Calls) + PocketHost.TextScreen.Tree(null));
+                && GameObject.Find(Home + "/SettingBtn").GetComponents<UIEventListener>().Length > 0 && _fx.Server.Connected(Uid), 30), "no lobby");
         }
 
         static bool Muted(string field)
@@ -162,7 +176,7 @@ namespace Pocket.Tests
         public void BroadcastShowsInTheBanner()
         {
             ToLobby();
-            Assert.True(Pump(() => GameObject.Find("UI Root/BroadcastUI") != null || BroadcastUI.instance != null, 5), "no banner");
+            Assert.True(Pump(() => BroadcastUI.instance != null && BroadcastUI.instance._UIRoot != null, 5), "no banner");
             Srv.Pushes.SendBroadcast(_fx.Server, "Big win at table 7!");
             Assert.True(Pump(() => Text("UI Root/BroadcastUI/Item/Label") == "Big win at table 7!", 10), "broadcast not shown");
             Assert.True(GameObject.Find("UI Root/BroadcastUI").activeSelf);
@@ -194,6 +208,7 @@ namespace Pocket.Tests
                 { "tid", 3 }, { "game_id", 1007 }, { "game_serid", 1 }, { "room_level", 1 }, { "fid", 10002 }, { "fname", "Bob" },
             });
             Assert.True(Pump(() => Screen(Lang("00173_FriendInviteTips", "Bob")), 10), "no invite dialog");
+            PopupNamed("DialogUI(Clone)").transform.Find("root/Button_2").gameObject.SendMessage("OnClick");
 
             Srv.Pushes.PayRankAward(_fx.Server, Uid, 2, 800);
             Assert.True(Pump(() => Screen(Lang("00625_BetRankAwardTips", 2, 800)), 20), "no rank award dialog");
@@ -319,6 +334,7 @@ namespace Pocket.Tests
             Assert.True(Pump(() => _fx.Server.Calls.Count(c => c == "Stat.reportEvent") >= reports + 2, 10), "share not reported");
             Assert.DoesNotContain("Share.reward", _fx.Server.Calls);
 
+            Assert.True(Pump(() => GameObject.Find(Popups + "/SharePanel(Clone)") == null, 5), "share prompt not closed");
             long before = Money();
             ShareManager.Instance.ShowSharePanel(ShareManager.ShareType.DAILY_SHARE, 0);
             Assert.True(Pump(() => GameObject.Find(Popups + "/SharePanel(Clone)") != null && GameObject.Find(Popups + "/SharePanel(Clone)").activeInHierarchy, 5), "no daily share");
@@ -327,7 +343,7 @@ namespace Pocket.Tests
             Assert.True(Pump(() => Screen(Lang("00015_TalkLabel", Srv.Pushes.ShareCoins)), 5), "no reward notice");
         }
 
-        // Rule: each kind of share prompt shows once a calendar day; five wins in a row beat the blackjack prompt; a loss resets the run.
+        // Rule: each kind of share prompt shows once a calendar day (by date, not 24 hours); no share settings, no share.
         [Fact]
         public void ShareOnceADayPerKind()
         {
@@ -373,11 +389,18 @@ namespace Pocket.Tests
             int version;
             lock (_fx.Server.State.Lock)
                 version = _fx.Server.State.configVersion;
-            PlayerPrefs.SetInt("IntVersion", version);
             ToLobby();
-            Srv.Pushes.PublishVersion(_fx.Server, version + 1, "999.0.0", "");
-            Assert.True(Pump(() => Screen(Lang("00104_RestartNotice")), 15), "no restart notice");
-            Assert.Equal(version + 1, PlayerPrefs.GetInt("IntVersion"));
+            try
+            {
+                Srv.Pushes.PublishVersion(_fx.Server, version + 1, "999.0.0", "");
+                Assert.True(Pump(() => Screen(Lang("00104_RestartNotice")), 15), "no restart notice");
+                Assert.Equal(version + 1, PlayerPrefs.GetInt("IntVersion"));
+            }
+            finally
+            {
+                lock (_fx.Server.State.Lock)
+                    _fx.Server.State.configVersion = version;
+            }
         }
 
         // Rule: money strings: K/M with up to two decimals, N0 below a billion, M and B above.

@@ -47,9 +47,6 @@ namespace Pocket.Tests
             Assert.True(PocketHost.TextScreen.Type("UI Root/LoginSceneUI/AccountInput", Me.ToString()));
             Assert.True(PocketHost.TextScreen.Click("UI Root/LoginSceneUI/LoginBtn"));
             Assert.True(Pump(() => Application.loadedLevelName == "HomeScene" && GameObject.Find(Home + "/CoinLabel") != null && !string.IsNullOrEmpty(CoinLabel()), 30), "no lobby:\n" + PocketHost.TextScreen.Tree(null));
-            // Sounds off, as the settings can set it: no sound files ship, and a missing one comes back
-            // as a placeholder object that GameSound cannot use as a clip.
-            GameSound.Instance.MuteAllSounds();
         }
 
         public void Dispose()

@@ -15,7 +15,7 @@ namespace pocket.orange.com
         {
             // The banner lives with the lobby's view; the heartbeat watcher for the whole run.
             BroadcastInfo.Instance().broadcastMode = 0;
-            Pocket3DContext.CreateModuleUI<BroadcastUI>(View.gameObject);
+            Pocket3DContext.CreateModuleUI<BroadcastUI>(View.gameObject, false);
             Pocket3DContext.CreateModuleUI<HeartBeatProcessUI>();
             Messenger<string>.AddListener("Event_4038", OnLevelUp);
             RspInviteFriendSignal.AddListener(OnFriendInvite);

@@ -48,6 +48,8 @@ namespace pocket.orange.com
         public override void OnRegister()
         {
             View.Init();
+            // The bankruptcy relief window for the room lists' money check (DataReader.ApplyBroken).
+            Pocket3DContext.CreateModuleUI<GoldBrokenUI>(View.gameObject, false);
             GameInfo info = GameInfo.Instance();
             string prev = SceneManager.PrevSceneName;
             HomeSceneUI.fromBJ = prev == "BlackJackScene" || prev == "BlackJackClassicalScene" || prev == "BlackJackCrazyScene";
