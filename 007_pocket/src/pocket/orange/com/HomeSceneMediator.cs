@@ -50,6 +50,8 @@ namespace pocket.orange.com
             View.Init();
             // The bankruptcy relief window for the room lists' money check (DataReader.ApplyBroken).
             Pocket3DContext.CreateModuleUI<GoldBrokenUI>(View.gameObject, false);
+            // The profile card that friend rows, rank rows and settings open.
+            Pocket3DContext.CreateModuleUI<UserProfileUI>();
             GameInfo info = GameInfo.Instance();
             string prev = SceneManager.PrevSceneName;
             HomeSceneUI.fromBJ = prev == "BlackJackScene" || prev == "BlackJackClassicalScene" || prev == "BlackJackCrazyScene";
