@@ -35,7 +35,7 @@ namespace PocketHost
 
 		/// <summary>
 		/// GlobalObject {UI Root(2D) {Camera}, AudioRootObject}, Main Camera and the kept helpers
-		/// exist before Pocket3DProjectRoot wakes on GlobalObject.
+		/// exist before Pocket3DProjectRoot wakes on GlobalObject; EffectManager follows it.
 		/// </summary>
 		public static void BuildStartup()
 		{
@@ -58,6 +58,8 @@ namespace PocketHost
 			helpers.AddComponent<DefaultResourcesHelper>();
 
 			global.AddComponent<Pocket3DProjectRoot>();
+			// the effect level's owner (a view: its mediator reads the saved level)
+			Child(global, "EffectManager").AddComponent<EffectManager>();
 		}
 
 		static void BuildBlackJack()
