@@ -11,6 +11,8 @@ using UnityEngine;
 using Xunit;
 using Srv = server::GameServer;
 
+using static Pocket.Tests.TestKit;
+
 namespace Pocket.Tests
 {
     public sealed class ClassicalFixture : IDisposable
@@ -61,11 +63,7 @@ namespace Pocket.Tests
         public ClassicalRoomTests(ClassicalFixture fx)
         {
             _fx = fx;
-            Engine.Reset();
-            foreach (Type t in new[] { typeof(GameTimer), typeof(PopUpManager), typeof(AssetManager) })
-                foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.NonPublic))
-                    if (f.FieldType == t)
-                        f.SetValue(null, null);
+            TestKit.NewProcess();
             lock (fx.Server.State.Lock)
             {
                 fx.Room.Leave(Uid);
@@ -78,29 +76,10 @@ namespace Pocket.Tests
         }
 
         /// <summary>A button works once its mediator has registered (in the view's Start).</summary>
-        static bool Listens(string path)
-        {
-            GameObject go = GameObject.Find(path);
-            return go != null && go.GetComponents<UIEventListener>().Any(l => l.onClick != null);
-        }
-
         public void Dispose()
         {
             Engine.Reset();
             SocketBase.Instance.Close();
-        }
-
-        static bool Pump(Func<bool> condition, double seconds)
-        {
-            DateTime end = DateTime.UtcNow.AddSeconds(seconds);
-            while (!condition())
-            {
-                if (DateTime.UtcNow > end)
-                    return false;
-                Engine.Frame();
-                Thread.Sleep(5);
-            }
-            return true;
         }
 
         /// <summary>A click as NGUI delivers it, once the view's Start has hooked the button.</summary>

@@ -13,6 +13,8 @@ using UnityEngine;
 using Xunit;
 using Srv = server::GameServer;
 
+using static Pocket.Tests.TestKit;
+
 namespace Pocket.Tests
 {
     public sealed class CrazyFixture : IDisposable
@@ -58,11 +60,7 @@ namespace Pocket.Tests
         public CrazyRoomTests(CrazyFixture fx)
         {
             _fx = fx;
-            Engine.Reset();
-            foreach (Type t in new[] { typeof(GameTimer), typeof(PopUpManager), typeof(AssetManager) })
-                foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.NonPublic))
-                    if (f.FieldType == t)
-                        f.SetValue(null, null);
+            TestKit.NewProcess();
             lock (fx.Server.State.Lock)
             {
                 Srv.CrazyTable.Leave(fx.Server, Uid);
@@ -78,25 +76,6 @@ namespace Pocket.Tests
         {
             Engine.Reset();
             SocketBase.Instance.Close();
-        }
-
-        static bool Listens(string path)
-        {
-            GameObject go = GameObject.Find(path);
-            return go != null && go.GetComponents<UIEventListener>().Any(l => l.onClick != null);
-        }
-
-        static bool Pump(Func<bool> condition, double seconds)
-        {
-            DateTime end = DateTime.UtcNow.AddSeconds(seconds);
-            while (!condition())
-            {
-                if (DateTime.UtcNow > end)
-                    return false;
-                Engine.Frame();
-                Thread.Sleep(5);
-            }
-            return true;
         }
 
         static void Click(GameObject go)

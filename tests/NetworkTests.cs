@@ -79,12 +79,7 @@ namespace Pocket.Tests
         public NetworkTests(NetworkFixture net)
         {
             _net = net;
-            Engine.Reset();
-            // Singletons that keep the last run's timers and objects start again, as in a new process.
-            foreach (Type t in new[] { typeof(GameTimer), typeof(PopUpManager), typeof(AssetManager), typeof(MessageManager), typeof(NetworkWeakManager) })
-                foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.NonPublic))
-                    if (f.FieldType == t)
-                        f.SetValue(null, null);
+            TestKit.NewProcess();
             net.Server.AnswerHeartbeats = true;
             lock (net.Server.State.Lock)
             {

@@ -12,6 +12,8 @@ using UnityEngine;
 using Xunit;
 using Srv = server::GameServer;
 
+using static Pocket.Tests.TestKit;
+
 namespace Pocket.Tests
 {
     public sealed class NormalRoomFixture : IDisposable
@@ -52,11 +54,7 @@ namespace Pocket.Tests
         public NormalRoomTests(NormalRoomFixture fx)
         {
             _fx = fx;
-            Engine.Reset();
-            foreach (Type t in new[] { typeof(GameTimer), typeof(PopUpManager), typeof(AssetManager), typeof(BJackController), typeof(TutorialManager), typeof(TutorialSystem) })
-                foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.NonPublic))
-                    if (f.FieldType == t)
-                        f.SetValue(null, null);
+            TestKit.NewProcess(typeof(BJackController), typeof(TutorialManager), typeof(TutorialSystem));
             PocketHost.Scenes.Boot(fx.Url);
             Assert.True(Pump(() => Clickable(Login + "/LoginBtn"), 10), "no login screen");
         }
@@ -72,19 +70,6 @@ namespace Pocket.Tests
             GameInfo.Instance().isOnTutorial = false;
             Engine.Reset();
             SocketBase.Instance.Close();
-        }
-
-        static bool Pump(Func<bool> condition, double seconds)
-        {
-            DateTime end = DateTime.UtcNow.AddSeconds(seconds);
-            while (!condition())
-            {
-                if (DateTime.UtcNow > end)
-                    return false;
-                Engine.Frame();
-                Thread.Sleep(5);
-            }
-            return true;
         }
 
         /// <summary>The object is there and its click handler is set (its view has registered).</summary>

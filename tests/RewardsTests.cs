@@ -10,6 +10,8 @@ using UnityEngine;
 using Xunit;
 using Srv = server::GameServer;
 
+using static Pocket.Tests.TestKit;
+
 namespace Pocket.Tests
 {
     /// <summary>
@@ -27,11 +29,7 @@ namespace Pocket.Tests
         {
             _srv = new Srv.Server(Srv.Server.DefaultDataPath);
             _srv.Start(0, 0);
-            Engine.Reset();
-            foreach (Type t in new[] { typeof(GameTimer), typeof(PopUpManager), typeof(AssetManager) })
-                foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.NonPublic))
-                    if (f.FieldType == t)
-                        f.SetValue(null, null);
+            TestKit.NewProcess();
             NewTaskCtrl.Instance = null;
             GameInfo.Instance().Country = string.Empty;
             PocketHost.Scenes.Boot("http://127.0.0.1:" + _srv.HttpPort + "/");
@@ -50,25 +48,6 @@ namespace Pocket.Tests
             Assert.True(PocketHost.TextScreen.Type("UI Root/LoginSceneUI/AccountInput", uid.ToString()));
             Assert.True(PocketHost.TextScreen.Click("UI Root/LoginSceneUI/LoginBtn"));
             Assert.True(Pump(() => Application.loadedLevelName == "HomeScene" && Listens(Home + "/TaskBtn"), 30), "no lobby: " + string.Join(",", _srv.Calls) + " " + Engine.LastException + "\n" + PocketHost.TextScreen.Tree(null));
-        }
-
-        static bool Listens(string path)
-        {
-            GameObject go = GameObject.Find(path);
-            return go != null && go.GetComponents<UIEventListener>().Any(l => l.onClick != null);
-        }
-
-        static bool Pump(Func<bool> condition, double seconds)
-        {
-            DateTime end = DateTime.UtcNow.AddSeconds(seconds);
-            while (!condition())
-            {
-                if (DateTime.UtcNow > end)
-                    return false;
-                Engine.Frame();
-                Thread.Sleep(5);
-            }
-            return true;
         }
 
         static void Click(GameObject go)

@@ -8,6 +8,8 @@ using com.orange.ixvelin.bgame;
 using UnityEngine;
 using Xunit;
 
+using static Pocket.Tests.TestKit;
+
 namespace Pocket.Tests
 {
     /// <summary>
@@ -18,30 +20,12 @@ namespace Pocket.Tests
     {
         public ServicesTests()
         {
-            Engine.Reset();
-            // Singletons that keep objects of the last run's scenes start again, as in a new process.
-            foreach (Type t in new[] { typeof(GameTimer), typeof(PopUpManager), typeof(AssetManager) })
-                foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.NonPublic))
-                    if (f.FieldType == t)
-                        f.SetValue(null, null);
+            TestKit.NewProcess();
         }
 
         public void Dispose()
         {
             Engine.Reset();
-        }
-
-        static bool Pump(Func<bool> condition, double seconds)
-        {
-            DateTime end = DateTime.UtcNow.AddSeconds(seconds);
-            while (!condition())
-            {
-                if (DateTime.UtcNow > end)
-                    return false;
-                Engine.Frame();
-                Thread.Sleep(5);
-            }
-            return true;
         }
 
         // ---- language table ----

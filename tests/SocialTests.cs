@@ -11,6 +11,8 @@ using UnityEngine;
 using Xunit;
 using Srv = server::GameServer;
 
+using static Pocket.Tests.TestKit;
+
 namespace Pocket.Tests
 {
     /// <summary>
@@ -30,11 +32,7 @@ namespace Pocket.Tests
         {
             _srv = new Srv.Server(Srv.Server.DefaultDataPath);
             _srv.Start(0, 0);
-            Engine.Reset();
-            foreach (Type t in new[] { typeof(GameTimer), typeof(PopUpManager), typeof(AssetManager), typeof(MessageManager) })
-                foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.NonPublic))
-                    if (f.FieldType == t)
-                        f.SetValue(null, null);
+            TestKit.NewProcess();
             PocketHost.Scenes.Boot("http://127.0.0.1:" + _srv.HttpPort + "/");
             // Ready once the login view's Init has run (it fills the button's label and the saved account).
             Assert.True(Pump(() => GameObject.Find("UI Root/LoginSceneUI/LoginBtnLabel") != null
@@ -54,19 +52,6 @@ namespace Pocket.Tests
             Engine.Reset();
             SocketBase.Instance.Close();
             _srv.Stop();
-        }
-
-        static bool Pump(Func<bool> condition, double seconds)
-        {
-            DateTime end = DateTime.UtcNow.AddSeconds(seconds);
-            while (!condition())
-            {
-                if (DateTime.UtcNow > end)
-                    return false;
-                Engine.Frame();
-                Thread.Sleep(5);
-            }
-            return true;
         }
 
         static T Get<T>()

@@ -11,6 +11,7 @@ using pocket.orange.com;
 using UnityEngine;
 using Xunit;
 using Srv = server::GameServer;
+using static Pocket.Tests.TestKit;
 
 // The engine stand-in, the context and the game's singletons are one per process: tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -51,12 +52,7 @@ namespace Pocket.Tests
         public StartTests(StartFixture fx)
         {
             _fx = fx;
-            Engine.Reset();
-            // Singletons that keep objects of the last run's scenes start again, as in a new process.
-            foreach (Type t in new[] { typeof(GameTimer), typeof(PopUpManager), typeof(AssetManager) })
-                foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.NonPublic))
-                    if (f.FieldType == t)
-                        f.SetValue(null, null);
+            TestKit.NewProcess();
             PocketHost.Scenes.Boot(fx.Url);
             // The login mediator registers in the view's Start; then the screen is live.
             Assert.True(Pump(() => Text(Login + "/LoginBtnLabel") == LauguageMgr.GetInstance().ShowText("00950_SignIn"), 10), "no login screen");
@@ -66,19 +62,6 @@ namespace Pocket.Tests
         {
             Engine.Reset();
             SocketBase.Instance.Close();
-        }
-
-        static bool Pump(Func<bool> condition, double seconds)
-        {
-            DateTime end = DateTime.UtcNow.AddSeconds(seconds);
-            while (!condition())
-            {
-                if (DateTime.UtcNow > end)
-                    return false;
-                Engine.Frame();
-                Thread.Sleep(5);
-            }
-            return true;
         }
 
         static string Text(string path)

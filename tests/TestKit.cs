@@ -1,0 +1,47 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using pocket.orange.com;
+using UnityEngine;
+
+namespace Pocket.Tests
+{
+    /// <summary>What the tests that boot the client share.</summary>
+    static class TestKit
+    {
+        /// <summary>
+        /// Destroys every object and forgets the game's singletons that keep the last run's timers,
+        /// objects and queued dialogs, so the client starts again as in a new process.
+        /// </summary>
+        public static void NewProcess(params Type[] more)
+        {
+            Engine.Reset();
+            foreach (Type t in new[] { typeof(GameTimer), typeof(PopUpManager), typeof(AssetManager), typeof(MessageManager), typeof(NetworkWeakManager) }.Concat(more))
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.NonPublic))
+                    if (f.FieldType == t)
+                        f.SetValue(null, null);
+        }
+
+        /// <summary>Runs frames until the condition holds (true) or the time is up (false).</summary>
+        public static bool Pump(Func<bool> condition, double seconds)
+        {
+            DateTime end = DateTime.UtcNow.AddSeconds(seconds);
+            while (!condition())
+            {
+                if (DateTime.UtcNow > end)
+                    return false;
+                Engine.Frame();
+                Thread.Sleep(5);
+            }
+            return true;
+        }
+
+        /// <summary>The object at path has a click listener (its view has registered).</summary>
+        public static bool Listens(string path)
+        {
+            GameObject go = GameObject.Find(path);
+            return go != null && go.GetComponents<UIEventListener>().Any(l => l.onClick != null);
+        }
+    }
+}
