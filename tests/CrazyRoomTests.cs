@@ -88,24 +88,6 @@ namespace Pocket.Tests
             c.gameObject.SendMessage("OnClick");
         }
 
-        static List<GameObject> All(Func<GameObject, bool> which)
-        {
-            List<GameObject> found = new List<GameObject>();
-            foreach (GameObject root in PocketHost.TextScreen.Roots())
-                Collect(root.transform, which, found);
-            return found;
-        }
-
-        static void Collect(Transform t, Func<GameObject, bool> which, List<GameObject> found)
-        {
-            if (!t.gameObject.activeInHierarchy)
-                return;
-            if (which(t.gameObject))
-                found.Add(t.gameObject);
-            for (int i = 0; i < t.childCount; i++)
-                Collect(t.GetChild(i), which, found);
-        }
-
         static bool ConfirmDialog()
         {
             bool shown = Pump(() => All(g => g.name == "Button_1" && g.transform.parent != null && g.transform.parent.name == "root").Count > 0, 5);

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -35,6 +36,25 @@ namespace Pocket.Tests
                 Thread.Sleep(5);
             }
             return true;
+        }
+
+        /// <summary>The active objects on screen that match.</summary>
+        public static List<GameObject> All(Func<GameObject, bool> which)
+        {
+            List<GameObject> found = new List<GameObject>();
+            foreach (GameObject root in PocketHost.TextScreen.Roots())
+                Collect(root.transform, which, found);
+            return found;
+        }
+
+        static void Collect(Transform t, Func<GameObject, bool> which, List<GameObject> found)
+        {
+            if (!t.gameObject.activeInHierarchy)
+                return;
+            if (which(t.gameObject))
+                found.Add(t.gameObject);
+            for (int i = 0; i < t.childCount; i++)
+                Collect(t.GetChild(i), which, found);
         }
 
         /// <summary>The object at path has a click listener (its view has registered).</summary>
