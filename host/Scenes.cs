@@ -12,13 +12,14 @@ namespace PocketHost
 	public static class Scenes
 	{
 		/// <summary>
-		/// Points the game's web base at 'url' (the stand-in server), registers every scene and
+		/// Points the game's web base and CDN at 'url' (the stand-in server), registers every scene and
 		/// loads "Startup"; the first Engine.Frame() builds it.
 		/// </summary>
 		public static void Boot(string url)
 		{
 			GameConfig.CurUrlMode = GameConfig.UrlMode.Online;
 			GameConfig.URL_ONLIE = url;
+			GameConfig.CDNAddr = url;
 			Register();
 			UnityEngine.SceneManagement.SceneManager.LoadScene("Startup");
 		}

@@ -129,13 +129,11 @@ namespace Pocket.Tests
             OpenTasks();
             Assert.Equal(new long[] { 1, 3, 2, 4 }, NewTaskUI.Instance.TaskList.Select(t => t.Id));
             Assert.Equal(2, GameInfo.Instance().HaveRewardTask);
-            NewTaskItemCtrl row = TaskRows()[0];
-            row.Refresh(NewTaskUI.Instance.TaskList[0]);
-            Assert.Equal("Play 5 rounds", row.TaskNameLbl.text);
-            Assert.True(row.GetPrizeBtn.activeSelf);
-            row.Refresh(NewTaskUI.Instance.TaskList[2]);
-            Assert.False(row.GetPrizeBtn.activeSelf);
-            Assert.Equal("1/3", row.ProcessLbl.text);
+            List<NewTaskItemCtrl> rows = TaskRows().OrderByDescending(r => r.transform.localPosition.y).ToList();
+            Assert.Equal(new[] { "Play 5 rounds", "Log in 7 days", "Win 3 rounds", "Send chips to a friend" }, rows.Select(r => r.TaskNameLbl.text));
+            Assert.True(rows[0].GetPrizeBtn.activeSelf);
+            Assert.False(rows[2].GetPrizeBtn.activeSelf);
+            Assert.Equal("1/3", rows[2].ProcessLbl.text);
         }
 
         // Job: claiming one task adds its coins and the task shows as claimed.
@@ -145,8 +143,9 @@ namespace Pocket.Tests
             SignIn(10001);
             long before = Money(10001);
             OpenTasks();
-            // What a row's claim button sends (NewTaskItemCtrl.OnBtnClick) for the first task.
-            GameSvrLogic.Instance().PlayerGetReward(NewTaskUI.Instance.TaskList[0].Id.ToString());
+            GameObject claim = TaskRows().First(r => r.TaskNameLbl.text == "Play 5 rounds").GetPrizeBtn;
+            Assert.True(Pump(() => UIEventListener.Get(claim).onClick != null, 5), "row not started");
+            Click(claim);
             Assert.True(Pump(() => NewTaskUI.Instance.TaskList.First(t => t.Id == 1).RewardStatus == 2, 10), "not claimed" + Why());
             Assert.Equal(before + 1000, Money(10001));
             Assert.True(Pump(() => Calls("Task.getAllTask") >= 2 && NewTaskUI.Instance.TaskList[0].Id == 3, 10), "list not fetched again");
@@ -366,6 +365,7 @@ namespace Pocket.Tests
             TreasurePanel panel = mediator.TreasurePanel;
             Click(mediator.MainView.OpenTreasureBtn);
             Assert.True(Pump(() => Countdown(panel) == "0459" || Countdown(panel) == "0500", 10), "no countdown" + Why() + Countdown(panel));
+            Assert.True(Pump(() => Countdown(panel) == "0457", 4), "the room's countdown does not run: " + Countdown(panel));
             Assert.False(panel.transform.Find("reward_button").GetComponent<UIButton>().isEnabled);
             Assert.True(Pump(() => panel.TaskItemPrefab != null && panel.Grid.transform.childCount == 2, 10), "no daily tasks" + Why());
 

@@ -139,6 +139,12 @@ namespace Pocket.Tests
             Assert.True(PocketHost.TextScreen.Click(Panel + "/root/Music"));
             Assert.Equal(1, PlayerPrefs.GetInt("Music"));
             Assert.False(Muted("_isMusicMuted"));
+
+            // The effects toggle switches the effect level between high and low and stores it.
+            EffectLevelEnum level = GameObject.Find(Panel + "/root/Effect").GetComponent<UIToggle>().value ? EffectLevelEnum.LOW : EffectLevelEnum.HIGH;
+            Assert.True(PocketHost.TextScreen.Click(Panel + "/root/Effect"));
+            Assert.Equal(level, EffectManager.Instance.EffectLevel);
+            Assert.Equal((int)level, PlayerPrefs.GetInt("EffectLevel"));
         }
 
         // Job: settings → switch account → a linked login logs out back to the login scene.
@@ -228,7 +234,7 @@ namespace Pocket.Tests
             }
         }
 
-        // Job: MessageManager's toast, dialog and award popups show and close in turn.
+        // Job: MessageManager's toast, dialog, award and rule popups show and close in turn.
         [Fact]
         public void PopupsQueueAndClose()
         {
@@ -248,6 +254,11 @@ namespace Pocket.Tests
 
             MessageManager.GetInstance().AwardMsg(Prizes(3), "tips", "title");
             Assert.True(Pump(() => PopupNamed("AwardUI(Clone)") != null, 5), "no award popup");
+
+            MessageManager.GetInstance().ShowRule("Rules text");
+            Assert.True(Pump(() => Screen("Rules text"), 5), "no rule popup");
+            All(g => g.name == "TextRulePanel")[0].GetComponent<TextRulePanel>().CloseBtn.SendMessage("OnClick");
+            Assert.True(Pump(() => !Screen("Rules text"), 5), "rule popup not closed");
         }
 
         static GameObject PopupNamed(string name)
@@ -306,10 +317,7 @@ namespace Pocket.Tests
         public void ShareAfterBlackjackAndDailyReward()
         {
             ToLobby();
-            GameConfig.ShareSettingObj = new GameConfig.ShareSetting
-            {
-                BlackJackShareLink = "http://127.0.0.1/bj", FiveWinShareLink = "http://127.0.0.1/five", DailyShareLink = "http://127.0.0.1/daily",
-            };
+            Assert.EndsWith("/share/blackjack", GameConfig.ShareSettingObj.BlackJackShareLink);
             ShareManager.Instance.RecordGameEnd(0, true, true);
             Assert.True(Pump(() => GameObject.Find(Popups + "/SharePanel(Clone)") != null, 5), "no share prompt");
             Assert.False(ShareManager.Instance.CheckIfCanShare(ShareManager.ShareType.FIRST_BLACK_JACK));
@@ -344,7 +352,7 @@ namespace Pocket.Tests
             Assert.False(share.CheckIfCanShare(ShareManager.ShareType.DAILY_SHARE));
         }
 
-        // Job: the slots screen shows the balance and opens and closes its rules.
+        // Job: the slots screen shows the balance, lights a bet on hover and opens and closes its rules.
         [Fact]
         public void SlotsShowBalanceAndRules()
         {
@@ -359,6 +367,8 @@ namespace Pocket.Tests
             Assert.True(ctrl.RulePanel.activeSelf);
             ctrl.CloseRuleBtn.SendMessage("OnClick");
             Assert.False(ctrl.RulePanel.activeSelf);
+            ctrl.BetListCtrl.LblArray[2].gameObject.SendMessage("OnHover", true);
+            Assert.True(ctrl.BetListCtrl.SpriteArray[2].activeSelf);
             ctrl.TweemValue.from = 0;
             ctrl.TweemValue.to = 500;
             ctrl.TweemValue.duration = 0.2f;
@@ -370,7 +380,6 @@ namespace Pocket.Tests
         [Fact]
         public void NewerConfigVersionShowsRestartNotice()
         {
-            GameConfig.CDNAddr = _fx.Url;
             int version;
             lock (_fx.Server.State.Lock)
                 version = _fx.Server.State.configVersion;

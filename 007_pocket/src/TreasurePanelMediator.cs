@@ -13,11 +13,14 @@ public class TreasurePanelMediator : Mediator
     public TreasurePanel View { get; set; }
     public override void OnRegister()
     {
+        // Only the rooms load this panel, so while it is mediated the player is in a game.
+        TreasurePanel.IsInGame = true;
         View.Init();
     }
 
     public override void OnRemove()
     {
         View.Destroy();
+        TreasurePanel.IsInGame = false;
     }
 }

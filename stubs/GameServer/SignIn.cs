@@ -11,7 +11,8 @@ namespace GameServer
     /// The account is a player's uid. The data file may set per player "signin_result" (16 banned,
     /// 17 server stopped, any other non-zero a failed sign-in), "freeze_reason" and
     /// "function_mask"; an unknown account answers 7 (no such player). Result 0 hands out the
-    /// player, the session key, the hall (127.0.0.1 and the server's TCP port) and the interface URL.
+    /// player, the session key, the hall (127.0.0.1 and the server's TCP port), the interface URL and
+    /// the share links (GameConfig.ShareSetting's fields).
     /// </summary>
     public static class SignIn
     {
@@ -63,6 +64,11 @@ namespace GameServer
                 data["hall_addr"] = "127.0.0.1";
                 data["hall_port"] = server.TcpPort;
                 data["interface_url"] = server.InterfaceUrl;
+                string links = "http://127.0.0.1:" + server.HttpPort + "/share/";
+                data["share"] = new Dictionary<string, object>
+                {
+                    { "DailyShareLink", links + "daily" }, { "BlackJackShareLink", links + "blackjack" }, { "FiveWinShareLink", links + "fivewin" },
+                };
             }
             return data;
         }

@@ -92,6 +92,14 @@ namespace pocket.orange.com
                 info.LoginAward = Value(data, "login_award", null) as Dictionary<string, object>;
                 info.RegisterAward = Value(data, "register_award", null) as Dictionary<string, object>;
                 PlayerModel.PlayerPocketInfo = para.stPlayerInfo;
+                // The share prompts' links and pictures, by GameConfig.ShareSetting's field names.
+                Dictionary<string, object> share = Value(data, "share", null) as Dictionary<string, object>;
+                if (share != null)
+                {
+                    GameConfig.ShareSettingObj = new GameConfig.ShareSetting();
+                    foreach (System.Reflection.FieldInfo field in typeof(GameConfig.ShareSetting).GetFields())
+                        field.SetValue(GameConfig.ShareSettingObj, Value(share, field.Name, string.Empty) as string);
+                }
 
                 GameConfig.GameHallAddr = (string)data["hall_addr"];
                 GameConfig.GameHallPort = Convert.ToInt32(data["hall_port"]);
