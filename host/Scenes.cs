@@ -30,8 +30,8 @@ namespace PocketHost
 			UnityEngine.SceneManagement.SceneManager.Register("LoginScene", () => Place("LoginScene", "LoginSceneUI", UIRoot(), typeof(LoginSceneUI)));
 			UnityEngine.SceneManagement.SceneManager.Register("HomeScene", () => Place("HomeScene", "HomeSceneUI", UIRoot(), typeof(HomeSceneUI)));
 			UnityEngine.SceneManagement.SceneManager.Register("BlackJackScene", BuildBlackJack);
-			UnityEngine.SceneManagement.SceneManager.Register("BlackJackClassicalScene", () => Place("BlackJackClassicalScene", "BJackClassicalScene", UIRoot(), typeof(BJackClassicalScene)));
-			UnityEngine.SceneManagement.SceneManager.Register("BlackJackCrazyScene", () => Place("BlackJackCrazyScene", "BJackCrazyScene", UIRoot(), typeof(BJackCrazyScene)));
+			UnityEngine.SceneManagement.SceneManager.Register("BlackJackClassicalScene", () => Place("BlackJackClassicalScene", "BJackClassicalScene", UIRoot(), typeof(ExpressionManager), typeof(BJackClassicalScene)));
+			UnityEngine.SceneManagement.SceneManager.Register("BlackJackCrazyScene", () => Place("BlackJackCrazyScene", "BJackCrazyScene", UIRoot(), typeof(ExpressionManager), typeof(BJackCrazyScene)));
 		}
 
 		/// <summary>

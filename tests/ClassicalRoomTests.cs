@@ -374,7 +374,7 @@ namespace Pocket.Tests
             Assert.Equal(sent + 1, Sent((int)BJackClassicalCmdType.CMD_USER_TALK_ON_TALBE));
         }
 
-        // Job: another player's profile shows them and the price of a magic expression, and throws one at them.
+        // Job: another player's profile shows them and the price of a magic expression, and throws one at them (it flies).
         [Fact]
         public void ProfileThrowsAMagicExpression()
         {
@@ -396,6 +396,7 @@ namespace Pocket.Tests
             Assert.Equal((int)PbCLBJRoomMsgPara.BJ_TALK_TYPE.BJ_TALK_MAGIC_EXPRESS, talk.chat_type);
             Assert.Equal(10002, talk.dst_uid);
             Assert.Equal(Vector3.zero, profile.transform.localScale);
+            Assert.True(Pump(() => All(g => g.name == "MagicExpressionRoot").Count == 1, 5), "no expression flight" + Engine.LastException);
             lock (_fx.Server.State.Lock)
                 _fx.Room.Leave(10002);
         }
