@@ -352,16 +352,15 @@ namespace Pocket.Tests
             Assert.False(share.CheckIfCanShare(ShareManager.ShareType.DAILY_SHARE));
         }
 
-        // Job: the slots screen shows the balance, lights a bet on hover and opens and closes its rules.
+        // Job: the slots screen opens from a "go" to it, shows the balance, lights a bet on hover and opens and closes its rules.
         [Fact]
         public void SlotsShowBalanceAndRules()
         {
             ToLobby();
-            GameObject slots = AssetManager.GetInstance().LoadAsset("SlotsUI", eAssetType.UIPrefab).Instantiate() as GameObject;
-            slots.transform.parent = GameObject.Find("UI Root").transform;
-            SlotsCtrl ctrl = slots.GetComponent<SlotsCtrl>();
+            // What an activity's, a mail's or a task's "go" sends for the slots.
+            DataReader.GetInstance().GetSignal<QuesSkiptSignal>().Dispatch(ActivityEntryGotoType.ACTIVITY_SLOTS);
+            SlotsCtrl ctrl = GameObject.Find("UI Root/SlotsUI(Clone)").GetComponent<SlotsCtrl>();
             ctrl.RulePanel.SetActive(false);
-            ctrl.RefreshPlayerTreasure();
             Assert.Equal(GameInfo.Instance().money.ToString(), ctrl.MyTreasureLbl.text);
             ctrl.RuleBtn.SendMessage("OnClick");
             Assert.True(ctrl.RulePanel.activeSelf);

@@ -151,6 +151,18 @@ namespace pocket.orange.com
             OpenWheelSignal.Dispatch();
         }
 
+        /// <summary>The slots screen (prefab "SlotsUI") over the lobby, one at a time, with the balance.</summary>
+        void OpenSlots()
+        {
+            Asset asset = AssetManager.GetInstance().LoadAsset("SlotsUI", eAssetType.UIPrefab);
+            if (SlotsCtrl.Instance != null || asset == null || asset.Value == null)
+                return;
+            GameObject slots = asset.Instantiate() as GameObject;
+            slots.transform.parent = View.transform.parent;
+            slots.transform.localScale = Vector3.one;
+            slots.GetComponent<SlotsCtrl>().RefreshPlayerTreasure();
+        }
+
         void OnOpenMarket(int tab)
         {
             Pocket3DContext.CreateModuleUI<MarketUI>();
@@ -197,6 +209,9 @@ namespace pocket.orange.com
                     break;
                 case ActivityEntryGotoType.ACTIVITY_WHEEL:
                     OpenWheel();
+                    break;
+                case ActivityEntryGotoType.ACTIVITY_SLOTS:
+                    OpenSlots();
                     break;
                 case ActivityEntryGotoType.ACTIVITY_GOLD:
                 case ActivityEntryGotoType.ACTIVITY_DIAMOND:
