@@ -154,8 +154,10 @@ namespace pocket.orange.com
         /// <summary>The slots screen (prefab "SlotsUI") over the lobby, one at a time, with the balance.</summary>
         void OpenSlots()
         {
+            if (SlotsCtrl.Instance != null)
+                return;
             Asset asset = AssetManager.GetInstance().LoadAsset("SlotsUI", eAssetType.UIPrefab);
-            if (SlotsCtrl.Instance != null || asset == null || asset.Value == null)
+            if (asset == null || asset.Value == null)
                 return;
             GameObject slots = asset.Instantiate() as GameObject;
             slots.transform.parent = View.transform.parent;
