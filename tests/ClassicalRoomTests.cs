@@ -15,15 +15,12 @@ using static Pocket.Tests.TestKit;
 
 namespace Pocket.Tests
 {
-    public sealed class ClassicalFixture : IDisposable
+    public sealed class ClassicalFixture : ServerFixture
     {
-        public readonly Srv.Server Server;
         public readonly Srv.ClassicalTable Room;
 
         public ClassicalFixture()
         {
-            Server = new Srv.Server(Srv.Server.DefaultDataPath);
-            Server.Start(0, 0);
             Room = Srv.ClassicalTable.Of(Server);
             // Short phases, so a round fits a test (the bet phase also ends once every seat has bet);
             // the settle phase keeps the server default length.
@@ -32,16 +29,6 @@ namespace Pocket.Tests
             Room.DealTime = 2;
             Room.OprTime = 15;
             Room.BankerTime = 2;
-        }
-
-        public string Url
-        {
-            get { return "http://127.0.0.1:" + Server.HttpPort + "/"; }
-        }
-
-        public void Dispose()
-        {
-            Server.Stop();
         }
     }
 
@@ -92,15 +79,6 @@ namespace Pocket.Tests
         static void Click(Component c)
         {
             c.gameObject.SendMessage("OnClick");
-        }
-
-        /// <summary>Confirms the dialog on screen (its first button).</summary>
-        static bool ConfirmDialog()
-        {
-            bool shown = Pump(() => All(g => g.name == "Button_1" && g.transform.parent != null && g.transform.parent.name == "root").Count > 0, 5);
-            if (shown)
-                Click(All(g => g.name == "Button_1" && g.transform.parent.name == "root")[0]);
-            return shown;
         }
 
         static BJackClassicalModel Model

@@ -17,29 +17,17 @@ using static Pocket.Tests.TestKit;
 
 namespace Pocket.Tests
 {
-    public sealed class CrazyFixture : IDisposable
+    public sealed class CrazyFixture : ServerFixture
     {
-        public readonly Srv.Server Server;
-
-        public CrazyFixture()
+        public CrazyFixture() : base(delegate
         {
             // Short phases, so a round fits a test.
             Srv.CrazyTable.CountdownSeconds = 1;
             Srv.CrazyTable.DealSeconds = 1;
             Srv.CrazyTable.BetSeconds = 5;
             Srv.CrazyTable.SettleSeconds = 3;
-            Server = new Srv.Server(Srv.Server.DefaultDataPath);
-            Server.Start(0, 0);
-        }
-
-        public string Url
+        })
         {
-            get { return "http://127.0.0.1:" + Server.HttpPort + "/"; }
-        }
-
-        public void Dispose()
-        {
-            Server.Stop();
         }
     }
 
@@ -86,14 +74,6 @@ namespace Pocket.Tests
         static void Click(Component c)
         {
             c.gameObject.SendMessage("OnClick");
-        }
-
-        static bool ConfirmDialog()
-        {
-            bool shown = Pump(() => All(g => g.name == "Button_1" && g.transform.parent != null && g.transform.parent.name == "root").Count > 0, 5);
-            if (shown)
-                Click(All(g => g.name == "Button_1" && g.transform.parent.name == "root")[0]);
-            return shown;
         }
 
         static BJackCrazyModel Model

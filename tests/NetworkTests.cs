@@ -14,42 +14,12 @@ using utils.se.orange.com;
 using Xunit;
 using Srv = server::GameServer;
 
+using static Pocket.Tests.TestKit;
+
 namespace Pocket.Tests
 {
-    public sealed class NetworkFixture : IDisposable
-    {
-        public readonly Srv.Server Server;
-
-        public NetworkFixture()
-        {
-            Server = new Srv.Server(Srv.Server.DefaultDataPath);
-            Server.Start(0, 0);
-        }
-
-        public void Dispose()
-        {
-            Server.Stop();
-        }
-    }
-
     public static class Net
     {
-        /// <summary>Runs frames until the condition holds; false when the time runs out.</summary>
-        public static bool PumpUntil(Func<bool> condition, double seconds)
-        {
-            DateTime end = DateTime.UtcNow.AddSeconds(seconds);
-            while (!condition())
-            {
-                if (DateTime.UtcNow > end)
-                {
-                    return false;
-                }
-                Engine.Frame();
-                Thread.Sleep(5);
-            }
-            return true;
-        }
-
         /// <summary>How many frames of that wire cmd the server has received.</summary>
         public static int Count(Srv.Server server, int cmd)
         {
@@ -70,13 +40,13 @@ namespace Pocket.Tests
     /// stand-in server, the sign-in (NetworkInitSignal, NetworkCommand, the connect), then the
     /// hall link against the server on free loopback ports.
     /// </summary>
-    public class NetworkTests : IClassFixture<NetworkFixture>, IDisposable
+    public class NetworkTests : IClassFixture<ServerFixture>, IDisposable
     {
         const string Login = "UI Root/LoginSceneUI";
         const int Uid = 10001;
-        private readonly NetworkFixture _net;
+        private readonly ServerFixture _net;
 
-        public NetworkTests(NetworkFixture net)
+        public NetworkTests(ServerFixture net)
         {
             _net = net;
             TestKit.NewProcess();
@@ -85,16 +55,16 @@ namespace Pocket.Tests
             {
                 Srv.ClassicalTable.Of(net.Server).Leave(Uid);
             }
-            PocketHost.Scenes.Boot("http://127.0.0.1:" + net.Server.HttpPort + "/");
+            PocketHost.Scenes.Boot(net.Url);
             // The button works once the login mediator has hooked it.
-            Assert.True(Net.PumpUntil(() =>
+            Assert.True(Pump(() =>
             {
                 GameObject button = GameObject.Find(Login + "/LoginBtn");
                 return button != null && button.GetComponents<UIEventListener>().Any(l => l.onClick != null);
             }, 10), "no login screen");
             Assert.True(PocketHost.TextScreen.Type(Login + "/AccountInput", Uid.ToString()));
             Assert.True(PocketHost.TextScreen.Click(Login + "/LoginBtn"));
-            Assert.True(Net.PumpUntil(() => NetworkManager.Instance().IsConnected
+            Assert.True(Pump(() => NetworkManager.Instance().IsConnected
                 && !GameTimer.GetInstance().Contains("PlayerReqLoginHall")
                 && Application.loadedLevelName == "HomeScene", 30), "no hall login");
         }
@@ -137,7 +107,7 @@ namespace Pocket.Tests
             Assert.Equal(Uid, Net.Decode<PbHallMsgPara.ReqParaLoginHall>(login.Item3).uid);
             foreach (int gameId in new[] { 1006, 1007, 1009 })
             {
-                Assert.True(Net.PumpUntil(() => BJackModel().GetRoomListCfg((GameInfo.BlackJackMode)gameId) != null, 10));
+                Assert.True(Pump(() => BJackModel().GetRoomListCfg((GameInfo.BlackJackMode)gameId) != null, 10));
                 List<RoomShow> rooms = BJackModel().GetRoomListCfg((GameInfo.BlackJackMode)gameId);
                 Assert.Equal(_net.Server.State.Rooms(gameId).Select(r => r.ID), rooms.Select(r => r.ID));
                 Assert.Equal(_net.Server.State.Rooms(gameId).Select(r => r.EntryMaxGold), rooms.Select(r => r.EntryMaxGold));
@@ -151,7 +121,7 @@ namespace Pocket.Tests
         {
             int before = Net.Count(_net.Server, ProctolId.ID_JOKER_HEART_BEAT);
             DateTime start = DateTime.UtcNow;
-            Assert.False(Net.PumpUntil(() => !NetworkManager.Instance().IsConnected, 12));
+            Assert.False(Pump(() => !NetworkManager.Instance().IsConnected, 12));
             Assert.True(SocketBase.Instance.IsConnceted);
             Assert.True(Net.Count(_net.Server, ProctolId.ID_JOKER_HEART_BEAT) - before >= 4);
             Assert.True((DateTime.UtcNow - start).TotalSeconds >= 12);
@@ -163,7 +133,7 @@ namespace Pocket.Tests
         {
             int logins = Net.Count(_net.Server, ProctolId.ID_BJACK_CLASSICAL_MODE_LOGIN);
             GameSvrLogic.Instance().ReqTOUserEnterRoom(112, GameInfo.BlackJackMode.BlackJack_Classical);
-            Assert.True(Net.PumpUntil(() => Net.Count(_net.Server, ProctolId.ID_BJACK_CLASSICAL_MODE_LOGIN) > logins, 10));
+            Assert.True(Pump(() => Net.Count(_net.Server, ProctolId.ID_BJACK_CLASSICAL_MODE_LOGIN) > logins, 10));
 
             byte[] body = _net.Server.Received.Last(r => r.Item2 == ProctolId.ID_BJACK_CLASSICAL_MODE_LOGIN).Item3;
             PbCLBJRoomMsgPara.BJReqParaLoginRoom login = Net.Decode<PbCLBJRoomMsgPara.BJRoomReqProtocol>(body).room_req_data.login_room_req;
@@ -188,7 +158,7 @@ namespace Pocket.Tests
             _net.Server.AnswerHeartbeats = false;
             try
             {
-                Assert.True(Net.PumpUntil(() => !NetworkManager.Instance().IsConnected, 15));
+                Assert.True(Pump(() => !NetworkManager.Instance().IsConnected, 15));
                 Assert.True(GameInfo.Instance().IsReconnect);
             }
             finally
@@ -198,9 +168,9 @@ namespace Pocket.Tests
             // The reconnect tip counts down, then the bad-network dialog's button starts the retries.
             List<GameObject> shown = DialogButtons();
             GameObject button = null;
-            Assert.True(Net.PumpUntil(() => (button = DialogButtons().FirstOrDefault(b => !shown.Contains(b))) != null, 25), "no dialog");
+            Assert.True(Pump(() => (button = DialogButtons().FirstOrDefault(b => !shown.Contains(b))) != null, 25), "no dialog");
             button.SendMessage("OnClick");
-            Assert.True(Net.PumpUntil(() => NetworkManager.Instance().IsConnected
+            Assert.True(Pump(() => NetworkManager.Instance().IsConnected
                 && Net.Count(_net.Server, ProctolId.ID_JOKER_PLAYER_LOGIN_HALL) > logins
                 && !GameTimer.GetInstance().Contains("PlayerReqLoginHall"), 20), "no reconnect");
         }
@@ -214,13 +184,13 @@ namespace Pocket.Tests
             int sent = Net.Count(_net.Server, ProctolId.ID_JOKER_HEART_BEAT);
             heart.GenRequestParam().uid = Uid;
             Assert.Equal(0, GameSvrLogic.SendDefaultProtocol(heart));
-            Assert.True(Net.PumpUntil(() => Net.Count(_net.Server, ProctolId.ID_JOKER_HEART_BEAT) > sent, 5));
+            Assert.True(Pump(() => Net.Count(_net.Server, ProctolId.ID_JOKER_HEART_BEAT) > sent, 5));
 
             PbHallMsgPara.RespParaHeartBeat reply = null;
             heart.GenRequestParam().uid = Uid;
             Callback<PbHallMsgPara.RespParaHeartBeat> cb = r => reply = r;
             Assert.Equal(0, GameSvrLogic.SendDefaultProtocol(heart, cb, null, null));
-            Assert.True(Net.PumpUntil(() => reply != null, 5));
+            Assert.True(Pump(() => reply != null, 5));
             Assert.True(Math.Abs(reply.server_time - DateTimeOffset.UtcNow.ToUnixTimeSeconds()) < 5);
 
             Assert.Equal(-1, GameSvrLogic.SendDefaultProtocol(null));
@@ -232,7 +202,7 @@ namespace Pocket.Tests
         {
             int room = -1;
             GameSvrLogic.Instance().GetQuickInRoom(1006, id => room = id);
-            Assert.True(Net.PumpUntil(() => room != -1, 10));
+            Assert.True(Pump(() => room != -1, 10));
             Assert.Equal(_net.Server.State.QuickRoom(1006, _net.Server.State.Player(Uid).money).ID, room);
 
             int answered = 0;
@@ -241,7 +211,7 @@ namespace Pocket.Tests
                 _net.Server.State.Rooms(1009)[0].OnlineNum = 77;
             }
             GameSvrLogic.Instance().GetRoomOnlineNum(1009, id => answered = id);
-            Assert.True(Net.PumpUntil(() => answered == 1009, 10));
+            Assert.True(Pump(() => answered == 1009, 10));
             Assert.Equal(77, BJackModel().GetRoomListCfg(GameInfo.BlackJackMode.BlackJack_Crazy)[0].OnlineNum);
         }
     }

@@ -16,27 +16,15 @@ using static Pocket.Tests.TestKit;
 
 namespace Pocket.Tests
 {
-    public sealed class NormalRoomFixture : IDisposable
+    public sealed class NormalRoomFixture : ServerFixture
     {
-        public readonly Srv.Server Server;
-
-        public NormalRoomFixture()
+        public NormalRoomFixture() : base(delegate
         {
             Srv.NormalTable.WaitSeconds = 2;
             Srv.NormalTable.StartSeconds = 1;
             Srv.NormalTable.RobotSeconds = 5; // the robot partner acts after the test's player
-            Server = new Srv.Server(Srv.Server.DefaultDataPath);
-            Server.Start(0, 0);
-        }
-
-        public string Url
+        })
         {
-            get { return "http://127.0.0.1:" + Server.HttpPort + "/"; }
-        }
-
-        public void Dispose()
-        {
-            Server.Stop();
         }
     }
 

@@ -60,32 +60,6 @@ namespace Pocket.Tests
             Assert.True(PocketHost.TextScreen.Click(path), "nothing at " + path);
         }
 
-        static List<T> Under<T>(string path) where T : Component
-        {
-            List<T> found = new List<T>();
-            GameObject go = GameObject.Find(path);
-            if (go != null)
-                Collect(go.transform, found);
-            return found;
-        }
-
-        static void Collect<T>(Transform t, List<T> found) where T : Component
-        {
-            if (!t.gameObject.activeInHierarchy)
-                return;
-            found.AddRange(t.gameObject.GetComponents<T>());
-            for (int i = 0; i < t.childCount; i++)
-                Collect(t.GetChild(i), found);
-        }
-
-        static bool ConfirmDialog()
-        {
-            bool shown = Pump(() => All(g => g.name == "Button_1" && g.transform.parent != null && g.transform.parent.name == "root").Count > 0, 5);
-            if (shown)
-                Click(All(g => g.name == "Button_1" && g.transform.parent.name == "root")[0]);
-            return shown;
-        }
-
         static string Text(string key, params object[] args)
         {
             return string.Format(LauguageMgr.GetInstance().ShowText(key), args);

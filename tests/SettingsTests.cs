@@ -16,40 +16,19 @@ using static Pocket.Tests.TestKit;
 
 namespace Pocket.Tests
 {
-    public sealed class SettingsFixture : IDisposable
-    {
-        public readonly Srv.Server Server;
-
-        public SettingsFixture()
-        {
-            Server = new Srv.Server(Srv.Server.DefaultDataPath);
-            Server.Start(0, 0);
-        }
-
-        public string Url
-        {
-            get { return "http://127.0.0.1:" + Server.HttpPort + "/"; }
-        }
-
-        public void Dispose()
-        {
-            Server.Stop();
-        }
-    }
-
     /// <summary>
     /// Lobby settings, notices and popups: from the lobby the program reaches through PocketHost's
     /// start against the stand-in server, and the popup and share rules beneath them.
     /// </summary>
-    public class SettingsTests : IClassFixture<SettingsFixture>, IDisposable
+    public class SettingsTests : IClassFixture<ServerFixture>, IDisposable
     {
         const string Login = "UI Root/LoginSceneUI";
         const string Home = "UI Root/HomeSceneUI";
         const string Popups = "GlobalObject/UI Root(2D)";
         const int Uid = 10001;
-        private readonly SettingsFixture _fx;
+        private readonly ServerFixture _fx;
 
-        public SettingsTests(SettingsFixture fx)
+        public SettingsTests(ServerFixture fx)
         {
             _fx = fx;
             Fresh();

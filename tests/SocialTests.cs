@@ -59,25 +59,6 @@ namespace Pocket.Tests
             return DataReader.GetInstance().GetSignal<T>();
         }
 
-        /// <summary>The active T components under path, in hierarchy order.</summary>
-        static List<T> Under<T>(string path) where T : Component
-        {
-            List<T> found = new List<T>();
-            GameObject go = GameObject.Find(path);
-            if (go != null)
-                Collect(go.transform, found);
-            return found;
-        }
-
-        static void Collect<T>(Transform t, List<T> found) where T : Component
-        {
-            if (!t.gameObject.activeInHierarchy)
-                return;
-            found.AddRange(t.gameObject.GetComponents<T>());
-            for (int i = 0; i < t.childCount; i++)
-                Collect(t.GetChild(i), found);
-        }
-
         long Money(int uid)
         {
             lock (_srv.State.Lock)

@@ -18,38 +18,17 @@ using static Pocket.Tests.TestKit;
 
 namespace Pocket.Tests
 {
-    public sealed class StartFixture : IDisposable
-    {
-        public readonly Srv.Server Server;
-
-        public StartFixture()
-        {
-            Server = new Srv.Server(Srv.Server.DefaultDataPath);
-            Server.Start(0, 0);
-        }
-
-        public string Url
-        {
-            get { return "http://127.0.0.1:" + Server.HttpPort + "/"; }
-        }
-
-        public void Dispose()
-        {
-            Server.Stop();
-        }
-    }
-
     /// <summary>
     /// The start as PocketHost runs it: Scenes.Boot with --url at the stand-in server, frames, and
     /// the host's typed commands (click, type) on the login screen and the lobby.
     /// </summary>
-    public class StartTests : IClassFixture<StartFixture>, IDisposable
+    public class StartTests : IClassFixture<ServerFixture>, IDisposable
     {
         const string Login = "UI Root/LoginSceneUI";
         const string Home = "UI Root/HomeSceneUI";
-        private readonly StartFixture _fx;
+        private readonly ServerFixture _fx;
 
-        public StartTests(StartFixture fx)
+        public StartTests(ServerFixture fx)
         {
             _fx = fx;
             TestKit.NewProcess();
@@ -92,24 +71,6 @@ namespace Pocket.Tests
         {
             SignIn(account);
             Assert.True(Pump(() => Application.loadedLevelName == "HomeScene" && !string.IsNullOrEmpty(Text(Home + "/CoinLabel")), 30), "no lobby");
-        }
-
-        static List<T> Under<T>(string path) where T : Component
-        {
-            List<T> found = new List<T>();
-            GameObject go = GameObject.Find(path);
-            if (go != null)
-                Collect(go.transform, found);
-            return found;
-        }
-
-        static void Collect<T>(Transform t, List<T> found) where T : Component
-        {
-            if (!t.gameObject.activeInHierarchy)
-                return;
-            found.AddRange(t.gameObject.GetComponents<T>());
-            for (int i = 0; i < t.childCount; i++)
-                Collect(t.GetChild(i), found);
         }
 
         // Job: the program starts to the login screen.

@@ -1,3 +1,5 @@
+extern alias server;
+
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -57,11 +59,74 @@ namespace Pocket.Tests
                 Collect(t.GetChild(i), which, found);
         }
 
+        /// <summary>The active T components under path, in hierarchy order.</summary>
+        public static List<T> Under<T>(string path) where T : Component
+        {
+            List<T> found = new List<T>();
+            GameObject go = GameObject.Find(path);
+            if (go != null)
+                Collect(go.transform, found);
+            return found;
+        }
+
+        static void Collect<T>(Transform t, List<T> found) where T : Component
+        {
+            if (!t.gameObject.activeInHierarchy)
+                return;
+            found.AddRange(t.gameObject.GetComponents<T>());
+            for (int i = 0; i < t.childCount; i++)
+                Collect(t.GetChild(i), found);
+        }
+
+        /// <summary>Confirms the dialog on screen (its first button), once its button is hooked.</summary>
+        public static bool ConfirmDialog()
+        {
+            bool shown = Pump(() => All(g => g.name == "Button_1" && g.transform.parent != null && g.transform.parent.name == "root").Count > 0, 5);
+            if (shown)
+            {
+                GameObject button = All(g => g.name == "Button_1" && g.transform.parent.name == "root")[0];
+                Pump(() => button.GetComponents<UIEventListener>().Any(l => l.onClick != null) || button.GetComponents<UIButton>().Length > 0, 5);
+                button.SendMessage("OnClick");
+            }
+            return shown;
+        }
+
         /// <summary>The object at path has a click listener (its view has registered).</summary>
         public static bool Listens(string path)
         {
             GameObject go = GameObject.Find(path);
             return go != null && go.GetComponents<UIEventListener>().Any(l => l.onClick != null);
+        }
+    }
+
+    /// <summary>
+    /// A stand-in server on free loopback ports for one test class; beforeStart sets what the
+    /// server reads as it starts (the tables' phase lengths).
+    /// </summary>
+    public class ServerFixture : IDisposable
+    {
+        public readonly server::GameServer.Server Server;
+
+        public ServerFixture() : this(null)
+        {
+        }
+
+        protected ServerFixture(Action beforeStart)
+        {
+            if (beforeStart != null)
+                beforeStart();
+            Server = new server::GameServer.Server(server::GameServer.Server.DefaultDataPath);
+            Server.Start(0, 0);
+        }
+
+        public string Url
+        {
+            get { return "http://127.0.0.1:" + Server.HttpPort + "/"; }
+        }
+
+        public void Dispose()
+        {
+            Server.Stop();
         }
     }
 }
