@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json;
 using System.Text.Json.Nodes;
+using static GameServer.Call;
 
 namespace GameServer
 {
@@ -165,20 +166,6 @@ namespace GameServer
         static RewardsData R(Server server)
         {
             return server.State.rewards;
-        }
-
-        static PlayerData Me(PlayerData player)
-        {
-            if (player == null)
-                throw new CodeException(0, "not signed in");
-            return player;
-        }
-
-        /// <summary>An int of game_param, sent as a number or a string.</summary>
-        static int Arg(JsonObject p, string key)
-        {
-            JsonNode n = p[key];
-            return n == null ? 0 : n.GetValueKind() == JsonValueKind.String ? int.Parse((string)n) : (int)n;
         }
 
         static List<int> ListOf(Dictionary<int, List<int>> map, int uid)

@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json.Nodes;
+using static GameServer.Call;
 
 namespace GameServer
 {
@@ -16,6 +17,25 @@ namespace GameServer
         public CodeException(int code, string msg) : base(msg)
         {
             Code = code;
+        }
+    }
+
+    /// <summary>What the interface calls read from their caller and their game_param.</summary>
+    static class Call
+    {
+        /// <summary>The signed-in caller; a call without one fails with code 0.</summary>
+        public static PlayerData Me(PlayerData player)
+        {
+            if (player == null)
+                throw new CodeException(0, "not signed in");
+            return player;
+        }
+
+        /// <summary>An int of game_param, sent as a number or a string.</summary>
+        public static int Arg(JsonObject p, string key)
+        {
+            JsonNode n = p[key];
+            return n == null ? 0 : n.GetValueKind() == System.Text.Json.JsonValueKind.String ? int.Parse((string)n) : (int)n;
         }
     }
 
@@ -88,20 +108,6 @@ namespace GameServer
         static SocialData S(Server server)
         {
             return server.State.social;
-        }
-
-        static PlayerData Me(PlayerData player)
-        {
-            if (player == null)
-                throw new CodeException(0, "not signed in");
-            return player;
-        }
-
-        /// <summary>An int of game_param, sent as a number or a string.</summary>
-        static int Arg(JsonObject p, string key)
-        {
-            JsonNode n = p[key];
-            return n == null ? 0 : n.GetValueKind() == System.Text.Json.JsonValueKind.String ? int.Parse((string)n) : (int)n;
         }
 
         static bool Has(List<int[]> pairs, int a, int b)
