@@ -108,10 +108,15 @@ namespace Pocket.Tests
                 && ProtoBuf.Serializer.Deserialize<PbCRBJRoomMsgPara.BJRoomReqProtocol>(new MemoryStream(r.Item3)).cmd == (int)cmd);
         }
 
+        /// <summary>
+        /// Stacks a round's hands for the next three deals, so the round the bet lands in has them
+        /// even when a slow run misses the first round's betting.
+        /// </summary>
         void Stack(params int[] cards)
         {
             lock (_fx.Server.State.Lock)
-                Srv.CrazyTable.StackedCards.AddRange(cards);
+                for (int round = 0; round < 3; round++)
+                    Srv.CrazyTable.StackedCards.AddRange(cards);
         }
 
         /// <summary>Sign-in, the crazy mode's room list, a click on the first room, the table.</summary>
