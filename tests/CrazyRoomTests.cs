@@ -66,16 +66,6 @@ namespace Pocket.Tests
             SocketBase.Instance.Close();
         }
 
-        static void Click(GameObject go)
-        {
-            go.SendMessage("OnClick");
-        }
-
-        static void Click(Component c)
-        {
-            c.gameObject.SendMessage("OnClick");
-        }
-
         static BJackCrazyModel Model
         {
             get { return DataReader.GetInstance().GetSignal<BJackCrazyModel>(); }

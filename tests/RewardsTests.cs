@@ -50,16 +50,6 @@ namespace Pocket.Tests
             Assert.True(Pump(() => Application.loadedLevelName == "HomeScene" && Listens(Home + "/TaskBtn"), 30), "no lobby: " + string.Join(",", _srv.Calls) + " " + Engine.LastException + "\n" + PocketHost.TextScreen.Tree(null));
         }
 
-        static void Click(GameObject go)
-        {
-            go.SendMessage("OnClick");
-        }
-
-        static void Click(string path)
-        {
-            Assert.True(PocketHost.TextScreen.Click(path), "nothing at " + path);
-        }
-
         static string Text(string key, params object[] args)
         {
             return string.Format(LauguageMgr.GetInstance().ShowText(key), args);

@@ -70,16 +70,6 @@ namespace Pocket.Tests
             return _srv.Calls.Contains(method);
         }
 
-        void Click(GameObject go)
-        {
-            go.SendMessage("OnClick");
-        }
-
-        void Click(string path)
-        {
-            Assert.True(PocketHost.TextScreen.Click(path), "nothing at " + path);
-        }
-
         string CoinLabel()
         {
             return GameObject.Find(Home + "/CoinLabel").GetComponent<UILabel>().text;

@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Threading;
 using pocket.orange.com;
 using UnityEngine;
+using Xunit;
 
 namespace Pocket.Tests
 {
@@ -89,6 +90,23 @@ namespace Pocket.Tests
                 button.SendMessage("OnClick");
             }
             return shown;
+        }
+
+        /// <summary>A click as NGUI's camera delivers it.</summary>
+        public static void Click(GameObject go)
+        {
+            go.SendMessage("OnClick");
+        }
+
+        public static void Click(Component c)
+        {
+            Click(c.gameObject);
+        }
+
+        /// <summary>A click through the host's text screen, on the object at path.</summary>
+        public static void Click(string path)
+        {
+            Assert.True(PocketHost.TextScreen.Click(path), "nothing at " + path);
         }
 
         /// <summary>The object at path has a click listener (its view has registered).</summary>
