@@ -13,6 +13,7 @@ namespace GameServer
     /// "function_mask"; an unknown account answers 7 (no such player). Result 0 hands out the
     /// player, the session key, the hall (127.0.0.1 and the server's TCP port), the interface URL and
     /// the share links (GameConfig.ShareSetting's fields).
+    /// "tutorial_pop", from the data file (1 for a new player), has the client offer the tutorial.
     /// </summary>
     public static class SignIn
     {
@@ -22,6 +23,7 @@ namespace GameServer
             public int signin_result;
             public string freeze_reason = "";
             public uint function_mask;
+            public int tutorial_pop;
         }
 
         private class Accounts
@@ -61,6 +63,7 @@ namespace GameServer
                 data["money"] = player.money;
                 data["exp"] = player.exp;
                 data["level"] = player.level;
+                data["tutorial_pop"] = account.tutorial_pop;
                 data["hall_addr"] = "127.0.0.1";
                 data["hall_port"] = server.TcpPort;
                 data["interface_url"] = server.InterfaceUrl;

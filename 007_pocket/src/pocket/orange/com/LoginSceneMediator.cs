@@ -15,7 +15,7 @@ namespace pocket.orange.com
     /// Reply data: result (0 ok, 7 no such player, 16 banned, 17 server stopped, else failed),
     /// function_mask, freeze_reason; with result 0 also uid, sesskey, nickname, money, exp, level,
     /// last_login_time, hall_addr (a numeric IP), hall_port, interface_url, login_award,
-    /// register_award.
+    /// register_award, tutorial_pop (1: a new player, offered the tutorial as the day login closes).
     /// </summary>
     public class LoginSceneMediator : Mediator
     {
@@ -91,6 +91,7 @@ namespace pocket.orange.com
                 info.ReqInterfaceUrl = (string)data["interface_url"];
                 info.LoginAward = Value(data, "login_award", null) as Dictionary<string, object>;
                 info.RegisterAward = Value(data, "register_award", null) as Dictionary<string, object>;
+                info.IsTutorialPop = Convert.ToInt32(Value(data, "tutorial_pop", 0L));
                 PlayerModel.PlayerPocketInfo = para.stPlayerInfo;
                 // The share prompts' links and pictures, by GameConfig.ShareSetting's field names.
                 Dictionary<string, object> share = Value(data, "share", null) as Dictionary<string, object>;
