@@ -361,7 +361,7 @@ namespace Pocket.Tests
         {
             Uid = 10001; // a player of their own: the tutorial reward goes once per player
             SignInToLobby();
-            // The second question's page (not in the tree) records its right answer so.
+            // The second question's page records its right answer so.
             TutorialManager.GetInstance().BlackJackAnswerNumber = 2;
             TutorialManager.GetInstance().ShowTutorialBlackJack(TutorialNewStep.TutorialNewStep_15_BlackJack_Answer2);
             BlackJackTutorialsAnswer answer = null;

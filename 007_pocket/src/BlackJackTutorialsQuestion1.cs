@@ -19,6 +19,11 @@ public class BlackJackTutorialsQuestion1 : MonoBehaviour {
     public UILabel btn_aLabel;
     public UILabel btn_bLabel;
 
+    /// <summary>The question's step, and the answer number and step its right answer opens.</summary>
+    protected virtual TutorialNewStep QuestionStep { get { return TutorialNewStep.TutorialNewStep_12_BlackJack_Question1; } }
+    protected virtual int AnswerNumber { get { return 1; } }
+    protected virtual TutorialNewStep AnswerStep { get { return TutorialNewStep.TutorialNewStep_13_BlackJack_Answer1; } }
+
     // Use this for initialization
     void Start () {
         Uilabel1.text = LauguageMgr.GetInstance().ShowText("00222_Question");
@@ -40,7 +45,7 @@ public class BlackJackTutorialsQuestion1 : MonoBehaviour {
         UIEventListener.Get(btn_a).onClick = OnBtPress;
         UIEventListener.Get(btn_b).onClick = OnBtPress;
 
-        TutorialManager.GetInstance().PlayTutorialAutioBlackJack (TutorialNewStep.TutorialNewStep_12_BlackJack_Question1);
+        TutorialManager.GetInstance().PlayTutorialAutioBlackJack (QuestionStep);
 
     }
 
@@ -59,16 +64,16 @@ public class BlackJackTutorialsQuestion1 : MonoBehaviour {
     }
         
     /// <summary>
-    /// Despite its name, this handles both answers: true records answer number 1 and moves the
-    /// tutorial to the Answer1 step, false only shows the hint and leaves the quiz open for another
+    /// Despite its name, this handles both answers: true records the answer number and moves the
+    /// tutorial to the answer step, false only shows the hint and leaves the quiz open for another
     /// try.
     /// </summary>
     private void AnswerRight(bool isRight)
     {
         if(isRight)
         {
-            TutorialManager.GetInstance ().BlackJackAnswerNumber = 1;
-            TutorialManager.GetInstance().ShowTutorialBlackJack (TutorialNewStep.TutorialNewStep_13_BlackJack_Answer1);
+            TutorialManager.GetInstance ().BlackJackAnswerNumber = AnswerNumber;
+            TutorialManager.GetInstance().ShowTutorialBlackJack (AnswerStep);
         }
         else 
         {
