@@ -22,7 +22,7 @@ namespace PocketHost
 			}
 			else
 			{
-				GameObject go = GameObject.Find(path);
+				GameObject go = Shown(path);
 				if (go == null)
 					return "no active object at " + path + "\n";
 				Write(sb, go.transform, 0);
@@ -40,6 +40,32 @@ namespace PocketHost
 				if (go.transform.parent == null && go.activeInHierarchy)
 					roots.Add(go);
 			return roots;
+		}
+
+		/// <summary>
+		/// The active object at path, from a root. Where children share a name (a hidden page and
+		/// the page shown after it), the path goes on through the active one, as the screen shows it.
+		/// </summary>
+		static GameObject Shown(string path)
+		{
+			string[] names = path.Trim('/').Split('/');
+			foreach (GameObject root in Roots())
+			{
+				GameObject go = Shown(root.transform, names, 0);
+				if (go != null) return go;
+			}
+			return null;
+		}
+
+		static GameObject Shown(Transform t, string[] names, int i)
+		{
+			if (t.gameObject.name != names[i] || !t.gameObject.activeSelf) return null;
+			for (int c = 0; c < t.childCount && i + 1 < names.Length; c++)
+			{
+				GameObject go = Shown(t.GetChild(c), names, i + 1);
+				if (go != null) return go;
+			}
+			return i + 1 == names.Length ? t.gameObject : null;
 		}
 
 		static void Write(StringBuilder sb, Transform t, int depth)
@@ -72,7 +98,7 @@ namespace PocketHost
 		/// <summary>A click as NGUI's camera delivers it.</summary>
 		public static bool Click(string path)
 		{
-			GameObject go = GameObject.Find(path);
+			GameObject go = Shown(path);
 			if (go == null) return false;
 			go.SendMessage("OnClick");
 			return true;
@@ -81,7 +107,7 @@ namespace PocketHost
 		/// <summary>Sets the input's value and submits it.</summary>
 		public static bool Type(string path, string text)
 		{
-			GameObject go = GameObject.Find(path);
+			GameObject go = Shown(path);
 			UIInput input = go != null ? Own<UIInput>(go.transform) : null;
 			if (input == null) return false;
 			input.value = text;
