@@ -255,7 +255,8 @@ namespace Pocket.Tests
             Assert.True(Pump(() => Active("UI Root/MarketUI") && Item(101) != null && Item(102) != null && Item(201) != null, 10), "no market" + Why());
         }
 
-        // Job: the market lists the pay list; buying opens an order that ends unpaid (no coins).
+        // Job: the market lists the pay list; buying opens an order that the billing service
+        // answers "not paid" (its message, no coins). Paid, the receipt goes to the server.
         [Fact]
         public void MarketPurchaseEndsUnpaid()
         {
@@ -273,10 +274,22 @@ namespace Pocket.Tests
                 Assert.Equal(101, order.goodsId);
                 Assert.False(order.paid);
             }
-            for (int i = 0; i < 30; i++)
-                Engine.Frame();
+            Assert.True(Pump(() => PocketHost.TextScreen.Tree(null).Contains("not paid"), 5), "no not-paid message" + Why());
             Assert.Equal(before, Money(10001));
             Assert.Equal(0, Calls("Pay.callClientPayment"));
+
+            AndroidActivity.PayAnswerPaid = true;
+            try
+            {
+                Click(Item(101).BuyBtn.gameObject);
+                Assert.True(ConfirmDialog(), "no confirm dialog");
+                Assert.True(Pump(() => Calls("Pay.callClientPayment") == 1, 10), "no receipt" + Why());
+            }
+            finally
+            {
+                AndroidActivity.PayAnswerPaid = false;
+            }
+            Assert.Equal(before, Money(10001));
         }
 
         // Rule: a bonus between 1 and 2 shows "+N%" with the old amount; the INR country shows the second price.

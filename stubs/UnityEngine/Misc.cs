@@ -1,7 +1,7 @@
 // Stands in for the Unity engine: small enums and types (KeyCode, RuntimePlatform, SleepTimeout,
 // ThreadPriority, TextureFormat, particle enums, LayerMask, RaycastHit), SystemInfo, and the Android
-// Java bridge. There is no Java VM here: a static field reads as null (the client's "no activity"
-// branch), a call does nothing and gives the default value.
+// Java bridge. There is no Java VM here: UnityPlayer's current activity is the stand-in in
+// AndroidActivity.cs, any other static field reads as null, a call does nothing and gives the default value.
 using System;
 using System.IO;
 using System.Runtime.InteropServices;
@@ -108,18 +108,27 @@ namespace UnityEngine
 
 	public class AndroidJavaObject : IDisposable
 	{
+		readonly string m_className;
+
 		/// <summary>Would create the Java object; there is no Java VM to create it in.</summary>
 		public AndroidJavaObject(string className, params object[] args)
 		{
+			m_className = className;
 		}
 
-		public void Call(string methodName, params object[] args) { }
+		public virtual void Call(string methodName, params object[] args) { }
 
 		public T Call<T>(string methodName, params object[] args) { return default(T); }
 
 		public T CallStatic<T>(string methodName, params object[] args) { return default(T); }
 
-		public T GetStatic<T>(string fieldName) { return default(T); }
+		/// <summary>UnityPlayer's "currentActivity" is the activity stand-in (AndroidActivity); any other field reads as null.</summary>
+		public T GetStatic<T>(string fieldName)
+		{
+			if (m_className == "com.unity3d.player.UnityPlayer" && fieldName == "currentActivity")
+				return (T)(object)AndroidActivity.Current;
+			return default(T);
+		}
 
 		public void Dispose() { }
 	}
