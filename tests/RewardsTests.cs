@@ -389,6 +389,7 @@ namespace Pocket.Tests
             Assert.True(Pump(() => get.GetComponents<UIEventListener>().Any(l => l.onClick != null), 5));
             Click(get);
             Assert.True(Pump(() => Money(10008) > before && GameInfo.Instance().money == Money(10008), 10), "no relief" + Why());
+            Assert.True(Pump(() => GameObject.Find(Home + "/CoinLabel").GetComponent<UILabel>().text == PlayerDataUtil.MoneyFormats(Money(10008)), 5), "coins not shown");
         }
     }
 }

@@ -121,6 +121,8 @@ namespace pocket.orange.com
         public IGoldBrokenModle Model { get; set; }
         [Inject]
         public IPlayerModel PlayerModel { get; set; }
+        [Inject]
+        public UpdateMainPlayerMoney_Signal updateMainPlayerMoney_Signal { get; set; }
 
         private Action<bool> _callback;
 
@@ -166,6 +168,7 @@ namespace pocket.orange.com
                 Model.SyncBankruptcyGrant(data);
                 PlayerModel.PlayerPocketInfo.llCoin64 = Model.currentMoney;
                 GameInfo.Instance().money = Model.currentMoney;
+                updateMainPlayerMoney_Signal.Dispatch(Model.currentMoney);
                 Action<bool> cb = _callback;
                 _callback = null;
                 View.OnCloseUI();
