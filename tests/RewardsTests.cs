@@ -116,7 +116,8 @@ namespace Pocket.Tests
             Assert.Equal(1, GameInfo.Instance().HaveRewardTask);
         }
 
-        // Job: "claim all" claims every claimable task one after another, then fetches the list again.
+        // Job: "claim all" claims every claimable task one after another, then fetches the list again;
+        // the lobby's task badge goes off, and a task push lights it again.
         [Fact]
         public void ClaimAllTasks()
         {
@@ -133,6 +134,11 @@ namespace Pocket.Tests
             Click(NewTaskCtrl.Instance.btn_OneKeyGetReward.gameObject);
             Assert.True(Pump(() => PocketHost.TextScreen.Tree(null).Contains(LauguageMgr.GetInstance().ShowText("00297_HasCompletedMission")), 5), "no toast");
             Assert.Equal(2, Calls("Task.getReward"));
+
+            // The lobby's task badge is off, until the server pushes a task (type 5).
+            Assert.True(Pump(() => !Active(Home + "/TaskRedIcon") && _srv.Connected(10001), 10), "task badge still on");
+            Srv.Pushes.Signal(_srv, 10001, Srv.Pushes.Task);
+            Assert.True(Pump(() => Active(Home + "/TaskRedIcon"), 10), "no task badge" + Why());
         }
         // ---- day login ----
 

@@ -249,6 +249,9 @@ namespace pocket.orange.com
 
         void OnTask(string cmd, object data)
         {
+            // The lobby push of a task (type 5) comes with no command: a task has a reward to claim.
+            if (string.IsNullOrEmpty(cmd))
+                GameInfo.Instance().HaveRewardTask = Math.Max(GameInfo.Instance().HaveRewardTask, 1);
             RefreshBadges();
         }
 
