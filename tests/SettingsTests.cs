@@ -290,12 +290,20 @@ namespace Pocket.Tests
             Assert.True(DateTime.UtcNow - shown >= TimeSpan.FromMilliseconds(450));
         }
 
-        // Job: a blackjack at the table offers the share; sharing through Facebook reports it; the
-        // daily share is rewarded once a day.
+        // Job: arriving in the lobby offers the daily share, which is rewarded once a day; a
+        // blackjack at the table offers its share; sharing through Facebook reports it.
         [Fact]
         public void ShareAfterBlackjackAndDailyReward()
         {
             ToLobby();
+            Assert.True(Pump(() => GameObject.Find(Popups + "/SharePanel(Clone)") != null, 5), "no daily share");
+            Assert.False(ShareManager.Instance.CheckIfCanShare(ShareManager.ShareType.DAILY_SHARE));
+            long before = Money();
+            GameObject.Find(Popups + "/SharePanel(Clone)").GetComponent<SharePanel>().ShareBtn.gameObject.SendMessage("OnClick");
+            Assert.True(Pump(() => Money() == before + Srv.Pushes.ShareCoins && Text(Home + "/CoinLabel") == PlayerDataUtil.MoneyFormats(Money()), 10), "no share reward");
+            Assert.True(Pump(() => Screen(Lang("00015_TalkLabel", Srv.Pushes.ShareCoins)), 5), "no reward notice");
+            Assert.True(Pump(() => GameObject.Find(Popups + "/SharePanel(Clone)") == null, 5), "share prompt not closed");
+
             Assert.EndsWith("/share/blackjack", GameConfig.ShareSettingObj.BlackJackShareLink);
             ShareManager.Instance.RecordGameEnd(0, true, true);
             Assert.True(Pump(() => GameObject.Find(Popups + "/SharePanel(Clone)") != null, 5), "no share prompt");
@@ -304,15 +312,7 @@ namespace Pocket.Tests
             GameObject panel = GameObject.Find(Popups + "/SharePanel(Clone)");
             panel.GetComponent<SharePanel>().ShareBtn.gameObject.SendMessage("OnClick");
             Assert.True(Pump(() => _fx.Server.Calls.Count(c => c == "Stat.reportEvent") >= reports + 2, 10), "share not reported");
-            Assert.DoesNotContain("Share.reward", _fx.Server.Calls);
-
-            Assert.True(Pump(() => GameObject.Find(Popups + "/SharePanel(Clone)") == null, 5), "share prompt not closed");
-            long before = Money();
-            ShareManager.Instance.ShowSharePanel(ShareManager.ShareType.DAILY_SHARE, 0);
-            Assert.True(Pump(() => GameObject.Find(Popups + "/SharePanel(Clone)") != null && GameObject.Find(Popups + "/SharePanel(Clone)").activeInHierarchy, 5), "no daily share");
-            GameObject.Find(Popups + "/SharePanel(Clone)").GetComponent<SharePanel>().ShareBtn.gameObject.SendMessage("OnClick");
-            Assert.True(Pump(() => Money() == before + Srv.Pushes.ShareCoins && Text(Home + "/CoinLabel") == PlayerDataUtil.MoneyFormats(Money()), 10), "no share reward");
-            Assert.True(Pump(() => Screen(Lang("00015_TalkLabel", Srv.Pushes.ShareCoins)), 5), "no reward notice");
+            Assert.Single(_fx.Server.Calls, c => c == "Share.reward");
         }
 
         // Rule: each kind of share prompt shows once a calendar day (by date, not 24 hours); no share settings, no share.

@@ -83,6 +83,11 @@ namespace pocket.orange.com
                 // The day login shows once after signing in.
                 OpenDayLogin();
             }
+            if (info.ShareUIEnable && ShareManager.Instance.CheckIfCanShare(ShareManager.ShareType.DAILY_SHARE))
+            {
+                // The daily share (the one that pays), once a day on arriving in the lobby.
+                ShareManager.Instance.ShowSharePanel(ShareManager.ShareType.DAILY_SHARE, 0);
+            }
 
             if (info.GoToBJ)
             {
