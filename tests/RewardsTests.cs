@@ -184,25 +184,30 @@ namespace Pocket.Tests
 
         List<string> Tabs()
         {
-            return Enumerable.Range(0, 3).Select(i => GameObject.Find(Activity + "Tabs/Grid/Tab" + i))
+            return Enumerable.Range(0, 4).Select(i => GameObject.Find(Activity + "Tabs/Grid/Tab" + i))
                 .Where(g => g != null).Select(g => g.transform.Find("Label").GetComponent<UILabel>().text).ToList();
         }
 
-        // Job: the activity panel lists the activities (by sort) and claims the chosen one's reward.
+        // Job: the activity panel lists the activities (by sort) and claims the chosen one's reward;
+        // an activity's "go" to the slots opens the slots screen.
         [Fact]
         public void OpenActivitiesAndClaimAReward()
         {
             SignIn(10001);
             long before = Money(10001);
             Click(Home + "/ActivityBtn");
-            Assert.True(Pump(() => Tabs().Count == 3 && Active("UI Root/ActivityUI"), 10), "no activities" + Why());
-            Assert.Equal(new[] { "Lucky wheel", "Point gift", "Weekend bonus" }, Tabs());
+            Assert.True(Pump(() => Tabs().Count == 4 && Active("UI Root/ActivityUI"), 10), "no activities" + Why());
+            Assert.Equal(new[] { "Lucky wheel", "Point gift", "Weekend bonus", "Slots" }, Tabs());
             Assert.Equal(2, GameInfo.Instance().HaveRewardActivity);
             Click(Activity + "Tabs/Grid/Tab2");
             Assert.Equal("Collect", GameObject.Find(Activity + "Content/MainBtn/Label").GetComponent<UILabel>().text);
             Click(Activity + "Content/MainBtn");
             Assert.True(Pump(() => Money(10001) == before + 5000 && GameInfo.Instance().HaveRewardActivity == 1, 10), "not claimed" + Why());
             Assert.True(Pump(() => GameObject.Find(Activity + "Content/MainBtn/Label").GetComponent<UILabel>().text == "Collected", 5));
+
+            Click(Activity + "Tabs/Grid/Tab3");
+            Click(Activity + "Content/MainBtn");
+            Assert.True(Pump(() => SlotsCtrl.Instance != null && Active("UI Root/SlotsUI(Clone)"), 10), "no slots" + Why());
         }
 
         // ---- lucky wheel ----
