@@ -116,7 +116,8 @@ namespace Pocket.Tests
             Assert.Equal(1, GameInfo.Instance().HaveRewardTask);
         }
 
-        // Job: "claim all" claims every claimable task one after another, then fetches the list again.
+        // Job: "claim all" claims every claimable task one after another, then fetches the list again;
+        // the lobby's task badge goes off, and a task push lights it again.
         [Fact]
         public void ClaimAllTasks()
         {
@@ -133,6 +134,11 @@ namespace Pocket.Tests
             Click(NewTaskCtrl.Instance.btn_OneKeyGetReward.gameObject);
             Assert.True(Pump(() => PocketHost.TextScreen.Tree(null).Contains(LauguageMgr.GetInstance().ShowText("00297_HasCompletedMission")), 5), "no toast");
             Assert.Equal(2, Calls("Task.getReward"));
+
+            // The lobby's task badge is off, until the server pushes a task (type 5).
+            Assert.True(Pump(() => !Active(Home + "/TaskRedIcon") && _srv.Connected(10001), 10), "task badge still on");
+            Srv.Pushes.Signal(_srv, 10001, Srv.Pushes.Task);
+            Assert.True(Pump(() => Active(Home + "/TaskRedIcon"), 10), "no task badge" + Why());
         }
         // ---- day login ----
 
@@ -178,25 +184,30 @@ namespace Pocket.Tests
 
         List<string> Tabs()
         {
-            return Enumerable.Range(0, 3).Select(i => GameObject.Find(Activity + "Tabs/Grid/Tab" + i))
+            return Enumerable.Range(0, 4).Select(i => GameObject.Find(Activity + "Tabs/Grid/Tab" + i))
                 .Where(g => g != null).Select(g => g.transform.Find("Label").GetComponent<UILabel>().text).ToList();
         }
 
-        // Job: the activity panel lists the activities (by sort) and claims the chosen one's reward.
+        // Job: the activity panel lists the activities (by sort) and claims the chosen one's reward;
+        // an activity's "go" to the slots opens the slots screen.
         [Fact]
         public void OpenActivitiesAndClaimAReward()
         {
             SignIn(10001);
             long before = Money(10001);
             Click(Home + "/ActivityBtn");
-            Assert.True(Pump(() => Tabs().Count == 3 && Active("UI Root/ActivityUI"), 10), "no activities" + Why());
-            Assert.Equal(new[] { "Lucky wheel", "Point gift", "Weekend bonus" }, Tabs());
+            Assert.True(Pump(() => Tabs().Count == 4 && Active("UI Root/ActivityUI"), 10), "no activities" + Why());
+            Assert.Equal(new[] { "Lucky wheel", "Point gift", "Weekend bonus", "Slots" }, Tabs());
             Assert.Equal(2, GameInfo.Instance().HaveRewardActivity);
             Click(Activity + "Tabs/Grid/Tab2");
             Assert.Equal("Collect", GameObject.Find(Activity + "Content/MainBtn/Label").GetComponent<UILabel>().text);
             Click(Activity + "Content/MainBtn");
             Assert.True(Pump(() => Money(10001) == before + 5000 && GameInfo.Instance().HaveRewardActivity == 1, 10), "not claimed" + Why());
             Assert.True(Pump(() => GameObject.Find(Activity + "Content/MainBtn/Label").GetComponent<UILabel>().text == "Collected", 5));
+
+            Click(Activity + "Tabs/Grid/Tab3");
+            Click(Activity + "Content/MainBtn");
+            Assert.True(Pump(() => SlotsCtrl.Instance != null && Active("UI Root/SlotsUI(Clone)"), 10), "no slots" + Why());
         }
 
         // ---- lucky wheel ----
@@ -255,7 +266,8 @@ namespace Pocket.Tests
             Assert.True(Pump(() => Active("UI Root/MarketUI") && Item(101) != null && Item(102) != null && Item(201) != null, 10), "no market" + Why());
         }
 
-        // Job: the market lists the pay list; buying opens an order that ends unpaid (no coins).
+        // Job: the market lists the pay list; buying opens an order that the billing service
+        // answers "not paid" (its message, no coins). Paid, the receipt goes to the server.
         [Fact]
         public void MarketPurchaseEndsUnpaid()
         {
@@ -273,10 +285,22 @@ namespace Pocket.Tests
                 Assert.Equal(101, order.goodsId);
                 Assert.False(order.paid);
             }
-            for (int i = 0; i < 30; i++)
-                Engine.Frame();
+            Assert.True(Pump(() => PocketHost.TextScreen.Tree(null).Contains("not paid"), 5), "no not-paid message" + Why());
             Assert.Equal(before, Money(10001));
             Assert.Equal(0, Calls("Pay.callClientPayment"));
+
+            AndroidActivity.PayAnswerPaid = true;
+            try
+            {
+                Click(Item(101).BuyBtn.gameObject);
+                Assert.True(ConfirmDialog(), "no confirm dialog");
+                Assert.True(Pump(() => Calls("Pay.callClientPayment") == 1, 10), "no receipt" + Why());
+            }
+            finally
+            {
+                AndroidActivity.PayAnswerPaid = false;
+            }
+            Assert.Equal(before, Money(10001));
         }
 
         // Rule: a bonus between 1 and 2 shows "+N%" with the old amount; the INR country shows the second price.
@@ -376,6 +400,7 @@ namespace Pocket.Tests
             Assert.True(Pump(() => get.GetComponents<UIEventListener>().Any(l => l.onClick != null), 5));
             Click(get);
             Assert.True(Pump(() => Money(10008) > before && GameInfo.Instance().money == Money(10008), 10), "no relief" + Why());
+            Assert.True(Pump(() => GameObject.Find(Home + "/CoinLabel").GetComponent<UILabel>().text == PlayerDataUtil.MoneyFormats(Money(10008)), 5), "coins not shown");
         }
     }
 }

@@ -83,6 +83,11 @@ namespace pocket.orange.com
                 // The day login shows once after signing in.
                 OpenDayLogin();
             }
+            if (info.ShareUIEnable && ShareManager.Instance.CheckIfCanShare(ShareManager.ShareType.DAILY_SHARE))
+            {
+                // The daily share (the one that pays), once a day on arriving in the lobby.
+                ShareManager.Instance.ShowSharePanel(ShareManager.ShareType.DAILY_SHARE, 0);
+            }
 
             if (info.GoToBJ)
             {
@@ -249,6 +254,9 @@ namespace pocket.orange.com
 
         void OnTask(string cmd, object data)
         {
+            // The lobby push of a task (type 5) comes with no command: a task has a reward to claim.
+            if (string.IsNullOrEmpty(cmd))
+                GameInfo.Instance().HaveRewardTask = Math.Max(GameInfo.Instance().HaveRewardTask, 1);
             RefreshBadges();
         }
 
