@@ -157,9 +157,10 @@ namespace Pocket.Tests
             Assert.Equal(PlayerDataUtil.MoneyFormats(1000), first.ReceiveLabel.text);
         }
 
-        // Job: the requests tab lists the friend requests the player received.
+        // Job: the requests tab lists the friend requests the player received; accepting one makes
+        // a friend, rejecting one drops it, and reject all drops the rest, each off the list.
         [Fact]
-        public void RequestsTabListsFriendRequests()
+        public void RequestsTabListsGrantsAndRejectsFriendRequests()
         {
             SignIn();
             OpenFriends();
@@ -167,6 +168,29 @@ namespace Pocket.Tests
             Assert.True(Pump(() => FriendView().CurrentTabIndex == 1 && FriendView().GetCellCount() == 2 && FriendRows().Count == 2
                 && FriendRows().All(r => r.AcceptBtn.gameObject.activeSelf && !r.SendCoinBtn.gameObject.activeSelf), 10), "no request rows");
             Assert.Equal(new[] { "Player10002", "Player10004" }, FriendRows().Select(r => r.NameLabel.text).OrderBy(n => n));
+
+            List<string> results = new List<string>();
+            Get<GameFriendOperSignal>().AddListener((uin, type, mode) => results.Add(uin + " " + type + " " + mode));
+            Click(FriendRows().First(r => r.NameLabel.text == "Player10002").AcceptBtn);
+            Assert.True(Pump(() => FriendView().GetCellCount() == 1 && FriendRows().Count == 1, 10), "request not granted");
+            Click(FriendRows()[0].RejectBtn);
+            Assert.True(Pump(() => FriendView().GetCellCount() == 0 && GameObject.Find(Friends + "/ContentTips") != null, 10), "request not rejected");
+            Assert.Equal(new[] { "10002 GAMEFIREND_OPER_TYPE_GRANT_APPLY GAMEFIREND_OPER_MODE_ACTIVE", "10004 GAMEFIREND_OPER_TYPE_REJECT_APPLY GAMEFIREND_OPER_MODE_ACTIVE" }, results);
+            lock (_srv.State.Lock)
+            {
+                Assert.True(Srv.Social.AreFriends(_srv.State.social, Me, 10002));
+                Assert.False(Srv.Social.AreFriends(_srv.State.social, Me, 10004));
+                Assert.DoesNotContain(_srv.State.social.requests, r => r[1] == Me);
+                _srv.State.social.requests.Add(new[] { 10003, Me });
+                _srv.State.social.requests.Add(new[] { 10004, Me });
+            }
+            Click(Friends + "/TabContainer/Tab1");
+            Assert.True(Pump(() => FriendView().GetCellCount() == 2, 10), "new requests not listed");
+            // Reject all, as the view's reject-all sends it.
+            FriendView().GameFriendOperButtonClickSignal.Dispatch(GameInfo.Instance().Uin, GameFriendOperType.GAMEFIREND_OPER_TYPE_REJECT_ALL);
+            Assert.True(Pump(() => FriendView().GetCellCount() == 0, 10), "requests not all rejected");
+            lock (_srv.State.Lock)
+                Assert.DoesNotContain(_srv.State.social.requests, r => r[1] == Me);
         }
 
         // Job: a friend row's send button gives that friend the day's chips, once.

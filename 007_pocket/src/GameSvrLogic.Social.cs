@@ -120,6 +120,21 @@ public partial class GameSvrLogic
     }
 
     /// <summary>
+    /// Friends.dealApply: answers the friend requests received, the one from fid (GRANT_APPLY,
+    /// REJECT_APPLY) or all of them (GRANT_ALL, REJECT_ALL); callback(code), 1 = done.
+    /// </summary>
+    public void GameFriendOper(uint fid, GameFriendOperType type, Action<int> callback)
+    {
+        Dictionary<string, object> p = new Dictionary<string, object>();
+        p.Add("fid", fid);
+        p.Add("type", (int)type);
+        Post("Friends.dealApply", p, delegate(int code, Dictionary<string, object> data)
+        {
+            callback(code);
+        });
+    }
+
+    /// <summary>
     /// Friends.sendChips: the day's chips from uin to friend fid (gameFriend: a game friend, not
     /// a platform one; type: the gift kind, 0 = chips). The friend receives them later.
     /// </summary>

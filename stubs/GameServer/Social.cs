@@ -93,6 +93,7 @@ namespace GameServer
             server.HttpMethods["Message.reward"] = MailReward;
             server.HttpMethods["Friends.getList"] = FriendList;
             server.HttpMethods["Friends.getApplyList"] = ApplyList;
+            server.HttpMethods["Friends.dealApply"] = DealApply;
             server.HttpMethods["Friends.sendChips"] = SendChips;
             server.HttpMethods["Friends.receiveAllChips"] = ReceiveAllChips;
             server.HttpMethods["Friends.askForHelp"] = AskForHelp;
@@ -207,6 +208,30 @@ namespace GameServer
                 { "isOnline", Online(server, r[0]) ? 1 : 0 }, { "gameid", Online(server, r[0]) ? RoomOf(s, r[0]) != 0 ? 1007 : 0 : -1 },
             }).ToList();
             return new Dictionary<string, object> { { "list", rows } };
+        }
+
+        /// <summary>
+        /// Answers the caller's friend requests: type 2 grants fid's (both become friends), 3
+        /// rejects it; 5 grants and 6 rejects them all. The answered requests go.
+        /// </summary>
+        static object DealApply(Server server, PlayerData player, JsonObject p)
+        {
+            PlayerData me = Me(player);
+            SocialData s = S(server);
+            int fid = Arg(p, "fid");
+            int type = Arg(p, "type");
+            if (type != 2 && type != 3 && type != 5 && type != 6)
+                throw new CodeException(-2, "not an answer to a request");
+            List<int[]> answered = s.requests.Where(r => r[1] == me.uid && (type >= 5 || r[0] == fid)).ToList();
+            if (answered.Count == 0)
+                throw new CodeException(-1, "no request");
+            foreach (int[] r in answered)
+            {
+                if ((type == 2 || type == 5) && !AreFriends(s, me.uid, r[0]))
+                    s.friends.Add(new[] { r[0], me.uid });
+                s.requests.Remove(r);
+            }
+            return new Dictionary<string, object> { { "fid", fid }, { "type", type } };
         }
 
         /// <summary>Once a day per friend; the friend receives chipAmount later.</summary>

@@ -368,8 +368,29 @@ namespace pocket.orange.com
             View.SetVisible(true);
         }
 
+        /// <summary>
+        /// A request's accept or reject, or reject all: once the server has done it, the answered
+        /// requests leave the model and the list, and GameFriendOperSignal tells the result.
+        /// </summary>
         void GameFriendOperButtonClicked(uint uin, GameFriendOperType type)
         {
+            GameSvrLogic.Instance().GameFriendOper(uin, type, delegate(int code)
+            {
+                if (code != 1)
+                {
+                    return;
+                }
+                if (type == GameFriendOperType.GAMEFIREND_OPER_TYPE_GRANT_ALL || type == GameFriendOperType.GAMEFIREND_OPER_TYPE_REJECT_ALL)
+                {
+                    FriendModel.AddRecvApplyList2(new Dictionary<int, ApplyAddFriendInfo>());
+                }
+                else
+                {
+                    FriendModel.RemoveRecvApplyList(uin);
+                }
+                RereashAddFriendsList();
+                GameFriendOperSignal.Dispatch(uin, type, GameFriendOperMode.GAMEFIREND_OPER_MODE_ACTIVE);
+            });
         }
 
         void OnEnable()

@@ -70,7 +70,10 @@ namespace pocket.orange.com
 
         public void RemoveRecvApplyList(uint uin)
         {
-           
+            if (RecvApplyList2 != null)
+            {
+                RecvApplyList2.Remove((int)uin);
+            }
         }
 
         public void AddGameFriendList(uint uin)
