@@ -314,6 +314,19 @@ namespace Pocket.Tests
             Click(carol.gameObject);
             Assert.True(Pump(() => GameObject.Find("UI Root/UserProfile/NameLabel") != null, 10), "no profile");
             Assert.Equal("Carol", GameObject.Find("UI Root/UserProfile/NameLabel").GetComponent<UILabel>().text);
+
+            // The player's own row on the world board opens the own card, with its bests and rounds.
+            GameObject.Find("UI Root/UserProfile").SetActive(false);
+            Click("UI Root/RankUI/Root/Tab/WTog");
+            RankItemInfo own = null;
+            Assert.True(Pump(() => (own = Under<RankItemInfo>("UI Root/RankUI").FirstOrDefault(r => r.RankNode != null && r.RankNode.rankTab == RankTab.world && r.RankNode.uid == Me)) != null, 10), "no own row");
+            Click(own);
+            Assert.True(Pump(() => GameObject.Find("UI Root/UserProfile/NameLabel") != null, 10), "no own profile");
+            Srv.ProfileData mine;
+            lock (_srv.State.Lock)
+                mine = _srv.State.social.profiles[Me];
+            Assert.Equal(new[] { "Player10001", PlayerDataUtil.MoneyFormats(mine.maxmoney), PlayerDataUtil.MoneyFormats(mine.maxwmoney), mine.wintimes.ToString(), mine.losetimes.ToString(), mine.wintimes * 100 / (mine.wintimes + mine.losetimes) + "%" },
+                new[] { "NameLabel", "MaxMoneyLabel", "MaxWinLabel", "WinLabel", "LoseLabel", "WinRateLabel" }.Select(n => GameObject.Find("UI Root/UserProfile/" + n).GetComponent<UILabel>().text));
         }
 
         // Branch: a mail-delete reply loads the mail list again into the open panel.

@@ -11,8 +11,8 @@ namespace GameServer
     /// The account is a player's uid. The data file may set per player "signin_result" (16 banned,
     /// 17 server stopped, any other non-zero a failed sign-in), "freeze_reason" and
     /// "function_mask"; an unknown account answers 7 (no such player). Result 0 hands out the
-    /// player, the session key, the hall (127.0.0.1 and the server's TCP port), the interface URL and
-    /// the share links (GameConfig.ShareSetting's fields).
+    /// player with its profile's bests and rounds, the session key, the hall (127.0.0.1 and the
+    /// server's TCP port), the interface URL and the share links (GameConfig.ShareSetting's fields).
     /// </summary>
     public static class SignIn
     {
@@ -61,6 +61,11 @@ namespace GameServer
                 data["money"] = player.money;
                 data["exp"] = player.exp;
                 data["level"] = player.level;
+                ProfileData profile = Social.Profile(server.State.social, player.uid);
+                data["maxmoney"] = profile.maxmoney;
+                data["maxwmoney"] = profile.maxwmoney;
+                data["wintimes"] = profile.wintimes;
+                data["losetimes"] = profile.losetimes;
                 data["hall_addr"] = "127.0.0.1";
                 data["hall_port"] = server.TcpPort;
                 data["interface_url"] = server.InterfaceUrl;

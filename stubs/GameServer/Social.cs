@@ -126,7 +126,7 @@ namespace GameServer
             return s.friends.Where(x => x[0] == uid || x[1] == uid).Select(x => x[0] == uid ? x[1] : x[0]).ToList();
         }
 
-        static ProfileData Profile(SocialData s, int uid)
+        public static ProfileData Profile(SocialData s, int uid)
         {
             ProfileData p;
             if (!s.profiles.TryGetValue(uid, out p))

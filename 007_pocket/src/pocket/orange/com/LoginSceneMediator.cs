@@ -88,6 +88,10 @@ namespace pocket.orange.com
                 info.NickName = (string)data["nickname"];
                 info.money = para.stPlayerInfo.llCoin64;
                 info.level = Convert.ToInt32(data["level"]);
+                info.maxmoney = Convert.ToInt64(data["maxmoney"]);
+                info.maxwmoney = Convert.ToInt64(data["maxwmoney"]);
+                info.wintimes = Convert.ToUInt32(data["wintimes"]);
+                info.losetimes = Convert.ToUInt32(data["losetimes"]);
                 info.ReqInterfaceUrl = (string)data["interface_url"];
                 info.LoginAward = Value(data, "login_award", null) as Dictionary<string, object>;
                 info.RegisterAward = Value(data, "register_award", null) as Dictionary<string, object>;
