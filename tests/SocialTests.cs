@@ -268,6 +268,14 @@ namespace Pocket.Tests
 
             Click("UI Root/RankUI/Root/Tab/WTog");
             Assert.True(Pump(() => Under<RankItemInfo>("UI Root/RankUI").Any(r => r.RankNode != null && r.RankNode.rankTab == RankTab.world), 10), "no world rows");
+
+            // The rank type selector shows its two choices in place of the list; a choice closes it.
+            Click("UI Root/RankUI/Root/SwitchRank");
+            Assert.Equal(new[] { "totalWealth", "weeklyRank" }, Under<UILabel>("UI Root/RankUI/Root/RankTypeSelect/grid").Select(l => l.transform.parent.name));
+            Assert.Null(GameObject.Find("UI Root/RankUI/Root/IndexPanel"));
+            Click("UI Root/RankUI/Root/RankTypeSelect/grid/weeklyRank/bg");
+            Assert.Null(GameObject.Find("UI Root/RankUI/Root/RankTypeSelect"));
+            Assert.NotNull(GameObject.Find("UI Root/RankUI/Root/IndexPanel"));
         }
 
         // Job: a world row's like and a friend row's help request reach the server (help then offers a notification).
