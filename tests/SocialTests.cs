@@ -337,6 +337,25 @@ namespace Pocket.Tests
                 new[] { "NameLabel", "MaxMoneyLabel", "MaxWinLabel", "WinLabel", "LoseLabel", "WinRateLabel" }.Select(n => GameObject.Find("UI Root/UserProfile/" + n).GetComponent<UILabel>().text));
         }
 
+        // Job: the room picker's "Advanced rooms" tab centres on its second page, in the normal and classical modes.
+        [Fact]
+        public void AdvancedRoomsTabGoesToTheSecondPage()
+        {
+            const string Picker = Home + "/ChoiceRoomPanel/BlackJackRoomRoot";
+            SignIn();
+            foreach (GameInfo.BlackJackMode mode in new[] { GameInfo.BlackJackMode.BlackJack_Normal, GameInfo.BlackJackMode.BlackJack_Classical })
+            {
+                List<int> rooms;
+                lock (_srv.State.Lock)
+                    rooms = _srv.State.Rooms((int)mode).Select(r => r.ID).ToList();
+                Click(Home + (mode == GameInfo.BlackJackMode.BlackJack_Normal ? "/NormalModeBtn" : "/ClassicalModeBtn"));
+                Assert.True(Pump(() => Under<BlackJackSelectItem>(Picker).Select(t => t.GetId()).SequenceEqual(rooms) && Listens(Picker + "/HighTitleBtn"), 10), "no room tiles");
+                Assert.Equal(rooms.Skip(BlackJackSelectRoomView.GROUP_ROOM_NUM), Under<BlackJackSelectItem>(Picker + "/Root_1").Select(t => t.GetId()));
+                Click(Picker + "/HighTitleBtn");
+                Assert.Null(Engine.LastException);
+            }
+        }
+
         // Branch: a mail-delete reply loads the mail list again into the open panel.
         [Fact]
         public void MailDeleteReplyReloadsTheList()
