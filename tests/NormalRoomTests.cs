@@ -307,6 +307,23 @@ namespace Pocket.Tests
             Assert.Equal((uint)Uid, View.playerHeadView[0]._playerUin);
         }
 
+        // Job: the invite button lists the friends free to join; inviting one reaches the server,
+        // the row reads "Invited" and the tip says the invitation went.
+        [Fact]
+        public void InvitesAFriendToTheTable()
+        {
+            EnterTable();
+            Click(View.InviteFriendBtn);
+            Assert.True(Pump(() => Under<FriendInfoUI>("UI Root/ShowInviteFriend").Count == 1, 10), "no invite list");
+            FriendInfoUI alice = Under<FriendInfoUI>("UI Root/ShowInviteFriend")[0];
+            UILabel invite = alice.InviteBtn.GetComponentInChildren<UILabel>();
+            Assert.Equal(new[] { "Alice", "Invite" }, new[] { alice.PlayerName.text, invite.text });
+            Assert.True(Pump(() => alice.InviteBtn.GetComponent<UIButton>().onClick.Count > 0, 5), "invite button not wired");
+            Click(alice.InviteBtn);
+            Assert.True(Pump(() => invite.text == "Invited" && PocketHost.TextScreen.Tree(null).Contains("[label \"Invitation sent\"]"), 10), "not invited");
+            Assert.Contains("Room.inviteToPlay", _fx.Server.Calls);
+        }
+
         // Job: a chat line typed in the side bar goes to the table and comes back as the seat's chat.
         [Fact]
         public void Chats()

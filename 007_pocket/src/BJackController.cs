@@ -26,6 +26,8 @@ public class BJackController
 
     public BlackJackGameMainView GameMainView { get; private set; }
 
+    private GameObject _inviteFriendUI;
+
     /// <summary>The table's phase as the views show it (follows the table data and the notifies).</summary>
     public BJ_GAME_STATE GameState { get; set; }
 
@@ -35,15 +37,20 @@ public class BJackController
     }
 
     /// <summary>
-    /// The scene's main view is there: injections, head views not placed in the scene, chips,
-    /// treasure panel, then Initialize (which shows the table from the model); then the notifies
-    /// that came while the scene loaded.
+    /// The scene's main view is there: injections, the invite panel, head views not placed in the
+    /// scene, chips, treasure panel, then Initialize (which shows the table from the model); then
+    /// the notifies that came while the scene loaded.
     /// </summary>
     public void Init(BlackJackGameMainView view)
     {
         GameMainView = view;
         Pocket3DProjectRoot root = GameObject.Find("GlobalObject").GetComponent<Pocket3DProjectRoot>();
         ((Pocket3DContext)root.context).injectionBinder.injector.Inject(view, false);
+
+        _inviteFriendUI = new GameObject();
+        _inviteFriendUI.name = "InviteFriendsUI";
+        _inviteFriendUI.AddComponent<InviteFriendsUI>();
+        _inviteFriendUI.transform.parent = root.transform;
 
         if (view.playerHeadView == null)
         {
@@ -79,6 +86,7 @@ public class BJackController
     public void Destroy()
     {
         Messenger<BJNotifyGameNotify>.RemoveListener("Event_4015", OnGameNotify);
+        UnityEngine.Object.Destroy(_inviteFriendUI);
         if (GameMainView != null)
         {
             Messenger<string>.RemoveListener("Event_4038", GameMainView.On_UpdateUserLevel);
