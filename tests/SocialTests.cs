@@ -157,9 +157,10 @@ namespace Pocket.Tests
             Assert.Equal(PlayerDataUtil.MoneyFormats(1000), first.ReceiveLabel.text);
         }
 
-        // Job: the requests tab lists the friend requests the player received.
+        // Job: the requests tab lists the friend requests the player received; accepting one makes
+        // a friend, rejecting one drops it, and reject all drops the rest, each off the list.
         [Fact]
-        public void RequestsTabListsFriendRequests()
+        public void RequestsTabListsGrantsAndRejectsFriendRequests()
         {
             SignIn();
             OpenFriends();
@@ -167,6 +168,29 @@ namespace Pocket.Tests
             Assert.True(Pump(() => FriendView().CurrentTabIndex == 1 && FriendView().GetCellCount() == 2 && FriendRows().Count == 2
                 && FriendRows().All(r => r.AcceptBtn.gameObject.activeSelf && !r.SendCoinBtn.gameObject.activeSelf), 10), "no request rows");
             Assert.Equal(new[] { "Player10002", "Player10004" }, FriendRows().Select(r => r.NameLabel.text).OrderBy(n => n));
+
+            List<string> results = new List<string>();
+            Get<GameFriendOperSignal>().AddListener((uin, type, mode) => results.Add(uin + " " + type + " " + mode));
+            Click(FriendRows().First(r => r.NameLabel.text == "Player10002").AcceptBtn);
+            Assert.True(Pump(() => FriendView().GetCellCount() == 1 && FriendRows().Count == 1, 10), "request not granted");
+            Click(FriendRows()[0].RejectBtn);
+            Assert.True(Pump(() => FriendView().GetCellCount() == 0 && GameObject.Find(Friends + "/ContentTips") != null, 10), "request not rejected");
+            Assert.Equal(new[] { "10002 GAMEFIREND_OPER_TYPE_GRANT_APPLY GAMEFIREND_OPER_MODE_ACTIVE", "10004 GAMEFIREND_OPER_TYPE_REJECT_APPLY GAMEFIREND_OPER_MODE_ACTIVE" }, results);
+            lock (_srv.State.Lock)
+            {
+                Assert.True(Srv.Social.AreFriends(_srv.State.social, Me, 10002));
+                Assert.False(Srv.Social.AreFriends(_srv.State.social, Me, 10004));
+                Assert.DoesNotContain(_srv.State.social.requests, r => r[1] == Me);
+                _srv.State.social.requests.Add(new[] { 10003, Me });
+                _srv.State.social.requests.Add(new[] { 10004, Me });
+            }
+            Click(Friends + "/TabContainer/Tab1");
+            Assert.True(Pump(() => FriendView().GetCellCount() == 2, 10), "new requests not listed");
+            // Reject all, as the view's reject-all sends it.
+            FriendView().GameFriendOperButtonClickSignal.Dispatch(GameInfo.Instance().Uin, GameFriendOperType.GAMEFIREND_OPER_TYPE_REJECT_ALL);
+            Assert.True(Pump(() => FriendView().GetCellCount() == 0, 10), "requests not all rejected");
+            lock (_srv.State.Lock)
+                Assert.DoesNotContain(_srv.State.social.requests, r => r[1] == Me);
         }
 
         // Job: a friend row's send button gives that friend the day's chips, once.
@@ -244,6 +268,14 @@ namespace Pocket.Tests
 
             Click("UI Root/RankUI/Root/Tab/WTog");
             Assert.True(Pump(() => Under<RankItemInfo>("UI Root/RankUI").Any(r => r.RankNode != null && r.RankNode.rankTab == RankTab.world), 10), "no world rows");
+
+            // The rank type selector shows its two choices in place of the list; a choice closes it.
+            Click("UI Root/RankUI/Root/SwitchRank");
+            Assert.Equal(new[] { "totalWealth", "weeklyRank" }, Under<UILabel>("UI Root/RankUI/Root/RankTypeSelect/grid").Select(l => l.transform.parent.name));
+            Assert.Null(GameObject.Find("UI Root/RankUI/Root/IndexPanel"));
+            Click("UI Root/RankUI/Root/RankTypeSelect/grid/weeklyRank/bg");
+            Assert.Null(GameObject.Find("UI Root/RankUI/Root/RankTypeSelect"));
+            Assert.NotNull(GameObject.Find("UI Root/RankUI/Root/IndexPanel"));
         }
 
         // Job: a world row's like and a friend row's help request reach the server (help then offers a notification).
@@ -290,6 +322,38 @@ namespace Pocket.Tests
             Click(carol.gameObject);
             Assert.True(Pump(() => GameObject.Find("UI Root/UserProfile/NameLabel") != null, 10), "no profile");
             Assert.Equal("Carol", GameObject.Find("UI Root/UserProfile/NameLabel").GetComponent<UILabel>().text);
+
+            // The player's own row on the world board opens the own card, with its bests and rounds.
+            GameObject.Find("UI Root/UserProfile").SetActive(false);
+            Click("UI Root/RankUI/Root/Tab/WTog");
+            RankItemInfo own = null;
+            Assert.True(Pump(() => (own = Under<RankItemInfo>("UI Root/RankUI").FirstOrDefault(r => r.RankNode != null && r.RankNode.rankTab == RankTab.world && r.RankNode.uid == Me)) != null, 10), "no own row");
+            Click(own);
+            Assert.True(Pump(() => GameObject.Find("UI Root/UserProfile/NameLabel") != null, 10), "no own profile");
+            Srv.ProfileData mine;
+            lock (_srv.State.Lock)
+                mine = _srv.State.social.profiles[Me];
+            Assert.Equal(new[] { "Player10001", PlayerDataUtil.MoneyFormats(mine.maxmoney), PlayerDataUtil.MoneyFormats(mine.maxwmoney), mine.wintimes.ToString(), mine.losetimes.ToString(), mine.wintimes * 100 / (mine.wintimes + mine.losetimes) + "%" },
+                new[] { "NameLabel", "MaxMoneyLabel", "MaxWinLabel", "WinLabel", "LoseLabel", "WinRateLabel" }.Select(n => GameObject.Find("UI Root/UserProfile/" + n).GetComponent<UILabel>().text));
+        }
+
+        // Job: the room picker's "Advanced rooms" tab centres on its second page, in the normal and classical modes.
+        [Fact]
+        public void AdvancedRoomsTabGoesToTheSecondPage()
+        {
+            const string Picker = Home + "/ChoiceRoomPanel/BlackJackRoomRoot";
+            SignIn();
+            foreach (GameInfo.BlackJackMode mode in new[] { GameInfo.BlackJackMode.BlackJack_Normal, GameInfo.BlackJackMode.BlackJack_Classical })
+            {
+                List<int> rooms;
+                lock (_srv.State.Lock)
+                    rooms = _srv.State.Rooms((int)mode).Select(r => r.ID).ToList();
+                Click(Home + (mode == GameInfo.BlackJackMode.BlackJack_Normal ? "/NormalModeBtn" : "/ClassicalModeBtn"));
+                Assert.True(Pump(() => Under<BlackJackSelectItem>(Picker).Select(t => t.GetId()).SequenceEqual(rooms) && Listens(Picker + "/HighTitleBtn"), 10), "no room tiles");
+                Assert.Equal(rooms.Skip(BlackJackSelectRoomView.GROUP_ROOM_NUM), Under<BlackJackSelectItem>(Picker + "/Root_1").Select(t => t.GetId()));
+                Click(Picker + "/HighTitleBtn");
+                Assert.Null(Engine.LastException);
+            }
         }
 
         // Branch: a mail-delete reply loads the mail list again into the open panel.
