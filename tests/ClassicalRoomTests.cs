@@ -352,6 +352,21 @@ namespace Pocket.Tests
             Assert.Equal(sent + 1, Sent((int)BJackClassicalCmdType.CMD_USER_TALK_ON_TALBE));
         }
 
+        // Job: an expression picked in the side bar goes to the table and shows its icon at the own head.
+        [Fact]
+        public void SendAndShowAnExpression()
+        {
+            Enter();
+            int sent = Sent((int)BJackClassicalCmdType.CMD_USER_TALK_ON_TALBE);
+            Click(Mediator.MainView.openExpressionBtn);
+            GameObject item = null;
+            Assert.True(Pump(() => (item = All(g => g.name == "Emotion2").FirstOrDefault()) != null, 5), "no expressions");
+            Click(item);
+            Transform head = Mediator.HeadViews[2].playerHeadObj.transform;
+            Assert.True(Pump(() => All(g => g.name == "Emotion" && g.transform.parent == head && g.GetComponent<UISprite>().spriteName == "emotion_laugh").Count == 1, 10), "no expression");
+            Assert.Equal(sent + 1, Sent((int)BJackClassicalCmdType.CMD_USER_TALK_ON_TALBE));
+        }
+
         // Job: another player's profile shows them and the price of a magic expression, and throws one at them (it flies).
         [Fact]
         public void ProfileThrowsAMagicExpression()

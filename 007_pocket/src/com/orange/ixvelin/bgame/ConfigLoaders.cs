@@ -8,13 +8,14 @@ namespace com.orange.ixvelin.bgame
     /// <summary>
     /// Reads one config table (Resources/XML/&lt;ConfigName&gt;.xml) through XMLReader: every
     /// root child named like the row type is a row, and each of its child tags fills the row's
-    /// field of that name. DataList keeps the file order, DataMap is keyed by the key field.
+    /// field of that name. DataList keeps the file order, DataMap is keyed by the key field, whose
+    /// integer value is found from any integer type (a short talk id finds an int ID).
     /// </summary>
     public abstract class XmlCfgLoader<T> : IConfigLoader where T : TConfig, new()
     {
         private tagTResHeadAll resHeadAll;
         private ArrayList DataList = new ArrayList();
-        private Hashtable DataMap = new Hashtable();
+        private Hashtable DataMap = new Hashtable(new KeyComparer());
         private readonly string _configName;
         private readonly FieldInfo _keyField;
 
@@ -83,6 +84,26 @@ namespace com.orange.ixvelin.bgame
         public Hashtable GetConfigMap()
         {
             return DataMap;
+        }
+
+        /// <summary>Integer keys compare by value, whatever their type; other keys as they are.</summary>
+        private class KeyComparer : IEqualityComparer
+        {
+            public new bool Equals(object x, object y)
+            {
+                return object.Equals(Value(x), Value(y));
+            }
+
+            public int GetHashCode(object key)
+            {
+                return Value(key).GetHashCode();
+            }
+
+            private static object Value(object key)
+            {
+                TypeCode code = Convert.GetTypeCode(key);
+                return code >= TypeCode.SByte && code <= TypeCode.UInt64 ? Convert.ToDecimal(key) : key;
+            }
         }
     }
 
