@@ -67,8 +67,8 @@ namespace PocketHost
 		{
 			GameObject root = UIRoot();
 			Child(root, "CenterRoot");
-			Place("BlackJackScene", "BlackJackGameMainView", root, typeof(GrabBanker), typeof(HeGuanManager), typeof(ChipCollection),
-				typeof(ExpressionManager), typeof(BlackJackGameMainView));
+			// its parts come from its prefab file, where HeGuanManager refers to the view beside it
+			Place("BlackJackScene", "BlackJackGameMainView", root);
 		}
 
 		/// <summary>The scene's own NGUI root, "UI Root".</summary>

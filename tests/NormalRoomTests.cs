@@ -307,14 +307,18 @@ namespace Pocket.Tests
             Assert.Equal((uint)Uid, View.playerHeadView[0]._playerUin);
         }
 
-        // Job: a chat line typed in the side bar goes to the table and comes back as the seat's chat.
+        // Job: a chat line typed in the side bar goes to the table and comes back as the seat's chat,
+        // one side bar and one bubble (the scene has one main view, the one the dealer refers to).
         [Fact]
         public void Chats()
         {
             EnterTable();
+            Assert.Same(View, HeGuanManager.Instance._BlackJackGameMainView);
             Click(View.chatBtn);
+            Assert.Single(All(g => g.name == "BlackJackChatSideBar(Clone)"));
             Assert.True(PocketHost.TextScreen.Type("UI Root/BlackJackChatSideBar(Clone)/Root/Input", "hello table"));
             Assert.True(Pump(() => PocketHost.TextScreen.Tree(PathOf(View.playerHeadView[0].playerHeadObj)).Contains("hello table"), 10), "no chat bubble");
+            Assert.Single(All(g => g.name == "ChatBubble"));
             Assert.Equal("hello table", System.Text.Encoding.UTF8.GetString(Sent(110).Last().room_req_data.chat_on_table_req.chat_message));
         }
 
