@@ -148,9 +148,10 @@ namespace Pocket.Tests
             Assert.Equal(Uid, login.uid);
         }
 
-        // Job: when the server stops answering heartbeats the client drops the link after 10 s,
-        // and (the player confirming the bad-network dialog in the lobby) reconnects and logs in
-        // to the hall again.
+        // Job: when the server stops answering heartbeats the client drops the link after 10 s;
+        // the player confirms the bad-network dialog in the lobby while the server is down, the
+        // tries fail and the dialog asks again; with the server back, confirming it reconnects and
+        // logs in to the hall again.
         [Fact]
         public void ReconnectsWhenHeartbeatsStop()
         {
@@ -169,6 +170,19 @@ namespace Pocket.Tests
             List<GameObject> shown = DialogButtons();
             GameObject button = null;
             Assert.True(Pump(() => (button = DialogButtons().FirstOrDefault(b => !shown.Contains(b))) != null, 25), "no dialog");
+            int tcp = _net.Server.TcpPort, http = _net.Server.HttpPort;
+            _net.Server.Stop();
+            try
+            {
+                button.SendMessage("OnClick");
+                Assert.True(Pump(() => !DialogButtons().Contains(button), 5), "dialog not closed");
+                Assert.True(Pump(() => (button = DialogButtons().FirstOrDefault(b => !shown.Contains(b))) != null, 30), "no dialog after the failed tries");
+                Assert.False(NetworkManager.Instance().IsConnected);
+            }
+            finally
+            {
+                _net.Server.Start(tcp, http);
+            }
             button.SendMessage("OnClick");
             Assert.True(Pump(() => NetworkManager.Instance().IsConnected
                 && Net.Count(_net.Server, ProctolId.ID_JOKER_PLAYER_LOGIN_HALL) > logins

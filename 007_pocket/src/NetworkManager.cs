@@ -85,8 +85,9 @@ public class NetworkManager
 
     /// <summary>
     /// Reconnects now and then every few seconds. The socket reports no failed connect, so a try
-    /// still unconnected at the next tick is reported as failed (which counts it, or at the limit
-    /// lets the scene react) and, under the limit, tried again.
+    /// still unconnected at the next tick is reported as failed (which counts it, or once the
+    /// count is at the limit lets the scene react, the home screen asking again) and, under the
+    /// limit, tried again.
     /// </summary>
     public void StartReconnectSomeTimes()
     {
@@ -107,8 +108,9 @@ public class NetworkManager
             StopReconnectSomeTimes();
             return;
         }
+        bool atLimit = GameInfo.Instance().CurTryConnCount >= GameInfo.Instance().MAX_TRY_CONNECT_COUNT;
         NetworkAdaptorCallBack.OnConnectFailed(0);
-        if (GameInfo.Instance().CurTryConnCount >= GameInfo.Instance().MAX_TRY_CONNECT_COUNT)
+        if (atLimit)
         {
             StopReconnectSomeTimes();
             return;
