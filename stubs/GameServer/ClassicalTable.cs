@@ -1,3 +1,6 @@
+// Stands in for the game's server: the classical room's tables and rounds (game 1007), and the
+// interface calls Room.sitIn, Room.stand, Room.sendMoney (a tip at a classical table),
+// Player.unLockGold and the bankruptcy relief (Bankruptcy.getInfo, Bankruptcy.grant).
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,3 +1,5 @@
+// Stands in for the game's server: the crazy room's tables, robots, rounds and award pot
+// (game 1009), and the interface calls Rank.crazyBetRank and Room.sendMoney (a tip at a crazy table).
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,3 +1,5 @@
+// Stands in for the game's server: the game protocol's frame (head, checksum and byte maps) as the
+// client's LotusProtocolProxy writes and reads it.
 using System;
 using System.IO;
 

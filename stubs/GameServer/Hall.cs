@@ -1,3 +1,5 @@
+// Stands in for the game's server: the hall (login, heartbeat and find table over TCP) and the
+// room-list interface calls (Room.getRoomConfig, Room.getOnlineNum, Room.quickIn).
 using System;
 using System.Collections.Generic;
 using System.Linq;

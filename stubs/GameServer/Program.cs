@@ -1,3 +1,5 @@
+// Stands in for the game's server: the program that runs the stand-in server on the ports of its
+// command line until stopped.
 using System;
 using System.Threading;
 

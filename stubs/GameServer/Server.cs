@@ -1,3 +1,5 @@
+// Stands in for the game's server: its connections, the game protocol over TCP and the interface
+// calls over HTTP (req= XXTea-encoded JSON), on 127.0.0.1, handed to the parts that register them.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

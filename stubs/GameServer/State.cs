@@ -1,3 +1,5 @@
+// Stands in for the game's server: what it knows (players, rooms, tables, the social and rewards
+// data), in memory, seeded from its data file.
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
