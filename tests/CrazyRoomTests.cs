@@ -163,6 +163,7 @@ namespace Pocket.Tests
             Assert.Equal(View.PlayerPosition.Length + 1, Mediator.HeadViews.Length);
             lock (_fx.Server.State.Lock)
                 Assert.Contains(Uid, _fx.Server.State.TableOf(Uid).Players);
+            Assert.Empty(All(g => g.name == "LoadingUI(Clone)"));
         }
 
         // Job: a chip button picks its amount and a bet area takes it: own and table totals show, the money goes.

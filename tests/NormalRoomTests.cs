@@ -146,11 +146,17 @@ namespace Pocket.Tests
         void EnterTable()
         {
             SignInToLobby();
+            Click(NoviceTile().gameObject);
+            Assert.True(Pump(AtTable, 20), "no table");
+        }
+
+        /// <summary>The lobby's normal mode and its Novice room's tile, once clickable.</summary>
+        BlackJackSelectItem NoviceTile()
+        {
             Assert.True(PocketHost.TextScreen.Click(Home + "/NormalModeBtn"));
             BlackJackSelectItem tile = null;
             Assert.True(Pump(() => (tile = Under<BlackJackSelectItem>(Home).FirstOrDefault(t => t.GetId() == 1)) != null && UIEventListener.Get(tile.gameObject).onClick != null, 10), "no room tile");
-            Click(tile.gameObject);
-            Assert.True(Pump(AtTable, 20), "no table");
+            return tile;
         }
 
         /// <summary>Waits for the banker bidding and bids x1 (the robot bids x4 first, so it is the banker).</summary>
@@ -192,6 +198,37 @@ namespace Pocket.Tests
             Assert.True(Head((uint)Robot).gameObject.activeSelf);
             Assert.Equal(table.tid, Table.Data.tid);
             Assert.Equal(100, Model.GetGameConfigData().basic_score);
+            // The lobby's room lock leaves no loading overlay over the table.
+            Assert.Empty(All(g => g.name == "LoadingUI(Clone)"));
+        }
+
+        // Error path: an entry the server refuses (too few coins on its side) shows the dialog and frees the rooms at once.
+        [Fact]
+        public void ARefusedEntryFreesTheRoomsAtOnce()
+        {
+            SignInToLobby();
+            Srv.PlayerData player;
+            long money;
+            lock (_fx.Server.State.Lock)
+            {
+                player = _fx.Server.State.Player(Uid);
+                money = player.money;
+                player.money = 0;
+            }
+            try
+            {
+                BlackJackSelectItem tile = NoviceTile();
+                Click(tile.gameObject);
+                string refused = string.Format(LauguageMgr.GetInstance().ShowText("00026_DescLabel"), Model.RoomCfg.EntryFee);
+                Assert.True(Pump(() => All(g => g.GetComponent<UILabel>() != null && g.GetComponent<UILabel>().text == refused).Count > 0, 5), "no refusal");
+                Assert.Empty(All(g => g.name == "LoadingUI(Clone)"));
+                Assert.Equal("OnClickRoom", UIEventListener.Get(tile.gameObject).onClick.Method.Name);
+            }
+            finally
+            {
+                lock (_fx.Server.State.Lock)
+                    player.money = money;
+            }
         }
 
         // Job: a banker bid reaches the server, and the banker chosen is shown with its multiple.

@@ -48,6 +48,13 @@ public class BJackCrazySelectRoomView:MonoBehaviour {
 		InvokeRepeating ("UpdateOnlineNum", 0, 10f);
 	}
 
+	void OnDestroy()
+	{
+		// The overlay sits in the persistent UI root, so it goes with the picker.
+		if(_loading != null)
+			MessageManager.GetInstance ().DeleteLoading (_loading);
+	}
+
 	void UpdateOnlineNum()
 	{
 		GameSvrLogic.Instance ().GetRoomOnlineNum ((int)GameInfo.Instance().CurBlackJackMode, delegate(int gameID) {

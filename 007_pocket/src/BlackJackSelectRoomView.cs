@@ -146,6 +146,9 @@ public class BlackJackSelectRoomView : MonoBehaviour
             this.OnToggleChange(_highToggle);
         });
         Messenger.RemoveListener("Event_4003", OnFetchRoomEvent);
+        // The overlay sits in the persistent UI root, so it goes with the picker.
+        if (this._loading != null)
+            MessageManager.GetInstance().DeleteLoading(this._loading);
     }
 
     //房间内人数实时更新

@@ -44,6 +44,8 @@ namespace pocket.orange.com
         public UICloseSignal UICloseSignal { get; set; }
         [Inject]
         public CloseActivityPanel_Signal CloseActivityPanel_Signal { get; set; }
+        [Inject]
+        public LockAllRoomSignal LockAllRoomSignal { get; set; }
 
         public override void OnRegister()
         {
@@ -72,6 +74,7 @@ namespace pocket.orange.com
             QuesSkiptSignal.AddListener(OnQuestSkip);
             UICloseSignal.AddListener(OnUIClose);
             CloseActivityPanel_Signal.AddListener(RefreshBadges);
+            LockAllRoomSignal.AddListener(View.LockRooms);
             AddNoticeListeners();
 
             if (HomeSceneUI.fromBJ && GameState.GetInstance().CurGameMode == HOME_GAME_MODE.HOMEMODE_BLACKJACK)
@@ -109,6 +112,7 @@ namespace pocket.orange.com
             QuesSkiptSignal.RemoveListener(OnQuestSkip);
             UICloseSignal.RemoveListener(OnUIClose);
             CloseActivityPanel_Signal.RemoveListener(RefreshBadges);
+            LockAllRoomSignal.RemoveListener(View.LockRooms);
             RemoveNoticeListeners();
         }
 
