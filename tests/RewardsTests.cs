@@ -303,6 +303,41 @@ namespace Pocket.Tests
             Assert.Equal(before, Money(10001));
         }
 
+        // Job: a wallet mode asks for the number (an empty field sends nothing); the number gives
+        // one order that the card payment answers with its code, which the player is shown.
+        [Fact]
+        public void MarketWalletPurchaseIsToldUnpaid()
+        {
+            const string Input = "UI Root/MarketUI/InputPanel";
+            SignIn(10001);
+            long before = Money(10001);
+            OpenMarket();
+            Click(Item(201).BuyBtn.gameObject);
+            Assert.True(Pump(() => Active(Input), 5), "no wallet input");
+            Click(Input + "/SubmitBtn");
+            Engine.Frame();
+            Assert.True(Active(Input));
+            Assert.Empty(All(g => g.name == "DialogUI(Clone)"));
+
+            Assert.True(PocketHost.TextScreen.Type(Input + "/Input", "0812345678"));
+            Click(Input + "/SubmitBtn");
+            System.IO.TextWriter error = Console.Error;
+            System.IO.StringWriter log = new System.IO.StringWriter();
+            Console.SetError(log);
+            try
+            {
+                Assert.True(ConfirmDialog(), "no confirm dialog");
+                Assert.True(Pump(() => log.ToString().Contains("Toast: " + AndroidActivity.NotPaidCode), 10), "no answer" + Why());
+            }
+            finally
+            {
+                Console.SetError(error);
+            }
+            Assert.Equal(1, Calls("Pay.callPayOrder"));
+            Assert.Empty(All(g => g.name == "LoadingUI(Clone)"));
+            Assert.Equal(before, Money(10001));
+        }
+
         // Rule: a bonus between 1 and 2 shows "+N%" with the old amount; the INR country shows the second price.
         [Fact]
         public void MarketBadgeAndPriceByCountry()

@@ -2,7 +2,9 @@
 // (Google Play) billing service: InitPay answers "init" ok to the object path and method it is given,
 // and PayCheckout answers there a purchase that is not paid, with its message, unless a test's own
 // call has set PayAnswerPaid. The answers are JSON texts sent by SendMessage, as UnitySendMessage
-// delivers them. Any other call does nothing and gives the default value.
+// delivers them. PayCashcard (a card or wallet number) answers the object path and method it is
+// handed with the code NotPaidCode, which is neither paid ("200") nor a cancel ("603"). ShowToast
+// writes the toast's text to the game's log. Any other call does nothing and gives the default value.
 using System.Collections.Generic;
 using System.Text.Json;
 
@@ -14,6 +16,9 @@ namespace UnityEngine
 
 		/// <summary>Set only by a test's own call: the next Checkout purchases are answered as paid.</summary>
 		public static bool PayAnswerPaid;
+
+		/// <summary>The card payment's answer: payment required, not paid.</summary>
+		public const string NotPaidCode = "402";
 
 		// The Checkout callback: an object path and a method name (InitPay).
 		string m_checkoutObject;
@@ -48,14 +53,28 @@ namespace UnityEngine
 				}
 				Checkout(answer);
 			}
+			else if (methodName == "PayCashcard")
+			{
+				// (customerId, transactionId, propsName, publisher, cardNo, serialNo, object path, method)
+				Send((string)args[6], (string)args[7], NotPaidCode);
+			}
+			else if (methodName == "ShowToast")
+			{
+				Debug.Log("Toast: " + args[0]);
+			}
 		}
 
 		void Checkout(Dictionary<string, object> answer)
 		{
-			GameObject target = GameObject.Find(m_checkoutObject);
+			Send(m_checkoutObject, m_checkoutMethod, JsonSerializer.Serialize(answer));
+		}
+
+		static void Send(string objectPath, string methodName, string message)
+		{
+			GameObject target = GameObject.Find(objectPath);
 			if (target != null)
 			{
-				target.SendMessage(m_checkoutMethod, JsonSerializer.Serialize(answer));
+				target.SendMessage(methodName, message);
 			}
 		}
 	}
