@@ -118,16 +118,15 @@ public class BJackClassicalModel
             PlayerInfo info = GameInfo.Instance().palyerID2Info[id];
             if(info != null)
             {
-                // Takes the value from the seat entry, so a player who is in the map but not
-                // seated throws here.
-                info.money = player.money;
+                // Takes the value from the seat entry when seated, else the given balance.
+                info.money = player != null ? player.money : money;
             }
         }
 	}
 
 	/// <summary>
-	/// Adds a delta, possibly negative, to each balance that exists. The map entry is then
-	/// overwritten from the seat balance, not added to.
+	/// Adds a delta, possibly negative, to each balance that exists. When seated, the map entry is
+	/// then overwritten from the seat balance, not added to.
 	/// </summary>
 	public void AddPlayerMoney(uint id, long money)
 	{
@@ -144,7 +143,7 @@ public class BJackClassicalModel
             PlayerInfo info = GameInfo.Instance().palyerID2Info[id];
             if (info != null)
             {
-                info.money = player.money;
+                info.money = player != null ? player.money : info.money + money;
             }
         }
 	}
