@@ -98,14 +98,14 @@ public class BJackClassicalUtil
         {
             if (point1 == point2)
             {
-                // On a tie at 21, a two-card hand, or any hand that is not split, gets one extra
+                // On a tie at 21, a two-card hand that is not split gets one extra
                 // point so that a natural beats a drawn 21. If both qualify, or neither does, the
-                // tie falls through and returns -1, not 0.
+                // tie falls through and returns 0.
                 if (point1 == 21)
                 {
-                    if (!card1Splited || (cardList1.Count == 2))
+                    if (!card1Splited && (cardList1.Count == 2))
                         point1++;
-                    if (!card2Splited || (cardList2.Count == 2))
+                    if (!card2Splited && (cardList2.Count == 2))
                         point2++;
                 }
                 else
@@ -113,7 +113,7 @@ public class BJackClassicalUtil
             }
         }
 
-        return point1 > point2 ? 1 : -1;
+        return point1 > point2 ? 1 : (point1 < point2 ? -1 : 0);
     }
 
 	/// <summary>
