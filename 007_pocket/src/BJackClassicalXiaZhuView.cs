@@ -189,10 +189,20 @@ public class BJackClassicalXiaZhuView : MonoBehaviour
             SetBetBtnGray(true);
             BetButton.enabled = false;
         }
+        else
+        {
+            SetBetBtnGray(false);
+            BetButton.enabled = true;
+        }
         if (info.money < GameCfg.buy_multi_list[1] * currentBetMoney)
         {
             SetInsuranceBtnGray(true);
             InsuranceButton.enabled = false;
+        }
+        else
+        {
+            SetInsuranceBtnGray(false);
+            InsuranceButton.enabled = true;
         }
         XiaZhuStep1.SetActive(false);
         XiaZhuStep2.SetActive(true);
