@@ -127,11 +127,11 @@ public class BJackCrazyAwardPotDetailView : MonoBehaviour
         string[] valArr = new string[7];
         long temV = v;
 
-        // Above ten digits the value is shown in millions with a trailing "M"; e.g. 12,345,678,901
+        // Above nine digits the value is shown in millions with a trailing "M"; e.g. 12,345,678,901
         // becomes "012345M".
-        if (temV > 9999999999)
+        if (temV > 999999999)
         {
-            temV = temV / 1000000;
+            temV = System.Math.Min(temV / 1000000, 999999);
             for (int i = 1; i < valArr.Length; i++)
             {
                 valArr[i] = string.Format("{0}", (int)(temV % 10));
