@@ -47,7 +47,7 @@ public class BJackCrazyEndlessScrollView : MonoBehaviour
         _curIndex = 0;
         // Same scaling as the text display: reel 0 shows "M" or "K" and the other reels hold six
         // digits.
-        if (CurValue > 9999999999)
+        if (CurValue > 999999999)
         {
             long temV = CurValue / 1000000;
             for (int i = 1; i < _targetArr.Length; i++)
