@@ -371,7 +371,7 @@ public class BJackCrazyLogicController
         if (msgData.type == 2)
         {
             BJackCrazyPlayerInfo src = Model.GetPlayerInfo((uint)msgData.src_uid);
-            if (src != null)
+            if (src != null && Model.GetPlayerPosIndx(src.seat_id) < _viewMediator.HeadViews.Length)
             {
                 _viewMediator.MainView.BankerView.OnBJackGameChat1(msgData.src_uid, Model.GameConfig, _viewMediator.HeadViews[Model.GetPlayerPosIndx(src.seat_id)].HeadPic.transform.position);
             }
