@@ -120,15 +120,15 @@ public class BJackCrazyModel
             PlayerInfo playerInfo2 = GameInfo.Instance().palyerID2Info[id];
             if (playerInfo2 != null)
             {
-                // Reads playerInfo, which is null when the id has a map entry but no table entry.
-                playerInfo2.money = playerInfo.money;
+                // Takes the value from the table entry when seated, else the given balance.
+                playerInfo2.money = playerInfo != null ? playerInfo.money : money;
             }
         }
     }
 
     /// <summary>
-    /// Same as UpdatePlayerMoney but adds a delta, so a negative amount deducts; the map copy takes
-    /// the table entry's new total.
+    /// Same as UpdatePlayerMoney but adds a delta, so a negative amount deducts; when seated, the map
+    /// copy takes the table entry's new total.
     /// </summary>
     public void AddPlayerMoney(uint id, long money)
     {
@@ -149,7 +149,7 @@ public class BJackCrazyModel
             PlayerInfo playerInfo2 = GameInfo.Instance().palyerID2Info[id];
             if (playerInfo2 != null)
             {
-                playerInfo2.money = playerInfo.money;
+                playerInfo2.money = playerInfo != null ? playerInfo.money : playerInfo2.money + money;
             }
         }
     }
@@ -241,9 +241,9 @@ public class BJackCrazyModel
             gameEndData.pot_win_array.Sort((a, b) => {
                 // Higher win first; when wins tie, an entry with strinfo sorts ahead of one
                 // without.
-                if (a.win_pot_money > b.win_pot_money || (b.strinfo == null && a.strinfo != null)) {
+                if (a.win_pot_money > b.win_pot_money || (a.win_pot_money == b.win_pot_money && b.strinfo == null && a.strinfo != null)) {
                     return -1;
-                } else if (a.win_pot_money < b.win_pot_money || (a.strinfo == null && b.strinfo != null)) {
+                } else if (a.win_pot_money < b.win_pot_money || (a.win_pot_money == b.win_pot_money && a.strinfo == null && b.strinfo != null)) {
                     return 1;}
                 return 0;
             });
