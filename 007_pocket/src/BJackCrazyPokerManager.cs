@@ -15,6 +15,7 @@ public class BJackCrazyPokerManager
     private List<List<BlackJackPokersView>> _pokerList;
     private List<int> _isDispatchPoker;
     private List<System.Action<int>> _dispatchEnd;
+    private List<int> _clearVersion;
 
     public Vector3 PokerBoxPos = Vector3.zero;
 
@@ -38,16 +39,18 @@ public class BJackCrazyPokerManager
         _pokerList = new List<List<BlackJackPokersView>>();
         _isDispatchPoker = new List<int>();
         _dispatchEnd = new List<System.Action<int>>();
+        _clearVersion = new List<int>();
 
 
         for(int i = 0; i < _pokerGridList.Count; i++)
         {
             _pokerList.Add(new List<BlackJackPokersView>());
 
-            // Counts deals that are scheduled but not yet landed; ClearPokers resets it to zero,
-            // which makes pending deal coroutines stop.
+            // Counts deals that are scheduled but not yet landed; ClearPokers resets it to zero and
+            // bumps the clear version, which makes pending deal coroutines stop.
             _isDispatchPoker.Add(0);
             _dispatchEnd.Add(null);
+            _clearVersion.Add(0);
         }
     }
 
@@ -58,6 +61,7 @@ public class BJackCrazyPokerManager
     public void ClearPokers(int index)
     {
         _isDispatchPoker[index] = 0;
+        _clearVersion[index]++;
 
         for(int i = 0; i < _pokerList[index].Count; i++)
         {
@@ -172,11 +176,12 @@ public class BJackCrazyPokerManager
 
     IEnumerator DispatchPoker(int index, BlackJackCardBase poker, System.Action<int> dispatchEnd, float delay)
     {
+        int version = _clearVersion[index];
         yield return new WaitForSeconds(delay);
 
-        // A count of zero here means the area was cleared after this deal was scheduled, so the
-        // card is skipped.
-        if(_isDispatchPoker[index] <= 0)
+        // A count of zero or a changed clear version here means the area was cleared after this
+        // deal was scheduled, so the card is skipped.
+        if(_isDispatchPoker[index] <= 0 || version != _clearVersion[index])
         {
             yield break;
         }
