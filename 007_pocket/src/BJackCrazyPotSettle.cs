@@ -91,9 +91,9 @@ public class BJackCrazyPotSettle : MonoBehaviour
             //金额从大到小排序
             pot_win_array.Sort(delegate (BJackCrazyPlayerPotWinInfo a, BJackCrazyPlayerPotWinInfo b) {
 
-                if (a.win_pot_money > b.win_pot_money || (b.strinfo == null && a.strinfo != null))
+                if (a.win_pot_money > b.win_pot_money || (a.win_pot_money == b.win_pot_money && b.strinfo == null && a.strinfo != null))
                     return -1;
-                if (a.win_pot_money < b.win_pot_money || (a.strinfo == null && b.strinfo != null))
+                if (a.win_pot_money < b.win_pot_money || (a.win_pot_money == b.win_pot_money && a.strinfo == null && b.strinfo != null))
                     return 1;
                 return 0;
             });
@@ -117,6 +117,12 @@ public class BJackCrazyPotSettle : MonoBehaviour
                 {
                     headCoins[i].text = pot_win_array[i].win_pot_money.ToString();
                     headTexs[i].gameObject.SetActive(true);
+                    // A winner with no player info (one who has left the table) shows the default head.
+                    if (pot_win_array[i].strinfo == null)
+                    {
+                        headTexs[i].mainTexture = DefaultResourcesHelper.Instance.GetDefaultHeadImage(0);
+                        continue;
+                    }
                     string jsonStr = System.Text.Encoding.UTF8.GetString(pot_win_array[i].strinfo);
                     PlayerInfo playInfo = JsonConvert.DeserializeObject<PlayerInfo>(jsonStr);
 
@@ -158,7 +164,7 @@ public class BJackCrazyPotSettle : MonoBehaviour
         string[] valArr = new string[7];
         long temV = v;
 
-        if (temV > 9999999999)
+        if (temV > 999999999)
         {
             temV = temV / 1000000;
             for (int i = 1; i < valArr.Length; i++)
