@@ -2048,6 +2048,10 @@ public class BlackJackGameMainView : MonoBehaviour {
     {
         Log.D(ELogTag.BlackJack, "JudgeIsBroken start");
         CBJPlayerInfo playerInfo = JackModel.GetPlayerByUin(GameInfo.Instance().Uin);
+        if (playerInfo == null)
+        {
+            return;
+        }
         // Below the bankruptcy threshold, the relief panel opens after a 3s delay. Below only the
         // entry fee, the fast-buy offer is shown instead.
         if (playerInfo.money < GameConfig.BankruptcyMoney)
