@@ -473,14 +473,14 @@ public class BlackJackSelectRoomView : MonoBehaviour
 
 	void MoveViewLeft (GameObject obj)
 	{
-		// These assume at least one page (left) or two pages (right) exist; otherwise the index is
-		// out of range.
+		// This assumes at least one page exists; otherwise the index is out of range. With a
+		// single page, the right move stays on that page.
 		this._centerOn.CenterOn (RoomRoots [0].transform);
 	}
 
 	void MoveViewRight (GameObject obj)
 	{
-        this._centerOn.CenterOn(RoomRoots[1].transform);
+        this._centerOn.CenterOn(RoomRoots[Mathf.Min(1, RoomRoots.Count - 1)].transform);
 	}
 
     void UpdateScrollViewBg()
