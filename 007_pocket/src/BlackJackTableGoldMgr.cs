@@ -70,7 +70,7 @@ public class BlackJackTableGoldMgr : MonoBehaviour
         }},
         {5000, new Dictionary<int, int[]>{
             {5, new[]{1, 5000, 1, 20000}},
-            {10, new[]{1, 1000, 2, 20000}},
+            {10, new[]{1, 10000, 2, 20000}},
             {20, new[]{1, 10000, 2, 20000, 1, 50000}},
             {25, new[]{1, 5000, 2, 10000, 2, 50000}},
         }},
@@ -184,7 +184,7 @@ public class BlackJackTableGoldMgr : MonoBehaviour
     {
         {50, new Dictionary<int, int[]>{
             {5, new[]{1, 50, 1, 200, 1, 500}},
-            {10, new[]{2, 500}},
+            {10, new[]{3, 500}},
             {20, new[]{3, 1000}},
             {25, new[]{1, 50, 1, 200, 1, 500, 3, 1000}},
         }},
@@ -204,13 +204,13 @@ public class BlackJackTableGoldMgr : MonoBehaviour
             {5, new[]{1, 500, 1, 2000, 1, 5000}},
             {10, new[]{3, 5000}},
             {20, new[]{3, 10000}},
-            {25, new[]{1, 500, 1, 1000, 1, 5000, 1, 10000}},
+            {25, new[]{1, 500, 1, 2000, 1, 5000, 3, 10000}},
         }},
         {1000, new Dictionary<int, int[]>{
             {5, new[]{3, 5000}},
             {10, new[]{3, 10000}},
             {20, new[]{3, 20000}},
-            {25, new[]{1, 5000, 1, 100000, 3, 20000}},
+            {25, new[]{1, 5000, 1, 10000, 3, 20000}},
         }},
         {2000, new Dictionary<int, int[]>{
             {5, new[]{3, 10000}},
@@ -1019,6 +1019,7 @@ public class BlackJackTableGoldMgr : MonoBehaviour
             {
                 seq.Append(child.DOMove(child.position, delaytime));
                 seq.Append(child.DOPath(path, flyTime, PathType.Linear, PathMode.Full3D, 10));
+                seq.AppendCallback(OnPoolGoldFlyEnd);
                 SubTransTweenAlpha(child, AlphaTime + delaytime);
             }
             else if (i == transform.childCount - 1)
@@ -1038,9 +1039,16 @@ public class BlackJackTableGoldMgr : MonoBehaviour
             delaytime += Random.Range(0.01f, 0.03f);
         }
 
-        // No callback here invokes onCallBack or destroys the coins, so they remain as faded
-        // children.
+        // The last gold to fly destroys the gold children and invokes onCallBack when it lands.
         GameSound.Instance.Play("21_Gold", 1f, false, SoundType.Type_Sound);
+    }
+
+    void OnPoolGoldFlyEnd()
+    {
+        for (int j = transform.childCount - 1; j >= 0; j--)
+            GameObject.Destroy(transform.GetChild(j).gameObject);
+        if (onCallBack != null)
+            onCallBack();
     }
 
     void OnGoldFlyEnd(ArrayList Coins1)
