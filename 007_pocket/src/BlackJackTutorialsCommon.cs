@@ -103,9 +103,9 @@ public class BlackJackTutorialsCommon : MonoBehaviour
         // Drops any running countdown under the same key so two never run together.
         GameTimer.GetInstance().UnRegister(callerKey);
         int TotalCount = 6;
-        // Ticks every 1000 ms, 8 times in all; the labels read 6 down to 0 and callBack fires on
-        // the seventh tick, leaving one spare tick.
-        GameTimer.GetInstance().Register(callerKey, 1000, TotalCount + 2, delegate (int count, float millisecond)
+        // Ticks every 1000 ms, 7 times in all; the labels read 6 down to 0 and callBack fires on
+        // the seventh tick.
+        GameTimer.GetInstance().Register(callerKey, 1000, TotalCount + 1, delegate (int count, float millisecond)
         {
             // Post-decrement: the label shows the value before it drops.
             CountDownLab.text = LauguageMgr.GetInstance().ShowText("00068_CountDownLab")+(TotalCount--).ToString();
