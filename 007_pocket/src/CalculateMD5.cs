@@ -90,8 +90,17 @@ public class CalculateMD5 {
     /// <returns></returns>
     public static string ByteArrayToHexString(byte[] buf) {
         int size = 0;
-        Type t = null;
+        Type t = typeof(CalculateMD5);
         MethodInfo m = t.GetMethod("ByteArrayToHexString", BindingFlags.Static | BindingFlags.NonPublic);
         return (string) m.Invoke(null, new object[] { buf, size });
+    }
+
+    private static string ByteArrayToHexString(byte[] buf, int size) {
+        int len = size > 0 ? size : buf.Length;
+        System.Text.StringBuilder sb = new System.Text.StringBuilder(len * 2);
+        for (int i = 0; i < len; i++) {
+            sb.Append(buf[i].ToString("x2"));
+        }
+        return sb.ToString();
     }
 }
