@@ -61,8 +61,8 @@ public static class CombineBallSkinnedMesh
             foreach (BoneWeight bw in boneWeights)
             {
                 BoneWeight weight = bw;
-                // Indices shift by the bone count of all earlier renderers. Example: after a
-                // renderer with 20 bones, boneIndex 3 becomes 23.
+                // Indices shift by the slots of all earlier renderers: their bones plus their own
+                // transform. Example: after a renderer with 20 bones, boneIndex 3 becomes 24.
                 weight.boneIndex0 += boneOffset;
                 weight.boneIndex1 += boneOffset;
                 weight.boneIndex2 += boneOffset;
@@ -71,11 +71,11 @@ public static class CombineBallSkinnedMesh
             }
 
             //获取偏移
-            boneOffset += smR.bones.Length;
+            boneOffset += smR.bones.Length + 1;
             foreach (Transform bone in smR.bones)
             {
-                if (bone != null)
-                    _bones.Add(bone);
+                // A null bone keeps its slot so later indices stay aligned.
+                _bones.Add(bone != null ? bone : smR.transform);
             }
 
             // Each renderer's own transform is appended after its bones.
@@ -92,8 +92,8 @@ public static class CombineBallSkinnedMesh
             combineInstance.mesh = smR.sharedMesh;
             numVerticesPerMesh[l] = combineInstance.mesh.vertexCount;
 
-            //实例的转换矩阵为source的本地坐标到世界坐标矩阵
-            combineInstance.transform = smR.transform.localToWorldMatrix;
+            // The instance's matrix takes the source's local space into the new owner's local space.
+            combineInstance.transform = newOwner.transform.worldToLocalMatrix * smR.transform.localToWorldMatrix;
 
             //添加网格实例
             _combineInstances.Add(combineInstance);
@@ -111,7 +111,7 @@ public static class CombineBallSkinnedMesh
         {
             Matrix4x4 bindC = new Matrix4x4();
             //Transform对象变换的世界坐标矩阵的逆矩阵
-            bindC = _bones[i].worldToLocalMatrix * newOwner.transform.worldToLocalMatrix;
+            bindC = _bones[i].worldToLocalMatrix * newOwner.transform.localToWorldMatrix;
             bindposes.Add(bindC);
         }
 
