@@ -87,7 +87,7 @@ public class DialogController
         // can be open at a time. OnCloseWaitFrame clears the flag.
         if(needInstanceUI == false)
         {
-            if (isExitUIShow)
+            if (isExitUIShow || _msgQueue.Count > 0)
             {
                 return;
             }
@@ -104,6 +104,7 @@ public class DialogController
             _asset = AssetManager.GetInstance().LoadAsset(dialogMessage.PrefabName, eAssetType.UIPrefab);
             if (_asset == null || _asset.Value == null)
             {
+                OnRefreshFailed(needInstanceUI);
                 return;
             }
             _dialogUI = AssetManager.GetInstance().CloneAsset(_asset) as GameObject;
@@ -113,6 +114,7 @@ public class DialogController
             _asset = AssetManager.GetInstance().LoadAsset("DialogUI", eAssetType.UIPrefab);
             if (_asset == null || _asset.Value == null)
             {
+                OnRefreshFailed(needInstanceUI);
                 return;
             }
             // Only the default DialogUI prefab is marked IsStay, so it stays loaded between
@@ -193,6 +195,13 @@ public class DialogController
                 // When a callback is given, button 1 also hides its parent and disables itself, so
                 // a second click cannot run the callback again.
                 button1.transform.parent.gameObject.SetActive(false);
+            });
+        }
+        else
+        {
+            EventDelegate.Add(button1.onClick, delegate ()
+            {
+                button1.isEnabled = false;
             });
         }
         //设置按钮文本
@@ -318,7 +327,7 @@ public class DialogController
     /// </summary>
     private void RefreshExitGame(DialogMessage dialogMessage)
     {
-        if (isExitUIShow)
+        if (isExitUIShow || _msgQueue.Count > 0)
         {
             return;
         }
@@ -332,6 +341,7 @@ public class DialogController
             _asset = AssetManager.GetInstance().LoadAsset(dialogMessage.PrefabName, eAssetType.UIPrefab);
             if (_asset == null || _asset.Value == null)
             {
+                isExitUIShow = false;
                 return;
             }
             _dialogUI = AssetManager.GetInstance().CloneAsset(_asset) as GameObject;
@@ -341,6 +351,7 @@ public class DialogController
             _asset = AssetManager.GetInstance().LoadAsset("DialogUI", eAssetType.UIPrefab);
             if (_asset == null || _asset.Value == null)
             {
+                isExitUIShow = false;
                 return;
             }
             _asset.IsStay = true;
@@ -529,6 +540,22 @@ public class DialogController
             });
         }
         Log.D(ELogTag.BlackJack, "DialogController:   跳出");
+    }
+
+    private void OnRefreshFailed(bool needInstanceUI)
+    {
+        if (needInstanceUI)
+        {
+            _msgQueue.Dequeue();
+            if (_msgQueue.Count > 0)
+            {
+                Refresh(_msgQueue.Peek(), true);
+            }
+        }
+        else
+        {
+            isExitUIShow = false;
+        }
     }
 
     private IEnumerator DealyShow()
