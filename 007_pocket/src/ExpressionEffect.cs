@@ -208,7 +208,7 @@ public class ExpressionEffect
             case EffectStatus.FirstStage:
                 #region
                 Vector2 srcPos = _rootObj.transform.localPosition;
-                Vector2 dstPos = _rootObj.transform.InverseTransformPoint(_destPosition);
+                Vector2 dstPos = _rootObj.transform.parent != null ? (Vector2)_rootObj.transform.parent.InverseTransformPoint(_destPosition) : _destPosition;
                 Vector2 line1 = dstPos - srcPos;
                 // Each frame moves at most _moveSpeed * deltaTime, for example 1800 * 0.016 ≈ 29
                 // units.
