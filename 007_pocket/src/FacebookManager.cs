@@ -522,15 +522,15 @@ public class FacebookManager
         {
             Log.D(ELogTag.FaceBook, result.RawResult);
             bool sucess = false;
-            // Cancel or an error count as failure, and a returned post id also reports false; only
-            // a result with neither reports true.
+            // Cancel or an error count as failure; a returned post id, or a result with neither,
+            // reports true.
             if (result.Cancelled || !string.IsNullOrEmpty(result.Error))
             {
                 sucess = false;
             }
             else if (!string.IsNullOrEmpty(result.PostId))
             {
-                sucess = false;
+                sucess = true;
             }
             else
             {
