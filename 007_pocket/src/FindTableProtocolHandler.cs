@@ -26,11 +26,12 @@ class FindTableProtocolHandler:SimpleProtobufProtocol<ReqParaFindTable, RespPara
         Log.D(ELogTag.NetMsg, String.Format("FindTableProtocolHandler OnRecv tid:{0}  is_in_table:{1}  game_level:{2}  game_id:{3}",
             respone.tid, respone.is_in_table, respone.game_level, respone.game_id));
         // A tid of zero or less means no table was found; a toast is shown and nothing else
-        // changes, so any room lock is left as it is.
+        // changes except that the room lock is released.
         if (respone.tid <= 0)
         {
             Log.E(ELogTag.NetMsg, String.Format("FindTableProtocolHandler OnRecv Find Table 0)"));
             MessageManager.GetInstance().Toast("Find Table 0");
+            LockAllRoom.Dispatch(false);
             return;
         }
         if (respone.is_in_table > 0)
