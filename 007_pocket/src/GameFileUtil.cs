@@ -49,10 +49,10 @@ public class GameFileUtil {
 			if(fs == null) {
 				return value;
 			}
-			// The lookup is a plain substring search, so a key that is a prefix or part of another
-			// key matches the first place it appears.
-			if (content != string.Empty && content.IndexOf(key) != -1) {
-				string findKey = content.Substring(content.IndexOf(key));
+			// The lookup matches the key followed by '=' only where an entry starts, so a key that
+			// is part of another key is not taken for it.
+			if (content != string.Empty && content.IndexOf(key) != -1 && FindKeyIndex(content, key) != -1) {
+				string findKey = content.Substring(FindKeyIndex(content, key));
 				if(findKey != string.Empty) {
 					int colonIndex = findKey.IndexOf("=");
 					int semiIndex = findKey.IndexOf(";");
@@ -93,16 +93,15 @@ public class GameFileUtil {
 				byte[] byteName = new System.Text.UTF8Encoding ().GetBytes (content);
 				fs.Write (byteName, 0, byteName.Length);
 			} else {
-				if (content != string.Empty && content.IndexOf (key) != -1) {
-					string findKey = content.Substring (content.IndexOf (key));
+				if (content != string.Empty && FindKeyIndex (content, key) != -1) {
+					string findKey = content.Substring (FindKeyIndex (content, key));
 					if (findKey != string.Empty) {
 						int colonIndex = findKey.IndexOf ("=");
 						int semiIndex = findKey.IndexOf (";");
 						if (colonIndex >= 0 && semiIndex >= 0 && semiIndex > colonIndex) {
-							string orginStr = findKey.Substring (colonIndex + 1, semiIndex - colonIndex - 1);
-							// Replaces every "key=old" text in the file, including matches inside
-							// longer keys.
-							content = content.Replace (key + "=" + orginStr, key + "=" + value);
+							// Replaces only this entry's value; a longer key that holds this one
+							// keeps its own.
+							content = content.Substring (0, content.Length - findKey.Length + colonIndex + 1) + value + findKey.Substring (semiIndex);
 							byte[] byteName = new System.Text.UTF8Encoding ().GetBytes (content);
 							fs.Write (byteName, 0, byteName.Length);
 							// Truncates the file so that a shorter new content leaves no old
@@ -120,6 +119,16 @@ public class GameFileUtil {
 				fs.Close();
 			}
 		}
+	}
+
+	private static int FindKeyIndex(string content, string key)
+	{
+		string pattern = key + "=";
+		int index = content.IndexOf(pattern);
+		while (index > 0 && content[index - 1] != '\n' && content[index - 1] != ';') {
+			index = content.IndexOf(pattern, index + 1);
+		}
+		return index;
 	}
 
 	public static void SetValueByKey(string key,string value)
