@@ -185,6 +185,10 @@ public class LotusProtocolProxy : IProtocolProxy
 		byte checkCode = 0;
 		EncryptBuffer(buffer, length, ref checkCode);
 		packageHead[7] = checkCode;
+		if (sendBuffer.Length < totalLength)
+		{
+			sendBuffer = new byte[totalLength];
+		}
 		Array.Copy(packageHead, 0, sendBuffer, 0, headLen);
 		Array.Copy(buffer, 0, sendBuffer, headLen, length);
 		buffOut = sendBuffer;
