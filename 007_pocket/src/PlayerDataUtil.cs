@@ -150,8 +150,12 @@ public class PlayerDataUtil
 
         
 
-        // When the string ends before startIndex + count is reached, this returns empty, not the
-        // shorter tail.
+        // When the string ends before startIndex + count is reached, this returns the shorter
+        // tail; it returns empty when startIndex is past the end.
+        if (status)
+        {
+            return System.Text.Encoding.UTF8.GetString(byteArr, start, byteLen - start);
+        }
         return string.Empty;
     }
 
