@@ -235,6 +235,10 @@ public class ProtocolQueue
             //不排队协议存起来
             ProInfo info = new ProInfo(pro, callback, protocol, forceProType, preCallback, postCallback);
             int ret = info.Protocol.Encode(_sender, info.SeqID);
+            if (ret < 0)
+            {
+                return ret;
+            }
             _sendProtocolNotQueue.Add(info);
         }
         else
