@@ -202,16 +202,16 @@ public class ReusableMultiGridView : MonoBehaviour
         int height = (int) cr.y;
         if (_isHor)
         {
-            // Counts whole lines. 10 cells at width 100 over 3 rows give 10*100/3 = 333 using
-            // integer division, so a partial last line is not counted.
-            width = cellCount * (_handler.GetCellWidth()) / MaxRowSize;
+            // Counts lines rounded up. 10 cells at width 100 over 3 rows give 4 lines = 400, so a
+            // partial last line is counted.
+            width = (cellCount + MaxRowSize - 1) / MaxRowSize * (_handler.GetCellWidth());
             if (width == 0) width = 1;
             if (width < cr.x)
                 width = (int) cr.x;
         }
         else
         {
-            height = cellCount * (_handler.GetCellHeight()) / MaxColSize;
+            height = (cellCount + MaxColSize - 1) / MaxColSize * (_handler.GetCellHeight());
             if (height == 0) height = 1;
             if (height < cr.y)
                 height = (int) cr.y;
