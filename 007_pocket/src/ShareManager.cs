@@ -164,8 +164,10 @@ public class ShareManager
         if (PlayerPrefs.HasKey(PLAYER_PREFS_FIRST_SHARE + ((int)type).ToString()))
         {
             // Parsed with the current culture, the same one used to write the value. If the locale
-            // changes, parsing can throw.
-            DateTime dtFromFile = Convert.ToDateTime(PlayerPrefs.GetString(PLAYER_PREFS_FIRST_SHARE + ((int)type).ToString()));
+            // changes and parsing fails, the stored time is ignored.
+            DateTime dtFromFile;
+            if (!DateTime.TryParse(PlayerPrefs.GetString(PLAYER_PREFS_FIRST_SHARE + ((int)type).ToString()), out dtFromFile))
+                return true;
             TimeSpan ts = DateTime.Now.Date.Subtract(dtFromFile.Date);
             // Compares calendar dates, so the prompt comes back after midnight rather than 24
             // hours later.
