@@ -292,6 +292,12 @@ public class SocketBase
                 // ends the loop.
                 int _len = clientSocket.Receive(_tmpReceiveBuff);
 
+                // A zero-length read means the remote side closed the connection.
+                if (_len == 0)
+                {
+                    throw new IOException("Connection closed by remote host");
+                }
+
 
 
                 if (_len > 0)
