@@ -53,9 +53,9 @@ public class TimeHelper
     /// </summary>
     public static long ToUnixTime(DateTime date)
     {
-        DateTime start = new DateTime(1970, 1, 1);
-        // DateTime subtraction ignores Kind, so a local date yields seconds offset by the
-        // time-zone difference. Convert.ToInt64 rounds to nearest, with .5 going to even, rather
+        DateTime start = new DateTime(1970, 1, 1).ToLocalTime();
+        // The epoch is converted to local time, so a local date yields Unix seconds, matching
+        // FromUnixTime. Convert.ToInt64 rounds to nearest, with .5 going to even, rather
         // than truncating.
         return Convert.ToInt64((date - start).TotalSeconds);
     }
