@@ -205,9 +205,11 @@ public class TreasurePanel : View
         Dictionary<string, object> dic = obj as Dictionary<string, object>;
         Log.D(ELogTag.Event, dic["tid"].ToString());
         string tid = dic["tid"].ToString();
-        // Throws if tid is not in TaskDic, for example when the list was cleared by Close before
+        // Skips the label if tid is not in TaskDic, for example when the list was cleared by Close before
         // the reply came.
-        TaskDic[tid].transform.Find("TaskRewardBtn/Label").GetComponent<UILabel>().text = LauguageMgr.GetInstance().ShowText("00072_StatusLabel");
+        TaskItemHander taskItem;
+        if (TaskDic.TryGetValue(tid, out taskItem))
+            taskItem.transform.Find("TaskRewardBtn/Label").GetComponent<UILabel>().text = LauguageMgr.GetInstance().ShowText("00072_StatusLabel");
         MessageManager.GetInstance().AwardGetMoney(Convert.ToInt64(dic["addMoney"]), null);
         // Asks again for the whole list so the claimed task shows its new status.
         GameSvrLogic.Instance().PlayerGetAllTask(true);
