@@ -225,6 +225,10 @@ namespace pocket.orange.com
 
         private void ClearEnvelop()
         {
+            if (_envelopList == null)
+            {
+                return;
+            }
             foreach (EnvelopView envelopView in _envelopList)
             {
                 envelopView.gameObject.SetActive(false);
