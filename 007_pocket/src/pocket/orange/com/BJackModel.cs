@@ -193,9 +193,8 @@ public class BJackModel : IBJackModel
         Log.W(ELogTag.StuffyBrand, "SyncPlayerInfo player:{0}  szCardCharArray:{1}|{2}", _playerInfo.uid,
             _playerInfo.card_char_array[0], _playerInfo.card_char_array[1]);
         PlayerInfo playerInfo = JsonConvert.DeserializeObject<PlayerInfo>(System.Text.Encoding.UTF8.GetString(_playerInfo.strinfo));
-        // Dictionary.Add throws when the UserID is already present, so syncing a player who is
-        // already in the map fails at this point.
-        GameInfo.Instance().palyerID2Info.Add(playerInfo.UserID, playerInfo);
+        // An entry already present for the UserID is replaced with the latest info.
+        GameInfo.Instance().palyerID2Info[playerInfo.UserID] = playerInfo;
 
         // 如果是自己的，记录座位号。
         if (_playerInfo.uid == GameInfo.Instance().Uin)
