@@ -165,9 +165,8 @@ namespace pocket.orange.com
             _isTweenPaused = true;
             if(_UIRoot && _UIRoot.activeSelf)
             {
-                // Assumes a tween exists while the banner is visible; if none is running,
-                // _curTween is null and this throws.
-                _curTween.Pause();
+                // The banner can be visible with no tween running, during the interval wait.
+                if (_curTween != null) _curTween.Pause();
                 _UIRoot.SetActive(false);
             }
         }
