@@ -333,6 +333,7 @@ namespace pocket.orange.com
                     while (requestedDic.Count >= MAX_REQUEST_NUM)
                     {
                         yield return new WaitForSeconds(_waitForSeconds);
+                        removeTimeoutRequest();
                     }
                 }
 
