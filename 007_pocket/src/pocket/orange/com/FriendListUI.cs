@@ -501,7 +501,7 @@ namespace pocket.orange.com
 		{
 			if (null == gridView) return;
 
-			if (CurrentTabIndex == 2)
+			if (CurrentTabIndex == 1)
 			{
 				Transform tf = gridView.Root.transform;
 				int num = tf.childCount;
@@ -520,7 +520,7 @@ namespace pocket.orange.com
 		{
 			if (null == gridView) return;
 
-			if (CurrentTabIndex == 2)
+			if (CurrentTabIndex == 1)
 			{
 				Transform tf = gridView.Root.transform;
 				int num = tf.childCount;
