@@ -445,6 +445,7 @@ namespace UnityEngine
 		[SerializeField] bool m_PlayOnAwake = true;
 		[SerializeField] float m_Volume = 1f;
 		bool m_playing;
+		bool m_paused;
 
 		public AudioClip clip
 		{
@@ -490,16 +491,26 @@ namespace UnityEngine
 		public void Play()
 		{
 			m_playing = true;
+			m_paused = false;
 		}
 
 		public void Pause()
 		{
+			m_paused = m_playing;
 			m_playing = false;
+		}
+
+		/// <summary>Resumes a paused source; a stopped one stays stopped.</summary>
+		public void UnPause()
+		{
+			m_playing = m_playing || m_paused;
+			m_paused = false;
 		}
 
 		public void Stop()
 		{
 			m_playing = false;
+			m_paused = false;
 		}
 
 		/// <summary>Plays the clip over whatever plays now; a soundless clip ends at once.</summary>

@@ -38,8 +38,8 @@ namespace pocket.orange.com
         public void Initialize(LoadSoundType eType = LoadSoundType.TYPE_RESOURCES)
         {
             _eLoadSoundType = eType;
-            // Runs only once. If AudioRootObject is missing, the maps stay null but the mute state
-            // is still applied.
+            // Runs only once. If AudioRootObject is missing, the maps stay null and the mute state
+            // is not applied.
             if (_audioRootObject == null)
             {
                 _audioRootObject = GameObject.Find("AudioRootObject");
@@ -53,6 +53,7 @@ namespace pocket.orange.com
                 else
                 {
                     Log.D(ELogTag.SoundPlay, "Initialization failed. Can't find the 'AudioRootObject'");
+                    return;
                 }
                 int nMusicStatus = GameSetting.LoadIntData("Music");
                 int nSoundStatus = GameSetting.LoadIntData("Sound");
@@ -122,7 +123,7 @@ namespace pocket.orange.com
             else if (_eLoadSoundType == LoadSoundType.TYPE_STREAMINGASSET)
             {
                 //在android真机上   如果是解压的assets文件中的mp3   只能同步读取.不能异步读
-                if (nPos >= 0 && (filePath.Substring(nPos) == ".mp3"))
+                if (filePath.EndsWith(".mp3", System.StringComparison.Ordinal))
                 {
                     Asset asset = AssetManager.GetInstance().LoadAsset(fileFileName, eAssetType.Audio);
                     if (asset == null || asset.Value == null)
@@ -359,12 +360,12 @@ namespace pocket.orange.com
         {
             foreach (KeyValuePair<string, AudioSource> iter in _soundAudioSourceMap)
             {
-                // Calls Play only on sources that are playing, so a paused source is not resumed
+                // Calls UnPause only on sources that are not playing, so a paused source is resumed
                 // by this loop.
                 AudioSource source = iter.Value;
-                if (source.isPlaying)
+                if (!source.isPlaying)
                 {
-                    source.Play();
+                    source.UnPause();
                 }
             }
         }
@@ -374,9 +375,9 @@ namespace pocket.orange.com
             foreach (KeyValuePair<string, AudioSource> iter in _musicAudioSourceMap)
             {
                 AudioSource source = iter.Value;
-                if (source.isPlaying)
+                if (!source.isPlaying)
                 {
-                    source.Play();
+                    source.UnPause();
                 }
             }
         }
