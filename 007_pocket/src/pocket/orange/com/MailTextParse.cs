@@ -21,16 +21,16 @@ namespace pocket.orange.com
                 // Only the first brace pair counts; any text after the opening brace is left out
                 // of SourceText.
                 int firstIndex = text.IndexOf("{");
-                int secondeIndex = text.IndexOf("}");
+                int secondeIndex = firstIndex >= 0 ? text.IndexOf("}", firstIndex) : -1;
                 string tmpText = text;
                 if (firstIndex >= 0)
                 {
                     tmpText = text.Substring(0, firstIndex);
                     // With "ab{type=1}" the indexes are 2 and 9, so the length is 6 and the slice
-                    // is "type=1". A "{" with no later "}" makes the length negative and Substring
-                    // throws.
+                    // is "type=1". A "{" with no later "}" makes the length negative and no
+                    // parameters are read.
                     int length = secondeIndex - firstIndex - 1;
-                    string parsePara = text.Substring(firstIndex + 1, length);
+                    string parsePara = length >= 0 ? text.Substring(firstIndex + 1, length) : string.Empty;
                     if (!string.IsNullOrEmpty(parsePara))
                     {
                         // Lowercasing happens before the split, so keys match in any case, and
