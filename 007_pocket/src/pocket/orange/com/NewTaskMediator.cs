@@ -161,17 +161,18 @@ namespace pocket.orange.com
         }
 
         /// <summary>
-        /// Handles one reward reply. It is ignored while the task view is hidden, so a queued
-        /// one-key chain stops there.
+        /// Handles one reward reply. While the task view is hidden only a reply for a task in the
+        /// one-key queue is handled, so a queued chain carries on; a claim made elsewhere is left
+        /// to its own panel. The list is redrawn only while the task view is shown.
         /// </summary>
         private void OnRewardEnd(object obj)
         {
-            if(!View.IsActive())
+            Dictionary<string,object> data = obj as Dictionary<string,object>;
+            long taskId = Convert.ToInt64(data["tid"]);
+            if(!View.IsActive() && (_waitGetPrizeIdList == null || !_waitGetPrizeIdList.Exists(t => t.Id == taskId)))
             {
                 return;
             }
-            Dictionary<string,object> data = obj as Dictionary<string,object>;
-            long taskId = Convert.ToInt64(data["tid"]);
             long money = Convert.ToInt64(data["money"]);
             foreach (var task in View.TaskList)
             {
@@ -196,7 +197,10 @@ namespace pocket.orange.com
                 }
             }
 
-            View.RefreshList();
+            if(View.IsActive())
+            {
+                View.RefreshList();
+            }
             MessageManager.GetInstance().AwardGetMoney(Convert.ToInt64(data["addMoney"]));
             updateMainPlayerMoney_Signal.Dispatch(money);
             // With the queue empty, the full list is fetched again. Otherwise the next queued
