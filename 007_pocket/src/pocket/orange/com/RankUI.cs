@@ -459,9 +459,8 @@ namespace pocket.orange.com
             if (tNext > tNow)
             {
                 TimeSpan s = tNext - tNow;
-                // Only hours, minutes and seconds are shown, so a wait of a day or more loses the
-                // days part.
-                wRankTips.text = string.Format(LauguageMgr.GetInstance().ShowText("00550_RankCoutDown"), s.Hours, s.Minutes, s.Seconds);
+                // Hours, minutes and seconds are shown; whole days are counted into the hours.
+                wRankTips.text = string.Format(LauguageMgr.GetInstance().ShowText("00550_RankCoutDown"), (int)s.TotalHours, s.Minutes, s.Seconds);
             }
             else
             {
@@ -470,8 +469,9 @@ namespace pocket.orange.com
         }
         void OnTogClick(GameObject obj)
         {
-            // Any object not named "FTog", including the sub-tab toggles, selects the world tab.
-            if (obj.name == "FTog")
+            // The friend tab and its sub-tab toggles select the friend tab; any other object
+            // selects the world tab.
+            if (obj.name == "FTog" || obj == fSubTotalWealth.gameObject || obj == fSubWeekWealth.gameObject)
             {
                 _rankTab = RankTab.friend;
                 Debug.Log("RankTab.friend");
