@@ -500,6 +500,12 @@ namespace pocket.orange.com
                     tw.OnComplete(UpdateRootWidgetDimensions);
                 }
             }
+            else if (index < _startIndex)
+            {
+                // Every live index is now one past its data, so all live cells are refilled.
+                _updateAllCell = true;
+                OnClipMove(_uiPanel);
+            }
 
             // The root is also resized at once, so the scroll bounds shrink even when no tween
             // ran.
