@@ -239,10 +239,14 @@ namespace Pocket.Tests
         public void DoubleDoublesTheStake()
         {
             Enter();
+            // an earlier turn with too little money greys the double button
+            Mediator.XiaZhuView.ShowStep2(new BJackClassicalPlayerInfo { money = 0, bet_money = 100 });
+            Mediator.XiaZhuView.HideView();
             Bet(1, 0x05, 0x06, 0x1A, 0x0A);
             long stake = Me.bet_money;
             WaitMyTurn();
             Assert.True(Mediator.XiaZhuView.BetButton.isEnabled);
+            Assert.False(Mediator.XiaZhuView.BetButton.GetComponent<UISprite>().ShowInGray);
             Click(Mediator.XiaZhuView.BetButton);
             Assert.True(Pump(() => Me.bet_money == 2 * stake && Me.card_char_array.Count == 3, 10), "no double");
             Assert.True(Pump(() => Model.TableData.status >= BJackClassicalGameState.BJ_GAME_BANKER_OPR, 10), "turn did not end");
@@ -474,6 +478,8 @@ namespace Pocket.Tests
             List<int> natural = new List<int> { 0x0E, 0x1D };
             List<int> drawn = new List<int> { 0x07, 0x17, 0x27 };
             Assert.Equal(1, BJackClassicalUtil.CompareTwoCardList(natural, drawn, false, true));
+            Assert.Equal(1, BJackClassicalUtil.CompareTwoCardList(natural, drawn, false));
+            Assert.Equal(0, BJackClassicalUtil.CompareTwoCardList(natural, new List<int> { 0x2E, 0x3A }, false));
             // by default the first hand counts as split and the second (the banker's) as not
             Assert.Equal(-1, BJackClassicalUtil.CompareTwoCardList(drawn, natural));
         }

@@ -441,7 +441,7 @@ namespace Pocket.Tests
                 model.CardWinsList.wins_list.Add(new BJackCrazyCardWinsInfo { wins_array = new List<int> { i, 0, 0 } });
             BJackCrazyPlayerPotWinInfo robot = new BJackCrazyPlayerPotWinInfo { uid = 1, win_pot_money = 300 };
             BJackCrazyPlayerPotWinInfo person = new BJackCrazyPlayerPotWinInfo { uid = 2, win_pot_money = 300, strinfo = Encoding.UTF8.GetBytes("{}") };
-            BJackCrazyPlayerPotWinInfo top = new BJackCrazyPlayerPotWinInfo { uid = 3, win_pot_money = 900, strinfo = Encoding.UTF8.GetBytes("{}") };
+            BJackCrazyPlayerPotWinInfo top = new BJackCrazyPlayerPotWinInfo { uid = 3, win_pot_money = 900 };
             BJackCrazyNotifyParaGameEnd end = new BJackCrazyNotifyParaGameEnd
             {
                 table_pot_total_money = 12345,
@@ -465,7 +465,8 @@ namespace Pocket.Tests
             Assert.Equal(777, GameInfo.Instance().money);
         }
 
-        // Rules: the pot number: 7 digits up to 9,999,999, thousands with K above, millions with M above 9,999,999,999.
+        // Rules: the pot number: 7 digits up to 9,999,999, thousands with K above, millions with M above 999,999,999;
+        // the settle panel counts every winner, one who left the table (no player info) too.
         [Fact]
         public void PotNumberFormatting()
         {
@@ -477,6 +478,17 @@ namespace Pocket.Tests
             Assert.Equal("012345K", detail.NumberLabel.text);
             detail.SetTargetValue(12345678901);
             Assert.Equal("012345M", detail.NumberLabel.text);
+            detail.SetTargetValue(1234567890);
+            Assert.Equal("001234M", detail.NumberLabel.text);
+            GameInfo.Instance().Uin = 77;
+            BJackCrazyPotSettle settle = ((GameObject)UnityEngine.Object.Instantiate(Resources.Load("UIView/BJackCrazyPotSettle", typeof(GameObject)))).GetComponent<BJackCrazyPotSettle>();
+            settle.Open(new List<BJackCrazyPlayerPotWinInfo>
+            {
+                new BJackCrazyPlayerPotWinInfo { uid = 5, win_pot_money = 300 },
+                new BJackCrazyPlayerPotWinInfo { uid = 77, win_pot_money = 200, strinfo = Encoding.UTF8.GetBytes("{\"UserID\":77,\"micon\":\"\"}") },
+            });
+            Assert.Equal("0000500", settle.NumberLabel.text);
+            Assert.Equal("200", settle.SelfAddLabel.text);
         }
 
         // Branches: put out with reason 2 the player stays in the room (not out); with reason 5 the room is left at once.

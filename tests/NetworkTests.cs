@@ -268,6 +268,10 @@ namespace Pocket.Tests
             Assert.True(ok);
             Assert.Equal(ProctolId.ID_BJACK_CLASSICAL_MODE_LOGIN, cmd);
             Assert.Equal(body, got);
+            // A body longer than the first send buffer (a long chat line) goes out whole.
+            byte[] big = Enumerable.Range(0, 5000).Select(i => (byte)i).ToArray();
+            Assert.Equal(big, Srv.Frame.Read(new MemoryStream(ClientFrame(ProctolId.ID_BJACK_CLASSICAL_MODE_LOGIN, big)), out cmd, out ok));
+            Assert.True(ok);
 
             byte[] frame = Srv.Frame.Encode(ProctolId.ID_JOKER_FIND_TABLE, body);
             ProtocolHandler.Head head = new ProtocolHandler.Head();

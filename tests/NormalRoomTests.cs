@@ -534,6 +534,7 @@ namespace Pocket.Tests
             Assert.Equal(new[] { "chip100(Clone)", "chip200(Clone)", "chip200(Clone)" }, Chips(50, 1, 10));
             Assert.Equal(new[] { "chip100(Clone)" }, Chips(7, 3, 7)); // no layout: 147 = 100, 47 dropped
             Assert.Equal(new[] { "chip1000(Clone)", "chip5000(Clone)" }, Chips(300, 2, 10)); // 6000
+            Assert.Equal(new[] { "chip500(Clone)", "chip500(Clone)", "chip500(Clone)" }, Chips(50, 3, 10)); // 1500
         }
 
         static string[] Chips(int taxGold, int bankMul, int playerMul)

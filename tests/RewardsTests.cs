@@ -125,8 +125,11 @@ namespace Pocket.Tests
             long before = Money(10001);
             OpenTasks();
             Click(NewTaskCtrl.Instance.btn_OneKeyGetReward.gameObject);
+            // Closed at once, the panel's one-key chain still claims every reward.
+            NewTaskCtrl.Instance.Close();
             Assert.True(Pump(() => Money(10001) == before + 11000 && GameInfo.Instance().HaveRewardTask == 0, 10), "not all claimed");
             Assert.Equal(2, Calls("Task.getReward"));
+            OpenTasks();
             Assert.All(NewTaskUI.Instance.TaskList.Where(t => t.Id == 1 || t.Id == 3), t => Assert.Equal(2, t.RewardStatus));
 
             // Nothing left to claim: a toast, no request.

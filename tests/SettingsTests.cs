@@ -327,6 +327,9 @@ namespace Pocket.Tests
             Assert.True(share.CheckIfCanShare(ShareManager.ShareType.FIRST_BLACK_JACK));
             PlayerPrefs.SetString("share_first2", DateTime.Now.AddDays(-1).ToString());
             Assert.True(share.CheckIfCanShare(ShareManager.ShareType.WIN_FIVE_TIME));
+            // A time kept in another culture's format, from before a change of the device's language.
+            PlayerPrefs.SetString("share_first2", "31.12.2026 10:00:00");
+            Assert.True(share.CheckIfCanShare(ShareManager.ShareType.WIN_FIVE_TIME));
             GameConfig.ShareSettingObj = null;
             Assert.False(share.CheckIfCanShare(ShareManager.ShareType.DAILY_SHARE));
         }

@@ -265,9 +265,16 @@ namespace Pocket.Tests
             Assert.Equal(worldRank, model.GetMyRank((int)RankType.WRankWealth));
             Assert.Equal(2, model.GetMyRank((int)RankType.FRankWealth));
             Assert.Contains(Under<RankItemInfo>("UI Root/RankUI"), r => r.RankNode != null && r.NameLabel.text == "Carol" && r.NoLabel.text == "1");
+            // A friend sub-tab keeps the friend rows.
+            Click("UI Root/RankUI/Root/FSubTab/FSubWeekWealth");
+            Assert.All(Under<RankItemInfo>("UI Root/RankUI").Where(r => r.RankNode != null), r => Assert.Equal(RankTab.friend, r.RankNode.rankTab));
 
             Click("UI Root/RankUI/Root/Tab/WTog");
             Assert.True(Pump(() => Under<RankItemInfo>("UI Root/RankUI").Any(r => r.RankNode != null && r.RankNode.rankTab == RankTab.world), 10), "no world rows");
+            // The countdown to the weekly reset counts whole days into its hours.
+            TimeSpan left = TimeHelper.FromUnixTime(model.GetNextRefreshTime()) - DateTime.Now;
+            string hours = LauguageMgr.GetInstance().ShowText("00550_RankCoutDown").Replace("{0}", ((int)left.TotalHours).ToString()).Split('{')[0];
+            Assert.StartsWith(hours, GameObject.Find("UI Root/RankUI/Root/WorldRankCoutDownTip").GetComponent<UILabel>().text);
 
             // The rank type selector shows its two choices in place of the list; a choice closes it.
             Click("UI Root/RankUI/Root/SwitchRank");
