@@ -230,6 +230,12 @@ namespace Pocket.Tests
             dialog.transform.Find("root/Button_1").gameObject.SendMessage("OnClick");
             Assert.True(confirmed);
             Assert.True(Pump(() => Screen("Second question") && !Screen("First question"), 10), "second dialog not next");
+            // A double click on a dialog with no callback closes it once: the next queued one still shows.
+            MessageManager.GetInstance().Dialog("Third question");
+            GameObject ok = PopupNamed("DialogUI(Clone)").transform.Find("root/Button_1").gameObject;
+            ok.SendMessage("OnClick");
+            ok.SendMessage("OnClick");
+            Assert.True(Pump(() => Screen("Third question"), 10), "third dialog lost");
 
             MessageManager.GetInstance().AwardMsg(Prizes(3), "tips", "title");
             Assert.True(Pump(() => PopupNamed("AwardUI(Clone)") != null, 5), "no award popup");

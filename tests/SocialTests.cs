@@ -344,22 +344,38 @@ namespace Pocket.Tests
                 new[] { "NameLabel", "MaxMoneyLabel", "MaxWinLabel", "WinLabel", "LoseLabel", "WinRateLabel" }.Select(n => GameObject.Find("UI Root/UserProfile/" + n).GetComponent<UILabel>().text));
         }
 
-        // Job: the room picker's "Advanced rooms" tab centres on its second page, in the normal and classical modes.
+        // Job: the room picker's "Advanced rooms" tab centres on its second page; with six rooms or fewer it stays on the only one.
         [Fact]
         public void AdvancedRoomsTabGoesToTheSecondPage()
         {
             const string Picker = Home + "/ChoiceRoomPanel/BlackJackRoomRoot";
-            SignIn();
-            foreach (GameInfo.BlackJackMode mode in new[] { GameInfo.BlackJackMode.BlackJack_Normal, GameInfo.BlackJackMode.BlackJack_Classical })
+            // The normal mode, opened first, gets six rooms: one page, where the advanced tab stays.
+            var normal = _srv.State.Rooms((int)GameInfo.BlackJackMode.BlackJack_Normal);
+            var all = normal.ToList();
+            lock (_srv.State.Lock)
+                normal.RemoveRange(BlackJackSelectRoomView.GROUP_ROOM_NUM, normal.Count - BlackJackSelectRoomView.GROUP_ROOM_NUM);
+            try
             {
-                List<int> rooms;
+                SignIn();
+                foreach (GameInfo.BlackJackMode mode in new[] { GameInfo.BlackJackMode.BlackJack_Normal, GameInfo.BlackJackMode.BlackJack_Classical })
+                {
+                    List<int> rooms;
+                    lock (_srv.State.Lock)
+                        rooms = _srv.State.Rooms((int)mode).Select(r => r.ID).ToList();
+                    Click(Home + (mode == GameInfo.BlackJackMode.BlackJack_Normal ? "/NormalModeBtn" : "/ClassicalModeBtn"));
+                    Assert.True(Pump(() => Under<BlackJackSelectItem>(Picker).Select(t => t.GetId()).SequenceEqual(rooms) && Listens(Picker + "/HighTitleBtn"), 10), "no room tiles");
+                    Assert.Equal(rooms.Skip(BlackJackSelectRoomView.GROUP_ROOM_NUM), Under<BlackJackSelectItem>(Picker + "/Root_1").Select(t => t.GetId()));
+                    Click(Picker + "/HighTitleBtn");
+                    Assert.Null(Engine.LastException);
+                }
+            }
+            finally
+            {
                 lock (_srv.State.Lock)
-                    rooms = _srv.State.Rooms((int)mode).Select(r => r.ID).ToList();
-                Click(Home + (mode == GameInfo.BlackJackMode.BlackJack_Normal ? "/NormalModeBtn" : "/ClassicalModeBtn"));
-                Assert.True(Pump(() => Under<BlackJackSelectItem>(Picker).Select(t => t.GetId()).SequenceEqual(rooms) && Listens(Picker + "/HighTitleBtn"), 10), "no room tiles");
-                Assert.Equal(rooms.Skip(BlackJackSelectRoomView.GROUP_ROOM_NUM), Under<BlackJackSelectItem>(Picker + "/Root_1").Select(t => t.GetId()));
-                Click(Picker + "/HighTitleBtn");
-                Assert.Null(Engine.LastException);
+                {
+                    normal.Clear();
+                    normal.AddRange(all);
+                }
             }
         }
 
