@@ -200,6 +200,9 @@ namespace Pocket.Tests
             Assert.Equal(100, Model.GetGameConfigData().basic_score);
             // The lobby's room lock leaves no loading overlay over the table.
             Assert.Empty(All(g => g.name == "LoadingUI(Clone)"));
+            // A friend request poll that finds none, before the table's request panel was ever opened.
+            DataReader.GetInstance().GetSignal<IFriendModel>().AddRecvApplyList2(new Dictionary<int, ApplyAddFriendInfo>());
+            DataReader.GetInstance().GetSignal<UpdateAddFriendList_Signal>().Dispatch();
         }
 
         // Error path: an entry the server refuses (too few coins on its side) shows the dialog and frees the rooms at once.
