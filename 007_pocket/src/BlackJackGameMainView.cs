@@ -690,7 +690,7 @@ public class BlackJackGameMainView : MonoBehaviour {
             // is not already shown.
             if (player != null && ProfilePanel != null && ProfilePanel.transform.localScale == Vector3.zero)
             {
-                ProfilePanel.GetComponent<ProfilePanel>().Refresh333(player, JackModel.RoomCfg.ID);
+                ProfilePanel.GetComponent<ProfilePanel>().RefreshNormal(player, JackModel.RoomCfg.ID);
 
                 ProfilePanel.transform.localScale = new Vector3(1f, 1f, 1f);
                 _rootProfilePanel.DOScale(new Vector3(1f, 1f, 1f), 0.3f);
@@ -703,7 +703,7 @@ public class BlackJackGameMainView : MonoBehaviour {
         {
             if (player != null && ProfilePanelOwn != null && ProfilePanelOwn.transform.localScale == Vector3.zero)
             {
-                ProfilePanelOwn.GetComponent<ProfilePanelOwn>().Refresh333(player, JackModel.RoomCfg.ID);
+                ProfilePanelOwn.GetComponent<ProfilePanelOwn>().RefreshNormal(player, JackModel.RoomCfg.ID);
                 ProfilePanelOwn.transform.localScale = new Vector3(1f, 1f, 1f);
                 _rootProfilePanelOwn.DOScale(new Vector3(1f, 1f, 1f), 0.3f);
             }
@@ -1324,14 +1324,14 @@ public class BlackJackGameMainView : MonoBehaviour {
             {
                 if (playerData.uid == ProfilePanel.GetComponent<ProfilePanel>()._uin)
                 {
-                    ProfilePanel.GetComponent<ProfilePanel>().Refresh333(playerData, JackModel.RoomCfg.ID);
+                    ProfilePanel.GetComponent<ProfilePanel>().RefreshNormal(playerData, JackModel.RoomCfg.ID);
                 }
             }
             else
             {
                 if (playerData.uid == ProfilePanelOwn.GetComponent<ProfilePanelOwn>()._uin)
                 {
-                    ProfilePanelOwn.GetComponent<ProfilePanelOwn>().Refresh333(playerData, JackModel.RoomCfg.ID);
+                    ProfilePanelOwn.GetComponent<ProfilePanelOwn>().RefreshNormal(playerData, JackModel.RoomCfg.ID);
                 }
             }
         }
@@ -2262,14 +2262,14 @@ public class BlackJackGameMainView : MonoBehaviour {
             {
                 if (ProfilePanel.GetComponent<ProfilePanel>()._uin == playerInfo.uid)
                 {
-                    ProfilePanel.GetComponent<ProfilePanel>().Refresh333(playerInfo, JackModel.RoomCfg.ID);
+                    ProfilePanel.GetComponent<ProfilePanel>().RefreshNormal(playerInfo, JackModel.RoomCfg.ID);
                 }
             }
             else
             {
                 if (ProfilePanelOwn.GetComponent<ProfilePanelOwn>()._uin == playerInfo.uid)
                 {
-                    ProfilePanelOwn.GetComponent<ProfilePanelOwn>().Refresh333(playerInfo, JackModel.RoomCfg.ID);
+                    ProfilePanelOwn.GetComponent<ProfilePanelOwn>().RefreshNormal(playerInfo, JackModel.RoomCfg.ID);
                 }
             }
         }

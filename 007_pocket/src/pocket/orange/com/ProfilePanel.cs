@@ -51,7 +51,7 @@ namespace pocket.orange.com
             Refresh((uint)info.uid, info.money);
         }
 
-        public void Refresh333(PbBJRoomMsgPara.CBJPlayerInfo info, int roomId)
+        public void RefreshNormal(PbBJRoomMsgPara.CBJPlayerInfo info, int roomId)
         {
             Refresh((uint)info.uid, info.money);
         }
