@@ -101,7 +101,7 @@ public class AwardMsgController
             }
         }
 
-        //jira673 Fix一开始抽转盘获得第种道具提示UI如果播放完了，倒计时自动关闭，再抽会转盘其中就不显示UI了
+        //一开始抽转盘获得第种道具提示UI如果播放完了，倒计时自动关闭，再抽会转盘其中就不显示UI了
         AwardMessage awardMessage2 = AwardMsgQueue.Last();
         // The caller's callback moves to the last entry in the queue, which is the final page of
         // this message. Earlier pages close without running it, so it fires once, when the last
