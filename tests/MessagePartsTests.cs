@@ -79,7 +79,7 @@ public class MessagePartsTests
 		}
 	}
 
-	// Job 1: 004's precompiled crazy-room serializer writes what protobuf-net's own model writes for
+	// Job: 004's precompiled crazy-room serializer writes what protobuf-net's own model writes for
 	// 003's contracts, for every message (BJRoomReqProtocol, BJRoomRespProtocol with game_notify
 	// details, and all they nest), and reads those bytes back to the same values.
 	[Fact]
@@ -102,7 +102,7 @@ public class MessagePartsTests
 		Assert.Equal(CR.BJ_GAME_STATE.BJ_GAME_SETTLE, resp.room_resp_data.game_notify.detail_data.game_start_data.table_data.status);
 	}
 
-	// Job 2: 006's hall serializer for 005's seven messages.
+	// Job: 006's hall serializer for 005's seven messages.
 	[Fact]
 	public void HallSerializerMatchesRuntimeModel()
 	{
@@ -114,7 +114,7 @@ public class MessagePartsTests
 		Assert.Equal((1L << 40) + 5, ((Hall.RespParaHeartBeat)Decode(hall, Encode(hall, beat), typeof(Hall.RespParaHeartBeat))).server_time);
 	}
 
-	// Job 3: the classical room's request and reply through PbCLBJRoomMsgParaSerializer, including
+	// Job: the classical room's request and reply through PbCLBJRoomMsgParaSerializer, including
 	// the nested game_notify.detail_data.bet_end_data.players_thirteen_res list.
 	[Fact]
 	public void ClassicalRoomSerializerRoundTrips()
@@ -127,7 +127,7 @@ public class MessagePartsTests
 		Assert.NotEqual(0L, res[1].money);
 	}
 
-	// Job 4: the normal room's request and reply through PbBJRoomMsgParaSerializer, including the
+	// Job: the normal room's request and reply through PbBJRoomMsgParaSerializer, including the
 	// game-end results with the revealed hidden card; the state names the views compare keep the
 	// phase order.
 	[Fact]
