@@ -1,5 +1,5 @@
 // PocketHost --url http://127.0.0.1:PORT/ : starts the client from its first scene and runs frames at
-// 30 per second, reading typed commands from standard input between frames (see Screen.Run).
+// 30 per second, reading typed commands from standard input between frames (see TextScreen.Run).
 using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;
