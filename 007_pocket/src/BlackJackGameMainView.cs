@@ -1785,7 +1785,7 @@ public class BlackJackGameMainView : MonoBehaviour {
         // IsWarninged makes the vibration and the hurry sound fire only once per request phase. It
         // is cleared in OnBJackGameNeedReqCard. The warning only plays while the request buttons
         // are visible.
-        if (reqPokerCountDown < 5 && cardState.activeSelf && !IsWarninged)
+        if (reqPokerCountDown < TIMER_WARNING_TIME && cardState.activeSelf && !IsWarninged)
         {
             IsWarninged = true;
             GameUtil.Vibrate();
