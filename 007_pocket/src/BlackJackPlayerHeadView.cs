@@ -156,13 +156,13 @@ public class BlackJackPlayerHeadView : MonoBehaviour {
         // 2 get -35 so their hands fan leftward, and other seats get 35. GetNextPokerLocalPos must
         // use the same values.
         if (_playerUin == GameInfo.Instance().Uin) {
-            _pokerGrid.cellWidth = 40;
+            _pokerGrid.cellWidth = BJackDefine.PokersMyStep;
         }
         else if(playerIndex == 1 || playerIndex == 2) {
-            _pokerGrid.cellWidth = -35;
+            _pokerGrid.cellWidth = BJackDefine.PokersStepRevert;
         }
         else {
-            _pokerGrid.cellWidth = 35;
+            _pokerGrid.cellWidth = BJackDefine.PokersStep;
         }
 
         RefreshPlayerInfo();
@@ -409,13 +409,13 @@ public class BlackJackPlayerHeadView : MonoBehaviour {
     /// 1 goes to x = 2 × -35 = -70.
     /// </summary>
     private Vector3 GetNextPokerLocalPos() {
-        int offset = 35;
+        int offset = BJackDefine.PokersStep;
         if (playerIndex == 1 || playerIndex == 2) {
-            offset = -35;
+            offset = BJackDefine.PokersStepRevert;
         }
 
         if (_playerUin == GameInfo.Instance().Uin) {
-            offset = 40;
+            offset = BJackDefine.PokersMyStep;
         }
         return new Vector3(pokersList.Count * offset, 0, 0);
     }
