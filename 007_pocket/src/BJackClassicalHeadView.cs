@@ -205,17 +205,17 @@ public class BJackClassicalHeadView : MonoBehaviour
     /// </summary>
     private Vector3 GetNextPokerLocalPos(BJackClassicalPokerView _pokerView)
     {
-        int offect = 19;
+        int offect = BJackDefine.BJackClassicalPokersStep;
         if (_pokerView.playerIndex == 1 || _pokerView.playerIndex == 2)
         {
-            offect = -19;
+            offect = BJackDefine.BJackClassicalPokersStepRevert;
         }
 
         if (seatIndex == 2)
         {
             if (_isSplited)
             {
-                offect = 42;
+                offect = BJackDefine.BJackClassicalPokersMyStep;
             }
             else
             {
@@ -305,7 +305,7 @@ public class BJackClassicalHeadView : MonoBehaviour
                 pokerView.transform.localPosition = BJackDefine.GamePokerOwnPos2;
                 pokerView._pokerGrid.transform.localPosition = BJackDefine.GamePokerGridOwnPos;
                 pokerView._pokerGrid.GetComponent<UIGrid>().pivot = UIWidget.Pivot.TopLeft;
-                pokerView._pokerGrid.GetComponent<UIGrid>().cellWidth = 42;
+                pokerView._pokerGrid.GetComponent<UIGrid>().cellWidth = BJackDefine.BJackClassicalPokersMyStep;
                 if (pokerView.pokersList.Count > 5)
                 {
                     // Integer division keeps the split row at 168 units (4 x 42). Example: 7 cards
@@ -594,7 +594,7 @@ public class BJackClassicalHeadView : MonoBehaviour
         int total = GetTotalPoint(_pokerView);
         Log.D(ELogTag.BlackJackClassical,"点数： Point:{0}", total.ToString());
 
-        if (total > 21)
+        if (total > BJackDefine.FullPoint)
         {
             Log.D(ELogTag.BlackJackClassical,"point > BJackDefine.FullPoint");
             ShowBombPointSign(true, _pokerView);
@@ -924,7 +924,7 @@ public class BJackClassicalHeadView : MonoBehaviour
             pokerView.transform.localPosition = BJackDefine.GamePokerOwnPos2;
             pokerView._pokerGrid.transform.localPosition = BJackDefine.GamePokerGridOwnPos;
             pokerView._pokerGrid.GetComponent<UIGrid>().pivot = UIWidget.Pivot.TopLeft;
-            pokerView._pokerGrid.GetComponent<UIGrid>().cellWidth = 42;
+            pokerView._pokerGrid.GetComponent<UIGrid>().cellWidth = BJackDefine.BJackClassicalPokersMyStep;
             if (pokerView.pokersList.Count > 5)
             {
                 // Same scaling as in RefreshPokers: the split row keeps a total width of 168, so 6
@@ -965,7 +965,7 @@ public class BJackClassicalHeadView : MonoBehaviour
             pokerView.transform.localPosition = BJackDefine.GamePokerOwnPos1;
             pokerView.pokersObj.GetComponent<UIGrid>().transform.localPosition = Vector3.zero;
             pokerView._pokerGrid.GetComponent<UIGrid>().pivot = UIWidget.Pivot.Center;
-            pokerView._pokerGrid.GetComponent<UIGrid>().cellWidth = 58;
+            pokerView._pokerGrid.GetComponent<UIGrid>().cellWidth = BJackDefine.BJackClassicalPokersMyStep_2;
         }
     }
 
