@@ -297,7 +297,7 @@ public class BJackClassicalBankerView : MonoBehaviour
 
     private Vector3 GetNextPokerLocalPos()
     {
-        int space = 20;
+        int space = BJackDefine.BJackClassicalBankerPokersStep;
         return new Vector3(pokersList.Count * space, 0, 0);
     }
 
