@@ -302,7 +302,7 @@ public class BJackCrazyPokerManager
     {
         // The first two cards sit at -15 and +15 around the centre; card n (n>=2) sits at n*30,
         // e.g. the third at 60.
-        int jianxi = 30 ;
+        int jianxi = BJackDefine.BJackCrazyPokersStep ;
         if (this._pokerList[index].Count == 0)
         {
             return new Vector3(jianxi / -2f, 0f, 0f);
