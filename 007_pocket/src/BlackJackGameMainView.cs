@@ -2568,7 +2568,7 @@ public class BlackJackGameMainView : MonoBehaviour {
     }
     private void OnBtnChatClick(GameObject obj)
     {
-        Messenger<int>.Broadcast("Event_501", (int)1);
+        Messenger<int>.Broadcast("Event_501", 1);
     }
 
     public void OnBtnTreasureClick(GameObject obj)
@@ -2581,7 +2581,7 @@ public class BlackJackGameMainView : MonoBehaviour {
 
     private void OnBtnExpressionClick(GameObject obj)
     {
-        Messenger<int>.Broadcast("Event_501", (int)2);
+        Messenger<int>.Broadcast("Event_501", 2);
     }
 
 
@@ -2763,8 +2763,8 @@ public class BlackJackGameMainView : MonoBehaviour {
         go.name = "EnvelopPrefab";
 
         Vector2 startPos = Vector2.zero, endPos = Vector2.zero;
-        BJackController.GetInstance().GetPlayerPos((uint)startUid,ref startPos);
-        BJackController.GetInstance().GetPlayerPos((uint)endUid, ref endPos);
+        BJackController.GetInstance().GetPlayerPos(startUid,ref startPos);
+        BJackController.GetInstance().GetPlayerPos(endUid, ref endPos);
 
         go.transform.parent = transform;
         go.transform.localScale = Vector3.one;
