@@ -1262,8 +1262,8 @@ public class BlackJackPlayerHeadView : MonoBehaviour {
 
         // The fill is elapsed over total. Example: 3 of 10 seconds gives 0.3, and the ring fills
         // up as time runs out.
-        CountDownMask.fillAmount = (float)_countDownCurTime/ (float)_countDownTotalTime;
-        CountDownFrame.fillAmount = (float)_countDownCurTime / (float)_countDownTotalTime;
+        CountDownMask.fillAmount = _countDownCurTime/ _countDownTotalTime;
+        CountDownFrame.fillAmount = _countDownCurTime / _countDownTotalTime;
 
         CountDownEffect.SetActive(true);
     }
@@ -1312,8 +1312,8 @@ public class BlackJackPlayerHeadView : MonoBehaviour {
                 CountDownStar.SetActive(false);
             }
 
-            CountDownMask.fillAmount = (float)_countDownCurTime/ (float)_countDownTotalTime;
-            CountDownFrame.fillAmount = (float)_countDownCurTime / (float)_countDownTotalTime;
+            CountDownMask.fillAmount = _countDownCurTime/ _countDownTotalTime;
+            CountDownFrame.fillAmount = _countDownCurTime / _countDownTotalTime;
 
             // The colour goes from green at the start to red when the time is spent. The mask
             // keeps the same hue at 0.7 alpha.
