@@ -141,7 +141,7 @@ namespace pocket.orange.com
             // still works when this view is created by AddComponent outside the injection binder.
             Pocket3DProjectRoot root = GameObject.Find("GlobalObject").GetComponent<Pocket3DProjectRoot>();
             Pocket3DContext context = root.context as Pocket3DContext;
-            this.PlayerModel = context.injectionBinder.GetInstance<IPlayerModel>() as IPlayerModel;
+            this.PlayerModel = context.injectionBinder.GetInstance<IPlayerModel>();
 
         }
 

@@ -34,7 +34,7 @@ namespace pocket.orange.com
 		{
 			// base.Start must run first so the bindings exist before StartSignal is dispatched.
 			base.Start (); //required for all commands, mediators, etc, to function
-			StartSignal starter = (StartSignal)injectionBinder.GetInstance<StartSignal>();
+			StartSignal starter = injectionBinder.GetInstance<StartSignal>();
 			// StartCommand is bound with Once, so it runs on this first dispatch and its binding
 			// is then dropped.
 			starter.Dispatch ();

@@ -32,7 +32,7 @@ namespace startup.te.se.com
 		{
 			// Bindings must exist before StartSignal is dispatched.
 			base.Start (); //required for all commands, mediators, etc, to function
-			StartSignal starter = (StartSignal)injectionBinder.GetInstance<StartSignal>();
+			StartSignal starter = injectionBinder.GetInstance<StartSignal>();
 			starter.Dispatch ();
 			return this;
 		}
