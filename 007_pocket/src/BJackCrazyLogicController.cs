@@ -355,7 +355,7 @@ public class BJackCrazyLogicController
             {
                 int id1 = Convert.ToInt32(data["id"]);
 
-                TChatCfg chatCfg = (TChatCfg)ConfigManager.GetInstance().GetConfig<TChatCfg>(id1);
+                TChatCfg chatCfg = ConfigManager.GetInstance().GetConfig<TChatCfg>(id1);
 
                 if (chatCfg == null)
                 {
