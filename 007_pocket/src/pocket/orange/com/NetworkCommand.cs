@@ -17,7 +17,7 @@ namespace pocket.orange.com
             if (!NetworkManager.Instance().IsNetwokAdapatorInited)
             {
                 // Needs a GlobalObject carrying Pocket3DProjectRoot in the scene, or this throws.
-                Pocket3DProjectRoot projectRoot = ((UnityEngine.GameObject)UnityEngine.GameObject.Find("GlobalObject")).GetComponent<Pocket3DProjectRoot>();
+                Pocket3DProjectRoot projectRoot = UnityEngine.GameObject.Find("GlobalObject").GetComponent<Pocket3DProjectRoot>();
                 Pocket3DContext mainContext = projectRoot.context as Pocket3DContext;
                 NetworkManager.Instance().Init(mainContext);
             }
