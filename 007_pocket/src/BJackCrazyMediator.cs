@@ -866,8 +866,8 @@ public class BJackCrazyMediator : strange.extensions.mediation.impl.Mediator
         }
 
         // This runs after the payout flights have been scheduled. Chips already taken for players
-        // still sit under the area roots until their tween moves them, so the banker sweep starts
-        // from the same set.
+        // were moved under FlyChipsParent when their flight was set, so the banker sweep takes only
+        // the chips left on the areas.
         FlyAllChipsToBanker(0f);
     }
 
