@@ -12,8 +12,8 @@ public class NetworkWeakManager
     private static NetworkWeakManager instance = null;
 
     /// <summary>
-    /// Passed to GameTimer as the heartbeat period, while the two timeouts below are in seconds of
-    /// Time.time.
+    /// Passed to GameTimer as the heartbeat period, in its milliseconds (2 s), while the two
+    /// timeouts below are in seconds of Time.time.
     /// </summary>
     const float HeartInterval = 2000;
     const float WeakTimeOut = 2f;
