@@ -129,7 +129,9 @@ namespace Pocket.Tests
             NewTaskCtrl.Instance.Close();
             Assert.True(Pump(() => Money(10001) == before + 11000 && GameInfo.Instance().HaveRewardTask == 0, 10), "not all claimed");
             Assert.Equal(2, Calls("Task.getReward"));
+            List<NewTaskInfo> shown = NewTaskUI.Instance.TaskList;
             OpenTasks();
+            Assert.True(Pump(() => NewTaskUI.Instance.TaskList != shown, 10), "list not fetched again");
             Assert.All(NewTaskUI.Instance.TaskList.Where(t => t.Id == 1 || t.Id == 3), t => Assert.Equal(2, t.RewardStatus));
 
             // Nothing left to claim: a toast, no request.
