@@ -203,6 +203,17 @@ namespace Pocket.Tests
             // A friend request poll that finds none, before the table's request panel was ever opened.
             DataReader.GetInstance().GetSignal<IFriendModel>().AddRecvApplyList2(new Dictionary<int, ApplyAddFriendInfo>());
             DataReader.GetInstance().GetSignal<UpdateAddFriendList_Signal>().Dispatch();
+            // A room heartbeat's reply gives the listeners its round trip, not the clock.
+            int ping = -1;
+            Callback<int> onPing = p => ping = p;
+            Messenger<int>.AddListener("Event_4050", onPing);
+            JokerProtocol room = ProtocolManager.Instance().GetProtocol(ProctolId.ID_JOKER_ROOM_MESSAGE);
+            DateTime sent = DateTime.UtcNow;
+            ((BJRoomReqProtocol)room.GetType().GetMethod("GenRequestParam").Invoke(room, null)).cmd = 104;
+            GameSvrLogic.SendDefaultProtocol(room);
+            Assert.True(Pump(() => ping >= 0, 5), "no heartbeat reply");
+            Messenger<int>.RemoveListener("Event_4050", onPing);
+            Assert.InRange(ping, 0, (DateTime.UtcNow - sent).TotalMilliseconds + 20);
         }
 
         // Error path: an entry the server refuses (too few coins on its side) shows the dialog and frees the rooms at once.

@@ -16,10 +16,14 @@ using pocket.orange.com;
 class BJRoomProtocolHandler : SimpleProtobufProtocol<PbBJRoomMsgPara.BJRoomReqProtocol, PbBJRoomMsgPara.BJRoomRespProtocol, PbBJRoomMsgParaSerializer>
 {
     /// <summary>
-    /// Never assigned in the code shown, so the ping computed from it is the current measured time
-    /// minus zero until something sets it.
+    /// When the last request was encoded (SaveReqPara), so the ping is the time since that send.
     /// </summary>
     private int _sendMsgTime;
+
+    protected override void SaveReqPara(PbBJRoomMsgPara.BJRoomReqProtocol reqPara)
+    {
+        _sendMsgTime = TimeHelper.CurrentTimeMeasured();
+    }
 
 	 public override int GetID()
     {
