@@ -280,6 +280,12 @@ namespace Pocket.Tests
             BidAsLoser();
             BetTwice();
             Assert.True(Pump(() => View.cardState.activeInHierarchy, 20), "no card buttons");
+            // A countdown that ran out does not hide the next turn's countdown of the same length.
+            BlackJackPlayerHeadView own = View.playerHeadView[0];
+            own.RefreshCoutDownFrame(0.3f, 0);
+            Assert.True(Pump(() => !own.CountDownEffect.activeSelf, 5), "countdown did not run out");
+            own.RefreshCoutDownFrame(0.3f, 0);
+            Assert.True(own.CountDownEffect.activeSelf);
             CBJPlayerInfo me = Model.GetPlayerByUin((uint)Uid);
             Click(View.needCard);
             Assert.True(Pump(() => me.card_count == 3 && View.playerHeadView[0].pokersList.Count == 3, 10), "no third card");

@@ -1323,11 +1323,11 @@ public class BlackJackPlayerHeadView : MonoBehaviour {
             Color tmpColor = CountDownMask.color;
             tmpColor.a = 0.7f;
             CountDownMask.color = tmpColor;
-            // When time runs out the ring hides itself and the elapsed time resets. The stored
-            // total is kept, so a later refresh with the same values is still skipped by the
-            // 0.3-second check.
+            // When time runs out the ring hides itself and both stored times reset, so the next
+            // turn's refresh with the same total is not skipped by the 0.3-second check.
             if (_countDownCurTime > _countDownTotalTime){
                 _countDownCurTime = 0;
+                _countDownTotalTime = 0;
                 CountDownEffect.SetActive(false);
             }
         }
