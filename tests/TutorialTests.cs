@@ -53,7 +53,12 @@ namespace Pocket.Tests
             Assert.True(Pump(() => GameObject.Find(close) != null && GameObject.Find(close).GetComponents<UIButton>().Any(b => b.onClick.Count > 0), 30), "no day login");
             Click(close);
             Next("BlackJackTutorials1(Clone)/Bt_Ok");
-            for (int page = 1; page <= 3; page++)
+            Next("BlackJackTutorials2(Clone)/Confirm/Bt_Ok");
+            // The introduction's second page shows its own text, not the first page's.
+            UILabel second = GameObject.Find(Pages + "BlackJackTutorials2(Clone)/Page2/Uilabel2").GetComponent<UILabel>();
+            Assert.Equal(LauguageMgr.GetInstance().ShowText("00214_Uilabel2"), second.text);
+            Assert.NotEqual(LauguageMgr.GetInstance().ShowText("00213_Uilabel1"), second.text);
+            for (int page = 2; page <= 3; page++)
                 Next("BlackJackTutorials2(Clone)/Confirm/Bt_Ok");
             Next("BlackJackTutorialsQuestion1(Clone)/btn_a");
             Assert.True(Pump(() => PocketHost.TextScreen.Tree(Pages + "BlackJackTutorialsAnswer(Clone)").Contains("GoldCountLab [label \"1000\"]"), 10), "no reward");

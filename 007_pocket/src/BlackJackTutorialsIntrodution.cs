@@ -29,8 +29,7 @@ public class BlackJackTutorialsIntrodution : MonoBehaviour
     void Start()
     {
         Uilabel1.text = LauguageMgr.GetInstance().ShowText("00213_Uilabel1");
-        // Labels 1 and 2 use the same text key.
-        Uilabel2.text = LauguageMgr.GetInstance().ShowText("00213_Uilabel1");
+        Uilabel2.text = LauguageMgr.GetInstance().ShowText("00214_Uilabel2");
         Uilabel3.text = LauguageMgr.GetInstance().ShowText("00215_Uilabel3");
         Uilabel4.text = LauguageMgr.GetInstance().ShowText("00399_TutorialIntrodutionTip");
         UIEventListener.Get(Bt_Ok).onClick = OnOk;
