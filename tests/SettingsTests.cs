@@ -244,6 +244,16 @@ namespace Pocket.Tests
             Assert.True(Pump(() => Screen("Rules text"), 5), "no rule popup");
             All(g => g.name == "TextRulePanel")[0].GetComponent<TextRulePanel>().CloseBtn.SendMessage("OnClick");
             Assert.True(Pump(() => !Screen("Rules text"), 5), "rule popup not closed");
+
+            // Clearing all dialogs (a reconnect) while an exit dialog is open lets the next unqueued dialog show.
+            MessageManager.GetInstance().CloseDialog();
+            Assert.True(Pump(() => !Screen("Third question"), 5), "queue not cleared");
+            MessageManager.GetInstance().DialogExitGame("Leave the game?");
+            MessageManager.GetInstance().Dialog("Reconnecting");
+            Assert.True(Pump(() => Screen("Reconnecting"), 5), "no queued dialog");
+            MessageManager.GetInstance().CloseDialog();
+            MessageManager.GetInstance().Dialog("Leave now?", needInstanceUI: false);
+            Assert.True(Pump(() => Screen("Leave now?"), 5), "unqueued dialog blocked");
         }
 
         static GameObject PopupNamed(string name)

@@ -84,7 +84,7 @@ public class DialogController
     {
 
         // Calls that do not queue share isExitUIShow with the exit dialog, so only one such window
-        // can be open at a time. OnCloseWaitFrame clears the flag.
+        // can be open at a time. OnCloseWaitFrame and CloseAll clear the flag.
         if(needInstanceUI == false)
         {
             if (isExitUIShow || _msgQueue.Count > 0)
@@ -599,10 +599,13 @@ public class DialogController
     public void CloseAll()
     {
         // If the queue is already empty, no window is destroyed, even one shown without queuing.
+        // Otherwise the flag of an exit dialog shown before the queue is cleared too, as
+        // OnCloseWaitFrame does.
         if (_msgQueue.Count > 0)
         {
             _msgQueue.Clear();
             OnDestory(_asset, _dialogUI);
+            isExitUIShow = false;
         }
     }
 
